@@ -1,0 +1,15 @@
+namespace ALVAZA
+{
+	//=========================================================
+	// Information about Application Settings
+	//=========================================================
+	public class TcStoreABSettings
+	{
+		/// <summary>
+		/// Holds no settings.
+		/// </summary>
+		public TcStoreABSettings ()
+		{
+		}
+	}
+}
