@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Xml.Xsl;
+using System.Xml.XPath;
 
 namespace ALVAZA
 {

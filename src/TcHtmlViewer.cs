@@ -7,9 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using mshtml;
 using SHDocVw;
-using HANDLER;
-using MANAGER;
-using NAVIGATOR;
 namespace ALVAZA
 {
 	public partial class TcHtmlViewer : System.Windows.Forms.UserControl

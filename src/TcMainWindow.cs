@@ -9,11 +9,6 @@ using System.Web.Services;
 using System.Threading; 
 using System.Media;
 using DotNetWidgets;
-using BookLib;
-using Ce.Tools;
-using Ce.Interop;
-using TcUtilsLib;
-using CfgFileLib;
 using System.Collections.Generic;
 
 

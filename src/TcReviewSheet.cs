@@ -7,7 +7,6 @@ using System.Resources;
 using System.Drawing.Printing;
 using System.IO;
 using System.Xml;
-using ALVAZA.Definition;
 
 namespace ALVAZA
 {

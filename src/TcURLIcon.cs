@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ALVAZA.Interfaces;
 using mshtml;
 
 namespace ALVAZA

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
-using ALVAZA.DAO;
 using ALVAZA.Interfaces_FORMS;
 using ALVAZA.ContentDeliveryProxy;
 

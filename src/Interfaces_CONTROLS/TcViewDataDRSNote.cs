@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ALVAZA.Interfaces;
 using System.IO;
 
 namespace ALVAZA.Interfaces_CONTROLS
