@@ -404,6 +404,39 @@ namespace ALVAZA
 		#endregion
 
 		//==================================================
+		private void lbtnTOCSave_Click(object sender, System.EventArgs e)
+		{
+			if(TcHandlerManifest.tcSaveManifest(TcHandlerProfile.Instance()._FilePathManifestXml, ltrvTOC))
+			{
+				lpnlTOCAdmin.Visible = false;
+				ltrvTOC.AllowDrop = false;
+				this._AdminMode = false;
+				TcManagerOperation.Instance().tcRequestToRefreshProfile(TcHandlerProfile.Instance()._ProfileName);
+			}
+		}
+
+		// Up and Down swap the selected node with its sibling through a clone of that sibling.
+		private void lbtnTOCUp_Click(object sender, System.EventArgs e)
+		{
+			TreeNodeCollection lobjNodes = (lnodCurrent.Parent == null) ? ltrvTOC.Nodes : lnodCurrent.Parent.Nodes;
+			lobjNodes.Insert(lintSelectedIndex+1, (TreeNode) lobjNodes[lintSelectedIndex-1].Clone());
+			lobjNodes.Remove(lobjNodes[lintSelectedIndex-1]);
+			ltrvTOC.Select();
+			lintSelectedIndex--;
+			tcSetUpDownButtons(lobjNodes[lintSelectedIndex]);
+		}
+
+		private void lbtnTOCdown_Click(object sender, System.EventArgs e)
+		{
+			TreeNodeCollection lobjNodes = (lnodCurrent.Parent == null) ? ltrvTOC.Nodes : lnodCurrent.Parent.Nodes;
+			lobjNodes.Insert(lintSelectedIndex, (TreeNode) lobjNodes[lintSelectedIndex+1].Clone());
+			lobjNodes.Remove(lobjNodes[lintSelectedIndex+2]);
+			ltrvTOC.Select();
+			lintSelectedIndex++;
+			tcSetUpDownButtons(lobjNodes[lintSelectedIndex]);
+		}
+
+		//==================================================
 		private void tcSetUpDownButtons(TreeNode tnodTreeNode)
 		{
 			lnodCurrent = tnodTreeNode;
