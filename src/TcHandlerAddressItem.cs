@@ -16,7 +16,7 @@ namespace ALVAZA
 		/// </summary>
 		public TcStoreAddressItem[] tcGetItemList()
 		{			
-			if( !File.Exists( System.Environment.CurrentDirectory + @".\Config\AddressList.xml" ) )
+			if( !File.Exists( System.Environment.CurrentDirectory + @"\Config\AddressList.xml" ) )
 			{
 				MessageBox.Show ( "The AddressList file for AdaptiveBook is not found! \nID: 008", "Adaptive Viewer", MessageBoxButtons.OK, MessageBoxIcon.Stop );
 				return null;

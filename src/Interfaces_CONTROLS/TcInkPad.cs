@@ -182,7 +182,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 			sobjRedoStack = new Stack();
 
 			sArlistPrintImage = new ArrayList();
-			path			   = Environment.CurrentDirectory + "\\Config\\Images";
+			path			   = Path.Combine(Path.Combine(Environment.CurrentDirectory, "Config"), "Images");
 
 			//Create First Page
 			TcInkPage	lobjTcInkPage = new TcInkPage();
@@ -2315,7 +2315,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 				// panel, so image pixel positions carry over unchanged.
 				Bitmap mybmpw = new Bitmap(750,1016);
 				Graphics gbmpw = Graphics.FromImage(mybmpw);
-				gbmpw.DrawImage(Image.FromFile(path + "\\page.gif") , 0 , 0, mybmpw.Width, mybmpw.Height); 
+				gbmpw.DrawImage(Image.FromFile(Path.Combine(path, "page.gif")) , 0 , 0, mybmpw.Width, mybmpw.Height); 
 				foreach(TcInkImage reqobj in objpage._ImageData)
 					gbmpw.DrawImage(reqobj._Image , reqobj._X , reqobj._Y); 		
 				sArlistPrintImage.Add(mybmpw);

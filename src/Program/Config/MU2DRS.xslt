@@ -56,37 +56,64 @@
 		</ReviewSheet>
 	</xsl:template>
 
-	<!-- Writes text into RTF: a backslash or brace gets a backslash before it. -->
+	<!-- Writes text into RTF: a backslash or brace gets a backslash before it, and &, < and >
+	     become hex escapes, as the program reads the item back with InnerXml. -->
 	<xsl:template name="rtf">
 		<xsl:param name="text"/>
 		<xsl:variable name="a">
 			<xsl:call-template name="replace">
 				<xsl:with-param name="text" select="string($text)"/>
 				<xsl:with-param name="from" select="'\'"/>
+				<xsl:with-param name="to" select="'\\'"/>
 			</xsl:call-template>
 		</xsl:variable>
 		<xsl:variable name="b">
 			<xsl:call-template name="replace">
 				<xsl:with-param name="text" select="$a"/>
 				<xsl:with-param name="from" select="'{'"/>
+				<xsl:with-param name="to" select="'\{'"/>
+			</xsl:call-template>
+		</xsl:variable>
+		<xsl:variable name="c">
+			<xsl:call-template name="replace">
+				<xsl:with-param name="text" select="$b"/>
+				<xsl:with-param name="from" select="'}'"/>
+				<xsl:with-param name="to" select="'\}'"/>
+			</xsl:call-template>
+		</xsl:variable>
+		<xsl:variable name="d">
+			<xsl:call-template name="replace">
+				<xsl:with-param name="text" select="$c"/>
+				<xsl:with-param name="from" select="'&amp;'"/>
+				<xsl:with-param name="to" select="&quot;\'26&quot;"/>
+			</xsl:call-template>
+		</xsl:variable>
+		<xsl:variable name="e">
+			<xsl:call-template name="replace">
+				<xsl:with-param name="text" select="$d"/>
+				<xsl:with-param name="from" select="'&lt;'"/>
+				<xsl:with-param name="to" select="&quot;\'3c&quot;"/>
 			</xsl:call-template>
 		</xsl:variable>
 		<xsl:call-template name="replace">
-			<xsl:with-param name="text" select="$b"/>
-			<xsl:with-param name="from" select="'}'"/>
+			<xsl:with-param name="text" select="$e"/>
+			<xsl:with-param name="from" select="'&gt;'"/>
+			<xsl:with-param name="to" select="&quot;\'3e&quot;"/>
 		</xsl:call-template>
 	</xsl:template>
 
 	<xsl:template name="replace">
 		<xsl:param name="text"/>
 		<xsl:param name="from"/>
+		<xsl:param name="to"/>
 		<xsl:choose>
 			<xsl:when test="contains($text, $from)">
 				<xsl:value-of select="substring-before($text, $from)"/>
-				<xsl:value-of select="concat('\', $from)"/>
+				<xsl:value-of select="$to"/>
 				<xsl:call-template name="replace">
 					<xsl:with-param name="text" select="substring-after($text, $from)"/>
 					<xsl:with-param name="from" select="$from"/>
+					<xsl:with-param name="to" select="$to"/>
 				</xsl:call-template>
 			</xsl:when>
 			<xsl:otherwise>
