@@ -365,7 +365,7 @@ namespace mshtml
 			}
 			if (remove && !coloured) return;
 			Hap.HtmlNode span = Doc.CreateElement("span");
-			span.SetAttributeValue("style", "background-color: " + (remove ? ColorTranslator.ToHtml(PageBack) : colour));
+			span.SetAttributeValue("style", "background-color: " + (remove ? (string)bgColor : colour));
 			span.AppendChild(Doc.CreateTextNode(raw.Substring(r1, r2 - r1)));
 			if (r1 > 0) parent.InsertBefore(Doc.CreateTextNode(raw.Substring(0, r1)), text);
 			parent.InsertBefore(span, text);
@@ -454,7 +454,7 @@ namespace mshtml
 		public IHTMLElement body { get { return Element(BodyNode); } }
 		public IHTMLSelectionObject selection { get { return new HtmlSelectionObj(this); } }
 		public IHTMLWindow2 parentWindow { get { return window; } }
-		public object bgColor { get { return ColorTranslator.ToHtml(PageBack).ToLowerInvariant(); } }
+		public object bgColor { get { return "#" + (PageBack.ToArgb() & 0xFFFFFF).ToString("x6"); } }
 		public object frames { get { return null; } }
 		public object oncontextmenu
 		{

@@ -26,7 +26,7 @@ namespace AxSHDocVw
 		Size content;
 		Point lastScroll;
 		readonly Dictionary<string, Font> fonts = new Dictionary<string, Font>();
-		readonly Dictionary<Font, Dictionary<char, float>> widths = new Dictionary<Font, Dictionary<char, float>>();
+		readonly Dictionary<Font, Dictionary<string, float>> widths = new Dictionary<Font, Dictionary<string, float>>();
 		readonly StringFormat format;
 		int anchor;
 		bool selecting, dragCandidate;
@@ -77,29 +77,24 @@ namespace AxSHDocVw
 			return f;
 		}
 
-		float WidthOf(Graphics g, Font f, char c)
+		float WidthOf(Graphics g, Font f, string s)
 		{
-			Dictionary<char, float> w;
-			if (!widths.TryGetValue(f, out w)) widths[f] = w = new Dictionary<char, float>();
+			Dictionary<string, float> w;
+			if (!widths.TryGetValue(f, out w)) widths[f] = w = new Dictionary<string, float>();
 			float v;
-			if (!w.TryGetValue(c, out v))
-				w[c] = v = g.MeasureString(c.ToString(), f, PointF.Empty, format).Width;
+			if (!w.TryGetValue(s, out v))
+				w[s] = v = g.MeasureString(s, f, PointF.Empty, format).Width;
 			return v;
 		}
 
 		void EnsureLayout()
 		{
 			if (!dirty || page == null) return;
-			for (int pass = 0; pass < 2 && dirty; pass++)
-			{
-				dirty = false;
-				int width = ClientSize.Width;
-				using (Graphics g = CreateGraphics())
-					DoLayout(g, Math.Max(ClientSize.Width - 2 * PageMargin, 50));
-				AutoScrollMinSize = content;
-				if (ClientSize.Width != width) dirty = true;
-			}
 			dirty = false;
+			// Lines are wrapped to the width left beside a vertical scroll bar, shown or not.
+			using (Graphics g = CreateGraphics())
+				DoLayout(g, Math.Max(Width - SystemInformation.VerticalScrollBarWidth - 2 * PageMargin, 50));
+			AutoScrollMinSize = content;
 		}
 
 		void DoLayout(Graphics g, float maxW)
@@ -110,7 +105,17 @@ namespace AxSHDocVw
 			charX = new float[n + 1];
 			charW = new float[n + 1];
 			for (int k = 0; k < n; k++)
-				charW[k] = text[k] == '\n' ? 0 : text[k] == '\t' ? 32 : WidthOf(g, FontOf(page.CharStyles[k]), text[k]);
+				charW[k] = text[k] == '\n' ? 0 : text[k] == '\t' ? 32 : WidthOf(g, FontOf(page.CharStyles[k]), text[k].ToString());
+			// A word is drawn as one string: its letters are scaled to the width measured for it.
+			for (int a = 0, b; a < n; a = Math.Max(b, a + 1))
+			{
+				for (b = a; b < n && text[b] > ' ' && page.CharStyles[b] == page.CharStyles[a]; b++) { }
+				if (b - a < 2) continue;
+				float sum = 0;
+				for (int k = a; k < b; k++) sum += charW[k];
+				float scale = WidthOf(g, FontOf(page.CharStyles[a]), text.Substring(a, b - a)) / sum;
+				for (int k = a; k < b; k++) charW[k] *= scale;
+			}
 			int y = PageMargin, right = 0;
 			for (int i = 0; i <= n;)
 			{
@@ -182,7 +187,8 @@ namespace AxSHDocVw
 					CharStyle st = page.CharStyles[a];
 					bool sel = a >= page.SelStart && a < page.SelEnd;
 					int b = a + 1;
-					while (b < l.End && page.CharStyles[b] == st && (b >= page.SelStart && b < page.SelEnd) == sel && text[b] != '\t') b++;
+					// Runs also end after each space, so every word is drawn where the measured widths put it.
+					while (b < l.End && page.CharStyles[b] == st && (b >= page.SelStart && b < page.SelEnd) == sel && text[b] != '\t' && text[b - 1] != ' ') b++;
 					float x0 = charX[a], x1 = charX[b - 1] + charW[b - 1];
 					Font f = FontOf(st);
 					Color back = sel ? SystemColors.Highlight : st.Back;
