@@ -326,7 +326,7 @@ namespace ALVAZA
 
 		private void lbtnNew_Click(object sender, System.EventArgs e)
 		{
-			TcAddAddress lobjAddAddress = new TcAddAddress(AddressOptions.AddAddress,this);
+			TcAddAddress lobjAddAddress = new TcAddAddress(TcAddAddress.ADD_NEW_MODE,this);
 			lobjAddAddress.ShowDialog();
 		}
 
@@ -379,7 +379,7 @@ namespace ALVAZA
 			{
 				tobjAddAddress.Visible = false;
 				this.Activate();
-				TcAddAddress lobjAddAddress = new TcAddAddress(AddressOptions.EditAddress,this,tstrName,tstrEmail);
+				TcAddAddress lobjAddAddress = new TcAddAddress(TcAddAddress.EDIT_MODE,this,tstrName,tstrEmail);
 				lobjAddAddress.ShowDialog();
 				return llngRet;
 			}
@@ -390,7 +390,7 @@ namespace ALVAZA
 				MessageBox.Show("Another Entry exists with the same name \n\nID: 012","Adaptive Viewer",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				tobjAddAddress.Visible = false;
 				this.Activate();
-				TcAddAddress lobjAddAddress = new TcAddAddress(AddressOptions.EditAddress,this,tstrName,tstrEmail);
+				TcAddAddress lobjAddAddress = new TcAddAddress(TcAddAddress.EDIT_MODE,this,tstrName,tstrEmail);
 				lobjAddAddress.ShowDialog();
 			}
 			else
@@ -448,7 +448,7 @@ namespace ALVAZA
 				MessageBox.Show("Entry exists with the same name \n\nID: 012","Adaptive Viewer",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				tobjAddressList.Visible = false;
 				this.Activate();
-				TcAddressLists lobjAddAddress = new TcAddressLists(AddressListOptions.EditGroup,tstrGroupName,taryAddressItem,this);
+				TcAddressLists lobjAddAddress = new TcAddressLists(TcAddressLists.EDIT_MODE,tstrGroupName,taryAddressItem,this);
 				lobjAddAddress.ShowDialog();
 			}
 			else
@@ -480,7 +480,7 @@ namespace ALVAZA
 			{
 				tobjAddAddress.Visible = false;
 				this.Activate();
-				TcAddAddress lobjAddAddress = new TcAddAddress(AddressOptions.AddAddress,this,tstrName,tstrEmail);
+				TcAddAddress lobjAddAddress = new TcAddAddress(TcAddAddress.ADD_NEW_MODE,this,tstrName,tstrEmail);
 				lobjAddAddress.ShowDialog();
 				return llngRet;
 			}
@@ -490,7 +490,7 @@ namespace ALVAZA
 				MessageBox.Show("Entry exists with the same name \n\nID: 012","Adaptive Viewer",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				tobjAddAddress.Visible = false;
 				this.Activate();
-				TcAddAddress lobjAddAddress = new TcAddAddress(AddressOptions.AddAddress,this,tstrName,tstrEmail);
+				TcAddAddress lobjAddAddress = new TcAddAddress(TcAddAddress.ADD_NEW_MODE,this,tstrName,tstrEmail);
 				lobjAddAddress.ShowDialog();
 			}
 			else
@@ -517,7 +517,7 @@ namespace ALVAZA
 				MessageBox.Show("Entry exists with the same name \n\nID: 012","Adaptive Viewer",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				tobjAddressList.Visible = false;
 				this.Activate();
-				TcAddressLists lobjAddAddress = new TcAddressLists(AddressListOptions.AddGroup,tstrGroupName,taryAddressItem,this);
+				TcAddressLists lobjAddAddress = new TcAddressLists(TcAddressLists.ADD_NEW_MODE,tstrGroupName,taryAddressItem,this);
 				lobjAddAddress.ShowDialog();
 			}
 			else
@@ -651,7 +651,7 @@ namespace ALVAZA
 
 		private void lbtnGroup_Click(object sender, System.EventArgs e)
 		{
-			TcAddressLists lobjAddressList = new TcAddressLists(AddressListOptions.AddGroup,this);
+			TcAddressLists lobjAddressList = new TcAddressLists(TcAddressLists.ADD_NEW_MODE,this);
 			lobjAddressList.ShowDialog();
 		}
 
@@ -715,12 +715,12 @@ namespace ALVAZA
 							lobjStoreAddressItem[llngIndex] = lobjItem;
 							llngIndex++;
 						}
-				TcAddressLists lobjAddressList = new TcAddressLists(AddressListOptions.EditGroup,((TcStoreAddressItem)llistEmail.SelectedItem)._Name,lobjStoreAddressItem,this);
+				TcAddressLists lobjAddressList = new TcAddressLists(TcAddressLists.EDIT_MODE,((TcStoreAddressItem)llistEmail.SelectedItem)._Name,lobjStoreAddressItem,this);
 				lobjAddressList.ShowDialog();
 			}
 			else
 			{
-				TcAddAddress lobjAddressEmail = new TcAddAddress(AddressOptions.EditAddress,this,lobjAddressItem._Name,lobjAddressItem._EmailList[0]);
+				TcAddAddress lobjAddressEmail = new TcAddAddress(TcAddAddress.EDIT_MODE,this,lobjAddressItem._Name,lobjAddressItem._EmailList[0]);
 				lobjAddressEmail.ShowDialog();
 			}
 		}

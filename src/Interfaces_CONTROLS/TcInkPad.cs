@@ -793,7 +793,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 		}
 		private void lmenuItemOpen_Click(object sender, System.EventArgs e)
 		{
-			ALVAZA.Interfaces_FORMS.TcFileManage lobjInterface= new ALVAZA.Interfaces_FORMS.TcFileManage(3,lobjMainWindow);
+			ALVAZA.TcFileManage lobjInterface= new ALVAZA.TcFileManage(3,lobjMainWindow);
 			lobjInterface.Show();
 		}
 
@@ -803,8 +803,8 @@ namespace ALVAZA.Interfaces_CONTROLS
 			{
 				if(TcHandlerShortNotes.Instance()._CurrentFileName=="Untitled")
 				{
-					ALVAZA.Controls_USER.TcNewShortNote lobjSaveDialog= new 
-						ALVAZA.Controls_USER.TcNewShortNote();
+					ALVAZA.TcNewShortNote lobjSaveDialog= new 
+						ALVAZA.TcNewShortNote();
 					lobjSaveDialog.ShowDialog();
 				}
 				// This is checked again after the dialog. If the name is still "Untitled", nothing
@@ -821,9 +821,9 @@ namespace ALVAZA.Interfaces_CONTROLS
 		private void lmenuItemSaveAs_Click(object sender, System.EventArgs e)
 		{
 			string lstrPrevFileName					= TcHandlerShortNotes.Instance()._CurrentFileName;
-			ALVAZA.Controls_USER.TcNewShortNote
+			ALVAZA.TcNewShortNote
 						lobjSaveDialog				= new 
-				ALVAZA.Controls_USER.TcNewShortNote();
+				ALVAZA.TcNewShortNote();
 			lobjSaveDialog.ShowDialog();			
 			TcHandlerShortNotes.Instance().tcSaveBook(TcHandlerShortNotes.Instance()._CurrentFilePath);
 			TcHandlerShortNotes.Instance()._IsSaveNeeded=false;
@@ -844,8 +844,8 @@ namespace ALVAZA.Interfaces_CONTROLS
 			{
 				if(TcHandlerShortNotes.Instance()._CurrentFileName=="Untitled")
 				{
-					ALVAZA.Controls_USER.TcNewShortNote lobjSaveDialog= new 
-						ALVAZA.Controls_USER.TcNewShortNote();
+					ALVAZA.TcNewShortNote lobjSaveDialog= new 
+						ALVAZA.TcNewShortNote();
 					lobjSaveDialog.ShowDialog();
 				}
 	
@@ -920,9 +920,9 @@ namespace ALVAZA.Interfaces_CONTROLS
 
 		private void lmenuItemEmail_Click(object sender, System.EventArgs e)
 		{
-			ALVAZA.Controls_USER.TcEmailClientDialog	lobjClientDialog;
+			ALVAZA.TcEmailClientDialog	lobjClientDialog;
 			
-			lobjClientDialog=new ALVAZA.Controls_USER.TcEmailClientDialog(
+			lobjClientDialog=new ALVAZA.TcEmailClientDialog(
 				TcHandlerShortNotes.Instance()._CurrentFilePath);
 			lobjClientDialog.ShowDialog(lobjMainWindow);	
 		}
