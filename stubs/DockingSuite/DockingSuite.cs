@@ -379,13 +379,17 @@ namespace DockingSuite
 					x += 18;
 				}
 				if (vertical)
-					using (StringFormat sf = new StringFormat(StringFormatFlags.DirectionVertical | StringFormatFlags.NoWrap))
+					using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
 					using (Brush b = new SolidBrush(ForeColor))
 					{
+						// Captions along a side strip read top to bottom.
 						sf.Alignment = StringAlignment.Center;
 						sf.LineAlignment = StringAlignment.Center;
 						sf.Trimming = StringTrimming.EllipsisCharacter;
-						g.DrawString(kv.Key.Text ?? "", Font, b, r, sf);
+						g.TranslateTransform(r.Right, r.Y);
+						g.RotateTransform(90);
+						g.DrawString(kv.Key.Text ?? "", Font, b, new RectangleF(0, 0, r.Height, r.Width), sf);
+						g.ResetTransform();
 					}
 				else
 					TextRenderer.DrawText(g, kv.Key.Text ?? "", Font, new Rectangle(x, r.Y, r.Right - x, r.Height), ForeColor,

@@ -93,10 +93,9 @@ namespace Chris.Beckett.MenuImageLib
 			Image img = ImageOf(item);
 			if (item.Checked)
 			{
-				if (!selected)
-					using (Brush b = new SolidBrush(ControlPaint.LightLight(SystemColors.Menu)))
-						g.FillRectangle(b, box);
-				ControlPaint.DrawBorder3D(g, box, Border3DStyle.SunkenOuter);
+				using (Brush b = new SolidBrush(Color.FromArgb(60, SystemColors.Highlight)))
+					g.FillRectangle(b, box);
+				g.DrawRectangle(selected ? SystemPens.HighlightText : SystemPens.Highlight, box.X, box.Y, box.Width - 1, box.Height - 1);
 			}
 			if (img != null)
 			{
@@ -125,6 +124,12 @@ namespace Chris.Beckett.MenuImageLib
 			string sc = ShortcutText(item);
 			if (sc.Length > 0)
 				TextRenderer.DrawText(g, sc, MenuFont, tr, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Right | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix);
+			if (item.IsParent)
+			{
+				int cx = r.Right - ArrowColumn / 2, cy = r.Y + r.Height / 2;
+				using (Brush b = new SolidBrush(fore))
+					g.FillPolygon(b, new Point[] { new Point(cx - 2, cy - 4), new Point(cx + 2, cy), new Point(cx - 2, cy + 4) });
+			}
 		}
 	}
 }
