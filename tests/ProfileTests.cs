@@ -9,15 +9,14 @@ namespace ALVAZA.Tests
 		[Fact]
 		public void ProfileListReadsTheInstalledProfiles()
 		{
-			string lstrFile = Path.Combine(Path.GetTempPath(), "ProfileList-" + Path.GetRandomFileName() + ".xml");
-			File.WriteAllText(lstrFile, "<ProfileList><Profile id=\"7\" masterid=\"m7\" version=\"2\"><Name>Book</Name>" +
-				"<FirstPage>1</FirstPage><Author>Ann</Author><LastAccessDate>1/1/2026</LastAccessDate><Summary>S</Summary><Online>True</Online></Profile></ProfileList>");
-			object[] larProfiles = TcHandlerProfileList.Instance().tcRetrieveProfileList(lstrFile);
-			Assert.Single(larProfiles);
-			TcStoreProfileItem lobjItem = (TcStoreProfileItem)larProfiles[0];
-			Assert.Equal("Book", lobjItem._ProfileName);
-			Assert.Equal("Ann", lobjItem._AuthorName);
-			Assert.True(lobjItem._Online);
+			TestFolder.Lay();
+			object[] larProfiles = TcHandlerProfileList.Instance().tcRetrieveProfileList();
+			TcStoreProfileItem lobjItem = (TcStoreProfileItem)Assert.Single(larProfiles);
+			Assert.Equal("Demo", lobjItem._ProfileName);
+			Assert.Equal("Tester", lobjItem._AuthorName);
+			Assert.Equal("DEMO-MASTER", lobjItem._ProfileMasterId);
+			Assert.False(lobjItem._Online);
+			Assert.True(TcHandlerProfileList.tcIsProfileExist("Demo"));
 		}
 	}
 }
