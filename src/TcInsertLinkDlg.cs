@@ -297,9 +297,9 @@ namespace ALVAZA
 			
 			lstrFile = tobjFileDialog.FileName;
 			
-			// Only the last path segment is shown, e.g. "C:\Docs\a.doc" gives "a.doc"; the full
-			// path stays in lstrFile as the copy source.
-			string[] pstrPath = lstrFile.Split('\\');
+			// Only the last path segment is shown, e.g. "C:\Docs\a.doc" or "/docs/a.doc" gives
+			// "a.doc"; the full path stays in lstrFile as the copy source.
+			string[] pstrPath = lstrFile.Split('\\', '/');
 						
 			this.ltxtFileName.Text = pstrPath[pstrPath.Length - 1];
 			}

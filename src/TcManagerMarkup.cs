@@ -238,6 +238,9 @@ namespace ALVAZA
 				TcManagerOperation.Instance().tcInformMarkupOpen(true);
 				TcManagerNavigation.Instance().tcGotoPage(TcManagerNavigation.Instance()._CurrentPage);	
 
+				// Loading the markup must not count as an unsaved change.
+				TcHandlerAnnotater.Instance()._SaveNeeded=false;
+
 				
 				// Clear only after a successful load, so history from another markup cannot be
 				// applied to this one.

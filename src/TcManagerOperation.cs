@@ -1088,9 +1088,9 @@ namespace ALVAZA
 		public void tcInformMarkupSave( bool tbolStatus )
 		{			
 			lbolMarkupSaved = tbolStatus;
-			// The same flag is copied to the annotater's _SaveNeeded, and the title is redrawn so
+			// The annotater's _SaveNeeded is the opposite of saved, and the title is redrawn so
 			// the "*" marker matches.
-			TcHandlerAnnotater.Instance()._SaveNeeded = tbolStatus; 			
+			TcHandlerAnnotater.Instance()._SaveNeeded = !tbolStatus; 			
 			tcUpdateApplicationTitle();
 
 		}

@@ -105,6 +105,15 @@ namespace DockingSuite
 			base.SetBoundsCore(x, y, width, height, specified);
 		}
 
+		// The form's auto scaling scales the kept full size, not the small size of an empty host.
+		protected override void ScaleCore(float dx, float dy)
+		{
+			int e = extent;
+			base.ScaleCore(dx, dy);
+			if (e >= 0 && Docked) extent = (int)Math.Round(e * (Sideways ? dx : dy));
+			UpdateExtent();
+		}
+
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			base.OnControlAdded(e);
