@@ -307,6 +307,9 @@ namespace ALVAZA
 		protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
 		{
 			this.lbolIsMDown = false;
+			// Mono shows the context menu before the mouse-up, so its Delete may already have taken
+			// the icon off the page.
+			if(Parent == null) return;
 			// Clamping keeps the icon inside the browser area. Past the right limit (width - 30)
 			// it is placed at width - 60, and past the bottom limit it is placed at height - 50.
 			if(this.Location.X < 0)

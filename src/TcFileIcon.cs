@@ -353,6 +353,9 @@ namespace ALVAZA
 		protected override void OnMouseUp(MouseEventArgs mea)
 		{
 			lbolIsMDown = false;
+			// Mono shows the context menu before the mouse-up, so its Delete may already have taken
+			// the icon off the page.
+			if(Parent == null) return;
 			//Validate bounds
 
 			if(Location.X < 0) Location = new Point(0, Location.Y);

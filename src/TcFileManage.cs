@@ -1808,22 +1808,22 @@ namespace ALVAZA
 
 		public class OpenFolderDialog : FolderNameEditor
 		{
-			FolderBrowser theFolderBrowser;
+			FolderBrowserDialog theFolderBrowser;
 
 			/// <summary>
-			/// FolderBrowser is a protected nested class of FolderNameEditor, so it can only be
-			/// reached from a derived class.
+			/// The editor's own FolderBrowser is not implemented under Mono, so the folder is
+			/// asked with a FolderBrowserDialog.
 			/// </summary>
 			public OpenFolderDialog(string desc)
 			{
-				theFolderBrowser = new FolderNameEditor.FolderBrowser();
+				theFolderBrowser = new FolderBrowserDialog();
 				theFolderBrowser.Description = desc;
 			}
 			public string GetFolder()
 			{
 				// Returns null when the user cancels. Every caller checks for null before saving.
 				if(theFolderBrowser.ShowDialog() == DialogResult.OK)
-					return theFolderBrowser.DirectoryPath;
+					return theFolderBrowser.SelectedPath;
 				else
 					return null;
 			}

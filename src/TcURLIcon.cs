@@ -297,6 +297,9 @@ namespace ALVAZA
 		{
 			
 			this.lbolIsMDown = false;
+			// Mono shows the context menu before the mouse-up, so its Delete may already have taken
+			// the icon off the page.
+			if(Parent == null) return;
 
 			//keep icon within page boundaries.
 			if(this.Location.X < 0)		
