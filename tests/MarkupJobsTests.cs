@@ -205,14 +205,21 @@ namespace ALVAZA.Tests
 			if (!V.addLink) Menu("menuItemAddResource");
 			M.Then(f =>
 			{
+				if (!(f is TcInsertLinkDlg)) return false;
 				Type(f, "ltxtTitle", "Notes");
-				f.GetType().GetField("lstrFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, lstrFile);
-				Type(f, "ltxtFileName", Path.GetFileName(lstrFile));
+				Press(f, "lbtnAddFile");
 				return Press(f, "lbtnSave");
 			});
+			PickFile(lstrFile);
 			ClickPage(x, y);
 			for (int i = 0; i < 50 && !File.Exists(Path.Combine("Resources", Path.GetFileName(lstrFile))); i++) MarkupWindow.Pump(50);
 			return (TcFileIcon)Slot(TcHandlerMarkup.larBookResFile, 1).Cast<object>().Last();
+		}
+
+		/// <summary>Answers the next open-file dialog with the given file.</summary>
+		void PickFile(string tstrFile)
+		{
+			M.Then(f => { Control c = Ctl(f, k => k is ComboBox && ((ComboBox)k).DropDownStyle == ComboBoxStyle.DropDown); if (c == null) return false; c.Text = tstrFile; return Press(f, "Open"); });
 		}
 
 		/// <summary>Saves a new markup through TcNewMarkupDlg; returns the markup file.</summary>
@@ -587,7 +594,7 @@ namespace ALVAZA.Tests
 					File.WriteAllText(lstrXml, File.ReadAllText(lstrXml).Replace("Editable=\"True\"", "Editable=\"" + lstrEditable + "\""));
 					new TcSharpZip().TcZipMarkupDirectory(Path.GetDirectoryName(lstrXml), Path.ChangeExtension(lstrTml, null));
 					M.Then(f => Press(f, "OK"));
-					M.Then(f => { Control c = Ctl(f, k => k is ComboBox && ((ComboBox)k).DropDownStyle == ComboBoxStyle.DropDown); if (c == null) return false; c.Text = lstrTml; return Press(f, "Open"); });
+					PickFile(lstrTml);
 					TcManagerMarkup.Instance().tcRequestToImportMarkup();
 					Assert.Equal(lstrEditable == "True" ? "New" : "View", TcHandlerAnnotater.Instance()._MarkupMode);
 					Assert.Equal("Shared", ((TcStoreAnnotationItem)((TcAnnotationIcon)Slot(TcHandlerMarkup.larBookAnnotation, 1)[0]).sannotList[0])._Title);
