@@ -56,7 +56,7 @@ namespace ALVAZA
 			llblProfileHeading.Text=tstrProfileName;
 			// Image.FromFile throws if the logo file is missing or not an image, which stops the
 			// form from being built.
-			lpicProfileLogo.Image=Image.FromFile(lobjViewDataProfile._LogoImagePath);
+			lpicProfileLogo.Image=Image.FromFile(lobjViewDataProfile._LogoImagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 			// The logo width and the top panel height follow the image size. The docked heading
 			// takes whatever width is left.
 			lpicProfileLogo.Width=lpicProfileLogo.Image.Width;

@@ -111,8 +111,8 @@ namespace ALVAZA.Interfaces_CONTROLS
 			string lstrName;
 			int loop;
 			
-			lstrPath1 = tstrProfileName + "\\DRS";
-			lstrPath2 = tstrProfileName + "\\ShortNotes";
+			lstrPath1 = ".\\" + tstrProfileName + "\\DRS";
+			lstrPath2 = ".\\" + tstrProfileName + "\\ShortNotes";
 			
 			// Each folder has its own try, so a missing DRS folder still lets short notes load.
 			// Errors are swallowed and those rows are simply absent.

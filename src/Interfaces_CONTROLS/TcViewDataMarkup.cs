@@ -106,7 +106,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 		public void tcUpdateData(string tstrProfileName)
 		{
 			string	lstrPath;
-			lstrPath = tstrProfileName + "\\Markups";
+			lstrPath = ".\\" + tstrProfileName + "\\Markups";
 
 			try
 			{
