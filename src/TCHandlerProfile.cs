@@ -1036,10 +1036,11 @@ namespace ALVAZA
 			try
 			{
 				// The resolved path must lie strictly under the working folder. "." resolves to
-				// the base itself, and the added "\" makes that fail the test as well.
-				string lstrBase = System.IO.Path.GetFullPath(".").TrimEnd('\\');
-				string lstrFull = System.IO.Path.GetFullPath(".\\" + tstrName).TrimEnd('\\');
-				return lstrFull.StartsWith(lstrBase + "\\", StringComparison.OrdinalIgnoreCase);
+				// the base itself, and the added separator makes that fail the test as well.
+				char lchrSeparator = System.IO.Path.DirectorySeparatorChar;
+				string lstrBase = System.IO.Path.GetFullPath(".").TrimEnd(lchrSeparator);
+				string lstrFull = System.IO.Path.GetFullPath(".\\" + tstrName).TrimEnd(lchrSeparator);
+				return lstrFull.StartsWith(lstrBase + lchrSeparator, StringComparison.OrdinalIgnoreCase);
 			}
 			catch (System.Exception)
 			{
