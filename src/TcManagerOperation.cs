@@ -804,6 +804,7 @@ namespace ALVAZA
 							   if ( lbolBookMarkAdded )
 							   {
 								   // As we are going to save this shortly after the operation.
+								   lobjMainWindow.lobjHtmlViewer.llblBmYes.Location = lobjMainWindow.lobjHtmlViewer.llblBmNo.Location;
 								   lobjMainWindow.lobjHtmlViewer.llblBmNo.Visible = false;
 								   lobjMainWindow.lobjHtmlViewer.llblBmYes.Visible = true;
 							   }
@@ -879,6 +880,9 @@ namespace ALVAZA
 			//LABELS WHEN VIEWING THE WORKSHEET
 			if ( TcHandlerBookMarks.Instance() [lintCurrentPage]!=null )	
 			{					
+				// The label hidden so far may still sit where it was before the viewer was laid out.
+				if ( lobjMainWindow.lobjHtmlViewer.llblBmNo.Visible )
+					lobjMainWindow.lobjHtmlViewer.llblBmYes.Location = lobjMainWindow.lobjHtmlViewer.llblBmNo.Location;
 				lobjMainWindow.lobjHtmlViewer.llblBmNo.Visible  = false;
 				lobjMainWindow.lobjHtmlViewer.llblBmYes.Visible = true;
 			}
