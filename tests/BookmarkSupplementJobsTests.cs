@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ALVAZA.Tests
+{
+	/// <summary>Bookmarks, supplements and the exam pane, driven in the main window on the sample profile Demo.</summary>
+	[Collection("WorkingFolder")]
+	public class BookmarkSupplementJobsTests
+	{
+		static readonly List<System.Windows.Forms.Timer> larTimers = new List<System.Windows.Forms.Timer>();
+
+		[Fact]
+		public void BookmarkIsAddedEditedAndRemovedThroughItsDialog()
+		{
+			using (TcMainWindow lobjMain = Open(null))
+			{
+				TcHtmlViewer lobjViewer = TcHandlerMarkup.lobjHtmlViewer;
+				string lstrXml = Path.Combine("Demo", "BookMarks", "BookMarks.xml");
+				AnswerBookMark("");					// an empty title adds nothing
+				Wait(() => Read(lstrXml).Contains("Count=\"6\"") && lobjViewer.llblBmNo.Visible);
+				AnswerBookMark("Intro");
+				Wait(() => Read(lstrXml).Contains("<BookMark PageId=\"00001\">Intro</BookMark>"));
+				Assert.True(lobjViewer.llblBmYes.Visible && !lobjViewer.llblBmNo.Visible);
+				Assert.Equal(lobjViewer.llblBmNo.Location, lobjViewer.llblBmYes.Location);
+				AnswerBookMark("Start");			// the label now edits the title
+				Wait(() => Read(lstrXml).Contains(">Start</BookMark>"));
+				AnswerBookMark("");					// an empty title in edit mode removes it
+				Wait(() => !Read(lstrXml).Contains("<BookMark "));
+				Assert.True(lobjViewer.llblBmNo.Visible && !lobjViewer.llblBmYes.Visible);
+			}
+		}
+
+		[Fact]
+		public void MenuAndBookMarkListGoToTheBookmarkedPages()
+		{
+			using (TcMainWindow lobjMain = Open("<BookMark PageId=\"2\">Two</BookMark><BookMark PageId=\"4\">Four</BookMark>"))
+			{
+				MenuItem lobjNext = Item(lobjMain.Menu, "Next Bookmark"), lobjPrev = Item(lobjMain.Menu, "Previous Bookmark");
+				lobjNext.PerformClick();
+				Wait(() => TcHandlerProfile.Instance()._CurrentPage == 2);
+				lobjNext.PerformClick();
+				Wait(() => TcHandlerProfile.Instance()._CurrentPage == 4 && !lobjNext.Enabled);
+				lobjPrev.PerformClick();
+				Wait(() => TcHandlerProfile.Instance()._CurrentPage == 2);
+				Choose(ToolbarCombos(lobjMain)[1], "00004 : Four");
+				Wait(() => TcHandlerProfile.Instance()._CurrentPage == 4);
+			}
+		}
+
+		[Fact]
+		public void SupplementPadFillsDefaultPageAndMovesThroughItsHistory()
+		{
+			using (TcMainWindow lobjMain = Open(null))
+			{
+				List<string> larMessages = AnswerMessages();
+				uint lintFlags = 0;
+				bool lbolOnline = TcMainWindow.InternetGetConnectedState(ref lintFlags, 0);
+				Choose(ToolbarCombos(lobjMain)[0], "Further reading");
+				if (!lbolOnline)
+				{
+					// offline: the program refuses web supplements and opens no pad
+					Wait(() => larMessages.Count == 1);
+					Assert.Null(Pane<TcSupplementPad>());
+					return;
+				}
+				TcSupplementPad lobjPad = Pane<TcSupplementPad>();
+				AxSHDocVw.AxWebBrowser lobjBrowser = All(lobjPad).OfType<AxSHDocVw.AxWebBrowser>().Single();
+				Func<string> lfnBody = () => ((mshtml.IHTMLDocument2)lobjBrowser.Document).body.innerHTML;
+				Wait(() => lfnBody().Contains("Book Extras") && lfnBody().Contains("Further reading") && lfnBody().Contains("extra.htm"));
+				lobjPad.tcNavigate(Path.Combine(Environment.CurrentDirectory, "Demo", "Supplements", "extra.htm"));
+				Wait(() => lfnBody().Contains("Extra supplement page."));
+				Click(lobjPad, "lbtnBack");
+				Wait(() => lfnBody().Contains("Book Extras"));
+				Click(lobjPad, "lbtnForward");
+				Wait(() => lfnBody().Contains("Extra supplement page."));
+				Click(lobjPad, "lbtnHome");
+				Wait(() => !lfnBody().Contains("Extra supplement page."));
+				Click(lobjPad, "lbtnBack");
+				Wait(() => lfnBody().Contains("Extra supplement page."));
+			}
+		}
+
+		[Fact]
+		public void ExamPaneScoresTheQuizAndItsHelpShowsThePage()
+		{
+			using (TcMainWindow lobjMain = Open(null))
+			{
+				AnswerMessages();					// every "Are you sure?" is answered Yes
+				Choose(ToolbarCombos(lobjMain)[0], "Quiz");
+				TcExamPane lobjExam = Pane<TcExamPane>();
+				Assert.NotNull(lobjExam);
+				string[] larLines = File.ReadAllLines("ExamQs.txt");
+
+				TreeView ltrvHelp = (TreeView)lobjExam.Controls.Find("ltrvHelpLink", true)[0];
+				TreeNode lobjPage = ltrvHelp.Nodes[ltrvHelp.Nodes.Count - 1];
+				TcManagerNavigation.Instance().tcGotoPage(5);	// the quiz's help pages are 1 to 3
+				Click(lobjExam, "lbtnHelp");
+				ltrvHelp.SelectedNode = null;
+				ltrvHelp.SelectedNode = lobjPage;
+				Wait(() => lobjPage.Text == "Page " + TcHandlerProfile.Instance()._CurrentPage);
+
+				Click(lobjExam, "lbtnSkip");		// the first question is skipped
+				Click(lobjExam, "lbtnNext");
+				for (int i = 2; i <= 20; i++)
+				{
+					RadioButton[] larRadios = Enumerable.Range(1, 4).Select(n => (RadioButton)lobjExam.Controls.Find("radioButton" + n, true)[0]).ToArray();
+					int lintQ = Enumerable.Range(0, larLines.Length / 7).First(q => larRadios.Select(r => r.Text).SequenceEqual(larLines.Skip(q * 7 + 1).Take(4)));
+					larRadios[int.Parse(larLines[lintQ * 7 + 5]) - 1].Checked = true;
+					Click(lobjExam, "lbtnConfirm");
+				}
+				Control llblTotal = All(lobjExam).OfType<AnsItem>()
+					.Select(a => a.Controls.Find("llblQuestion", true)[0]).First(l => l.Text.StartsWith("Total"));
+				Assert.Contains("Correct Answers: 19", llblTotal.Text);
+			}
+		}
+
+		/// <summary>Lays the working folder (with the given bookmarks), opens Demo in a new main window and
+		/// waits for the bookmark and supplement loaders.</summary>
+		static TcMainWindow Open(string tstrBookMarks)
+		{
+			TestFolder.Lay();
+			if (tstrBookMarks != null)
+				File.WriteAllText(Path.Combine("Demo", "BookMarks", "BookMarks.xml"),
+					"<ExtraMarkups CompatibleProfileName=\"Demo\"><BookMarks Count=\"6\">" + tstrBookMarks + "</BookMarks></ExtraMarkups>");
+			TcHandlerSuplement.Instance().InitMe();
+			TcMainWindow lobjMain = new TcMainWindow();
+			lobjMain.Show();
+			TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
+			Wait(() => { try { return TcHandlerSuplement.Instance()[0].Length == 2; } catch (NullReferenceException) { return false; } });
+			if (tstrBookMarks != null)
+				Wait(() => TcHandlerBookMarks.Instance()[4] != null);
+			lobjMain.Disposed += (s, e) =>
+			{
+				larTimers.ForEach(t => t.Dispose());
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+			};
+			return lobjMain;
+		}
+
+		/// <summary>Uses the viewer's bookmark label; the dialog it opens gets the title and OK.</summary>
+		static void AnswerBookMark(string tstrTitle)
+		{
+			WhenShown(f => f is TcBookMarkDlg, f =>
+			{
+				f.Controls["ltxtTitle"].Text = tstrTitle;
+				((Button)f.Controls["lbtnOK"]).PerformClick();
+			});
+			TcHandlerMarkup.lobjHtmlViewer.tcBookMarkCurrentPage();
+		}
+
+		/// <summary>Answers every message box Yes (OK) from now on and keeps their count.</summary>
+		static List<string> AnswerMessages()
+		{
+			List<string> larSeen = new List<string>();
+			System.Windows.Forms.Timer lobjTimer = new System.Windows.Forms.Timer { Interval = 50 };
+			larTimers.Add(lobjTimer);
+			lobjTimer.Tick += (s, e) =>
+			{
+				Form lobjBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+				if (lobjBox == null) return;
+				larSeen.Add(lobjBox.Text);
+				lobjBox.DialogResult = DialogResult.Yes;
+			};
+			lobjTimer.Start();
+			return larSeen;
+		}
+
+		static void WhenShown(Func<Form, bool> tfnWhich, Action<Form> tfnAct)
+		{
+			System.Windows.Forms.Timer lobjTimer = new System.Windows.Forms.Timer { Interval = 50 };
+			lobjTimer.Tick += (s, e) =>
+			{
+				Form lobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(tfnWhich);
+				if (lobjForm == null) return;
+				lobjTimer.Dispose();
+				tfnAct(lobjForm);
+			};
+			lobjTimer.Start();
+		}
+
+		/// <summary>Opens the toolbar list (which fills it) and picks an entry.</summary>
+		static void Choose(ComboBox tcmbList, string tstrText)
+		{
+			tcmbList.DroppedDown = true;
+			tcmbList.DroppedDown = false;
+			tcmbList.SelectedIndex = tcmbList.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf(tstrText);
+			Application.DoEvents();
+		}
+
+		/// <summary>The standard toolbar's lists: Supplements, then Book Marks.</summary>
+		static ComboBox[] ToolbarCombos(Form tobjMain)
+		{
+			return All(tobjMain).OfType<DotNetWidgets.DotNetToolbar>()
+				.Select(t => t.Controls.OfType<ComboBox>().ToArray()).First(c => c.Length == 2);
+		}
+
+		static T Pane<T>() where T : Control
+		{
+			Wait(() => true);
+			return Application.OpenForms.OfType<TcSharedForm>().SelectMany(f => f.Controls.OfType<T>()).FirstOrDefault();
+		}
+
+		static MenuItem Item(Menu tobjMenu, string tstrText)
+		{
+			foreach (MenuItem lobjItem in tobjMenu.MenuItems)
+			{
+				MenuItem lobjFound = lobjItem.Text == tstrText ? lobjItem : Item(lobjItem, tstrText);
+				if (lobjFound != null) return lobjFound;
+			}
+			return null;
+		}
+
+		static void Click(Control tobjIn, string tstrButton)
+		{
+			((Button)tobjIn.Controls.Find(tstrButton, true)[0]).PerformClick();
+			Application.DoEvents();
+		}
+
+		static IEnumerable<Control> All(Control tobjRoot)
+		{
+			return tobjRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+		}
+
+		static string Read(string tstrPath)
+		{
+			try { return File.ReadAllText(tstrPath); }
+			catch (IOException) { return ""; }
+		}
+
+		static void Wait(Func<bool> tfnDone)
+		{
+			for (int i = 0; i < 300 && !tfnDone(); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Application.DoEvents();
+			Assert.True(tfnDone());
+		}
+	}
+}
