@@ -1037,9 +1037,10 @@ namespace ALVAZA
 			{
 				// The resolved path must lie strictly under the working folder. "." resolves to
 				// the base itself, and the added separator makes that fail the test as well.
-				string lstrBase = System.IO.Path.GetFullPath(".").TrimEnd('\\');
-				string lstrFull = System.IO.Path.GetFullPath(".\\" + tstrName).TrimEnd('\\');
-				return lstrFull.StartsWith(lstrBase + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
+				char lchrSeparator = System.IO.Path.DirectorySeparatorChar;
+				string lstrBase = System.IO.Path.GetFullPath(".").TrimEnd(lchrSeparator);
+				string lstrFull = System.IO.Path.GetFullPath(".\\" + tstrName).TrimEnd(lchrSeparator);
+				return lstrFull.StartsWith(lstrBase + lchrSeparator, StringComparison.OrdinalIgnoreCase);
 			}
 			catch (System.Exception)
 			{
