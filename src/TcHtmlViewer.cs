@@ -623,7 +623,7 @@ namespace ALVAZA
 			string regkey = @"Software\Microsoft\Internet Explorer\PageSetup";
 			bool writable = true;
 			string valuename="footer";
-			Microsoft.Win32.RegistryKey LocalMachine =Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regkey,writable);
+			Microsoft.Win32.RegistryKey LocalMachine =Microsoft.Win32.Registry.CurrentUser.CreateSubKey(regkey);
 			LocalMachine.SetValue(valuename, footervalue);
 			LocalMachine.Close();
 		}

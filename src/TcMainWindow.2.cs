@@ -45,6 +45,13 @@ namespace ALVAZA
             TcHandlerMarkup.lobjHtmlViewer = lobjHtmlViewer;
 		}
 
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			// The page panel lies over the status bar; keep it in front once the window is built.
+			lpnlNavigation.BringToFront();
+		}
+
 		private void tcManageAppliationOpen()
 		{
 			//Basic stuff
