@@ -180,6 +180,7 @@ namespace ALVAZA
 							
 				// A refresh rebuilds the table of contents from imsmanifestold.xml. A normal open
 				// uses imsmanifest.xml instead.
+				tcRequestToHideTheProfileManager();
 				string _lstrManifestPath = ".\\"+tstrProfileName+"\\Abxml\\imsmanifestold.xml";
 				TcHandlerManifest objCheckBefore = new TcHandlerManifest();
 				// The table of contents is loaded into ltrvTOC before the profile data. If it
