@@ -868,6 +868,7 @@ namespace ALVAZA
 		{
 			TcHandlerIndex lobjHandlerIndex = new TcHandlerIndex();
 			lobjHandlerIndex.tcRetrieveIndex(llstIndex);
+			lArIndexInfo = new System.Collections.ArrayList(llstIndex.Items);
 			lobjHandlerIndex = null;
 		}
 		private void ldcIndex_BeforeFirstShown(object sender, System.EventArgs e)
@@ -886,7 +887,8 @@ namespace ALVAZA
 			llblPages.LinkColor = System.Drawing.Color.FromArgb(64,0,64);
 			llblPages.Name = "linkLabel";
 			llblPages.Size = new System.Drawing.Size(25, 25);
-			llblPages.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// Left-aligned: a centred link text is drawn outside the small box under Mono.
+			llblPages.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			llblPages.LinkClicked +=new System.Windows.Forms.LinkLabelLinkClickedEventHandler(mylinkLabel_LinkClicked);
 			return llblPages;
 		}	

@@ -417,7 +417,7 @@ namespace DockingSuite
 				if (kv.Value.Contains(e.Location))
 				{
 					SelectedTab = kv.Key;
-					kv.Key.Focus();
+					kv.Key.Select();
 					return;
 				}
 		}
