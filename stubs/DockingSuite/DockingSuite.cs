@@ -86,19 +86,20 @@ namespace DockingSuite
 		}
 
 		// A size set from outside (the designer code, the splitter) is the host's full size; while
-		// the host is empty or collapsed it is kept for later and the host stays small.
+		// the host is empty or collapsed it is kept for later and the host stays small. Sizes set
+		// while the host is empty (the form's scaling, a window's least size) don't replace it.
 		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
 		{
 			if (Docked && !applying)
 			{
 				if (Sideways)
 				{
-					if ((specified & BoundsSpecified.Width) != 0) extent = width;
+					if ((specified & BoundsSpecified.Width) != 0 && (extent <= 0 || Controls.Count > 0)) extent = width;
 					if (extent >= 0) width = Wanted;
 				}
 				else
 				{
-					if ((specified & BoundsSpecified.Height) != 0) extent = height;
+					if ((specified & BoundsSpecified.Height) != 0 && (extent <= 0 || Controls.Count > 0)) extent = height;
 					if (extent >= 0) height = Wanted;
 				}
 			}

@@ -73,6 +73,7 @@ namespace Chris.Beckett.MenuImageLib
 		private void Item_DrawItem(object sender, DrawItemEventArgs e)
 		{
 			MenuItem item = (MenuItem)sender;
+			if (!item.Visible) return;
 			Graphics g = e.Graphics;
 			Rectangle r = e.Bounds;
 			if (IsSeparator(item))
