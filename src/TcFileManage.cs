@@ -614,7 +614,7 @@ namespace ALVAZA
             this.lbutMerge,
             this.lbutExit,
             this.lpanTools});
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.ImeMode = System.Windows.Forms.ImeMode.On;
             this.MaximizeBox = false;
             this.Menu = this.lmenMainMenu;
