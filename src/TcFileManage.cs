@@ -1316,12 +1316,13 @@ namespace ALVAZA
 			{
 				int index;
 				RichTextBox content1 = new RichTextBox();
-				content1.LoadFile(file1);
-				string s1 = content1.Rtf;
+				// A note is saved as XML (TcHandlerShortNotes.tcSaveBook); its text is the RTF in TextPage.
+				XmlDocument lobjNote = new XmlDocument();
+				lobjNote.Load(file1);
+				string s1 = lobjNote.GetElementsByTagName("TextPage")[0].InnerText;
 
-				content1.Clear(); 
-				content1.LoadFile(file2);
-				string s2 = content1.Rtf.Clone().ToString();
+				lobjNote.Load(file2);
+				string s2 = lobjNote.GetElementsByTagName("TextPage")[0].InnerText;
 
 				// The second document's RTF text is inserted right after the last "par" in the
 				// first. Assigning Rtf makes the box re-parse the combined text before it is
@@ -1330,7 +1331,13 @@ namespace ALVAZA
 				s1=s1.Insert(index,s2);
 
 				content1.Rtf = s1;
-				content1.SaveFile(des);
+				// Written in the note format so the merged note opens in the note pad.
+				XmlTextWriter lobjWriter = new XmlTextWriter(des, System.Text.Encoding.UTF8);
+				lobjWriter.WriteStartDocument();
+				lobjWriter.WriteStartElement("SerializedData");
+				lobjWriter.WriteElementString("TextPage", content1.Rtf);
+				lobjWriter.WriteEndDocument();
+				lobjWriter.Close();
 				return true;
 			}
 			catch (Exception e)
@@ -1808,22 +1815,22 @@ namespace ALVAZA
 
 		public class OpenFolderDialog : FolderNameEditor
 		{
-			FolderBrowser theFolderBrowser;
+			FolderBrowserDialog theFolderBrowser;
 
 			/// <summary>
-			/// FolderBrowser is a protected nested class of FolderNameEditor, so it can only be
-			/// reached from a derived class.
+			/// The folder picker is FolderBrowserDialog: FolderNameEditor's own FolderBrowser
+			/// throws NotImplementedException on ShowDialog under Mono.
 			/// </summary>
 			public OpenFolderDialog(string desc)
 			{
-				theFolderBrowser = new FolderNameEditor.FolderBrowser();
+				theFolderBrowser = new FolderBrowserDialog();
 				theFolderBrowser.Description = desc;
 			}
 			public string GetFolder()
 			{
 				// Returns null when the user cancels. Every caller checks for null before saving.
 				if(theFolderBrowser.ShowDialog() == DialogResult.OK)
-					return theFolderBrowser.DirectoryPath;
+					return theFolderBrowser.SelectedPath;
 				else
 					return null;
 			}

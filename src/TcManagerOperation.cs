@@ -962,7 +962,7 @@ namespace ALVAZA
 							
 					if ( tintOpType == CREATE )
 					{
-						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name );
+						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name ).Close();
 						return tstrName;
 					}
 					else if ( tintOpType == COPY )
@@ -985,7 +985,7 @@ namespace ALVAZA
 					{
 						if ( tintOpType == CREATE )
 						{
-							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt );
+							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt ).Close();
 							return lobjFile._NewFileName;
 						}
 						else if ( tintOpType == COPY )
@@ -1002,7 +1002,7 @@ namespace ALVAZA
 			{
 				if ( tintOpType == CREATE )
 				{
-					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name );
+					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name ).Close();
 					return tstrName;
 				}
 				else if ( tintOpType == COPY )
