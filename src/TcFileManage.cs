@@ -865,7 +865,7 @@ namespace ALVAZA
 						// A markup occupies its own folder, so the whole folder is removed
 						// together with any resources in it. For example, "C:\M\abc\R(A).xml"
 						// gives "C:\M\abc".
-						string lstrMarkupDir = lstrCompleteFileName.Substring(0, lstrCompleteFileName.LastIndexOf("\\"));
+						string lstrMarkupDir = lstrCompleteFileName.Substring(0, lstrCompleteFileName.LastIndexOf(Path.DirectorySeparatorChar));
 						Directory.Delete(lstrMarkupDir, true);
 					}
 					// The index is taken before removal. The next row then shifts into that index
