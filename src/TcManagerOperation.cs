@@ -967,7 +967,7 @@ namespace ALVAZA
 							
 					if ( tintOpType == CREATE )
 					{
-						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name );
+						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name ).Close();
 						return tstrName;
 					}
 					else if ( tintOpType == COPY )
@@ -990,7 +990,7 @@ namespace ALVAZA
 					{
 						if ( tintOpType == CREATE )
 						{
-							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt );
+							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt ).Close();
 							return lobjFile._NewFileName;
 						}
 						else if ( tintOpType == COPY )
@@ -1007,7 +1007,7 @@ namespace ALVAZA
 			{
 				if ( tintOpType == CREATE )
 				{
-					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name );
+					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name ).Close();
 					return tstrName;
 				}
 				else if ( tintOpType == COPY )
