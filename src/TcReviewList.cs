@@ -564,7 +564,10 @@ namespace ALVAZA
 		}
 		void lblListItem_MouseLeave(object sender, EventArgs e)
 		{
-			this.tcUnSelectItem((Panel)((Control)sender).Parent);
+			// Mono rebuilds a label's window when its border changes and raises Leave and Enter
+			// for it; only a real leave unselects, else the item flickers and takes no clicks.
+			if(!((Control)sender).ClientRectangle.Contains(((Control)sender).PointToClient(Cursor.Position)))
+				this.tcUnSelectItem((Panel)((Control)sender).Parent);
 		}
 		void lpnlitemSeperater_MouseDown(object sender, MouseEventArgs e)
 		{

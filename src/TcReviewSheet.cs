@@ -819,7 +819,9 @@ namespace ALVAZA
 					this.lobjOldRtf.Text); }
 			catch{}
 			
-			this.ActiveControl = (RichTextBox)sender;
+			// Mono raises Enter again when the control being entered is set active again.
+			if (this.ActiveControl != sender)
+				this.ActiveControl = (RichTextBox)sender;
 			this.lobjOldRtf = (RichTextBox)sender;
 		}
 		private void rtf_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)

@@ -86,19 +86,20 @@ namespace DockingSuite
 		}
 
 		// A size set from outside (the designer code, the splitter) is the host's full size; while
-		// the host is empty or collapsed it is kept for later and the host stays small.
+		// the host is empty or collapsed it is kept for later and the host stays small. A size equal
+		// to the small one (the form's auto-scaling at load re-applies it) is no new full size.
 		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
 		{
 			if (Docked && !applying)
 			{
 				if (Sideways)
 				{
-					if ((specified & BoundsSpecified.Width) != 0) extent = width;
+					if ((specified & BoundsSpecified.Width) != 0 && width != Wanted) extent = width;
 					if (extent >= 0) width = Wanted;
 				}
 				else
 				{
-					if ((specified & BoundsSpecified.Height) != 0) extent = height;
+					if ((specified & BoundsSpecified.Height) != 0 && height != Wanted) extent = height;
 					if (extent >= 0) height = Wanted;
 				}
 			}
