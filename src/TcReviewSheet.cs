@@ -595,6 +595,10 @@ namespace ALVAZA
 		/// </summary>
 		public void tcResizeFont(int tintSize)
 		{
+			// Under Mono the sheet loses its active item when the size box takes the focus; the
+			// item entered last is the one being edited.
+			if (this.ActiveControl == null)
+				this.ActiveControl = this.lobjOldRtf;
 			this.ActiveControl.Focus();
 			string lstrFnt = ((RichTextBox)this.ActiveControl).SelectionFont.FontFamily.Name;
 			Font f1 = new Font(lstrFnt,tintSize);
@@ -826,7 +830,8 @@ namespace ALVAZA
 		}
 		private void rtf_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			if (e.Data.GetDataPresent(DataFormats.Html)) 
+			// Image files come as FileDrop alone; DragDrop has a branch for them.
+			if (e.Data.GetDataPresent(DataFormats.Html) || e.Data.GetDataPresent(DataFormats.FileDrop)) 
 				e.Effect = DragDropEffects.Copy;
 			else 
 				e.Effect = DragDropEffects.None;
@@ -850,9 +855,11 @@ namespace ALVAZA
 			string myRtfText = (string)e.Data.GetData(DataFormats.Html);
             // Reads the ten characters that follow the colon after "StartSelection" and
             // "EndSelection" in the dropped HTML clipboard text. These numbers are parsed, but the
-            // Tag is then set from the highlight handler instead.
+            // Tag is then set from the highlight handler instead. A file drop has no HTML.
+            if (myRtfText != null) {
             int myStart = System.Convert.ToInt32(myRtfText.Substring(myRtfText.IndexOf(":", myRtfText.IndexOf("StartSelection"))+1, 10));
 			int myEnd =	System.Convert.ToInt32(myRtfText.Substring(myRtfText.IndexOf(":", myRtfText.IndexOf("EndSelection"))+1, 10));
+            }
 			// The Tag holds the source range as a Point (X is the start, Y is the end). tcSave
 			// writes it out and tcHighlightTheContent reads it back.
 			lobjCurrentRtf.Tag = TcHandlerHighlight.Instance().tcHighlightBySelection("LightBlue");

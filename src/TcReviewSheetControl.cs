@@ -971,7 +971,9 @@ namespace ALVAZA
 		#region save
 		private void SaveToDesk_Click(object sender, System.EventArgs e)
 		{
-			this.lobjReviewSheet.tcSaveToLocal(lstrDRSFilePath);
+			// The name heads the merged sheet as in print and e-mail; the file path put its
+			// backslashes into the RTF as control words.
+			this.lobjReviewSheet.tcSaveToLocal(lstrCurrentReviewSheet);
 		}
 		private void Save_Click(object sender, System.EventArgs e)
 		{
