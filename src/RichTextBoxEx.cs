@@ -21,6 +21,7 @@ namespace ALVAZA
 		private ArrayList larRuns;			//TcTextRun items, one for each stretch of one font and colour
 		private int[] larRunOfChar;			//index in larRuns of each character of lstrText
 		private StringFormat lobjFormat;	//measures and draws pieces alike, trailing spaces included
+		private bool lbolRestoring;			//the text is being put back after the window was made
 
 		/// <summary>
 		/// A stretch of text in one font and colour.
@@ -47,6 +48,26 @@ namespace ALVAZA
 
 		public RichTextBoxEx()
 		{
+		}
+
+		/// <summary>
+		/// Mono gives the whole text the box's own font when the window is made if the font changed
+		/// before (as it does when the box is put on its form), which drops the fonts of a note
+		/// opened before the pad is shown. The text is put back as it was, without a TextChanged.
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			string lstrRtf = this.Rtf;
+			base.OnHandleCreated(e);
+			lbolRestoring = true;
+			this.Rtf = lstrRtf;
+			lbolRestoring = false;
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			if (!lbolRestoring)
+				base.OnTextChanged(e);
 		}
 
 		#region Printing

@@ -1494,14 +1494,16 @@ namespace ALVAZA
 		}
 		#region Open Folder Dialog Class
 		/// <summary>
-		/// Wraps the design-time folder browser so callers get a path, or null on cancel.
+		/// Wraps a folder browser so callers get a path, or null on cancel. The design-time
+		/// FolderNameEditor.FolderBrowser throws NotImplementedException under Mono, so the
+		/// FolderBrowserDialog of Windows Forms is shown instead.
 		/// </summary>
 		public class OpenFolderDialog : System.Windows.Forms.Design.FolderNameEditor 
 		{ 
-			private System.Windows.Forms.Design.FolderNameEditor.FolderBrowser theFolderBrowser; 
+			private System.Windows.Forms.FolderBrowserDialog theFolderBrowser; 
 			public OpenFolderDialog(string desc) 
 			{ 
-				theFolderBrowser = new System.Windows.Forms.Design.FolderNameEditor.FolderBrowser(); 
+				theFolderBrowser = new System.Windows.Forms.FolderBrowserDialog(); 
 				theFolderBrowser.Description = desc;
 			} 
 
@@ -1509,7 +1511,7 @@ namespace ALVAZA
 			{ 
 				// Returns null for every result other than OK.
 				if(theFolderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK) 
-					return theFolderBrowser.DirectoryPath; 
+					return theFolderBrowser.SelectedPath; 
 				else return null; 
 			} 
 		}

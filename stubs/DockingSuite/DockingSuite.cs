@@ -93,12 +93,12 @@ namespace DockingSuite
 			{
 				if (Sideways)
 				{
-					if ((specified & BoundsSpecified.Width) != 0) extent = width;
+					if ((specified & BoundsSpecified.Width) != 0 && width != Width) extent = width;
 					if (extent >= 0) width = Wanted;
 				}
 				else
 				{
-					if ((specified & BoundsSpecified.Height) != 0) extent = height;
+					if ((specified & BoundsSpecified.Height) != 0 && height != Height) extent = height;
 					if (extent >= 0) height = Wanted;
 				}
 			}
