@@ -228,7 +228,8 @@ namespace ALVAZA.Tests
 
 		static string Read(string tstrPath)
 		{
-			try { return File.ReadAllText(tstrPath); }
+			// Shared for writing, so that the program's saving thread is never refused the file.
+			try { using (StreamReader r = new StreamReader(new FileStream(tstrPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }
 			catch (IOException) { return ""; }
 		}
 
