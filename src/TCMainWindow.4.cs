@@ -790,14 +790,9 @@ namespace ALVAZA
 			TcManagerMarkup.Instance().tcRequestToOpenMarkup();
 		}
 
-		/// <summary>
-		/// Dispose follows Close so the form's resources are released even if closing leaves the
-		/// form alive.
-		/// </summary>
 		private void menuItemExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-			this.Dispose();
 		}
 
 		/// <summary>
