@@ -180,6 +180,7 @@ namespace ALVAZA
 							
 				// A refresh rebuilds the table of contents from imsmanifestold.xml. A normal open
 				// uses imsmanifest.xml instead.
+				tcRequestToHideTheProfileManager();
 				string _lstrManifestPath = ".\\"+tstrProfileName+"\\Abxml\\imsmanifestold.xml";
 				TcHandlerManifest objCheckBefore = new TcHandlerManifest();
 				// The table of contents is loaded into ltrvTOC before the profile data. If it
@@ -966,7 +967,7 @@ namespace ALVAZA
 							
 					if ( tintOpType == CREATE )
 					{
-						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name );
+						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name ).Close();
 						return tstrName;
 					}
 					else if ( tintOpType == COPY )
@@ -989,7 +990,7 @@ namespace ALVAZA
 					{
 						if ( tintOpType == CREATE )
 						{
-							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt );
+							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt ).Close();
 							return lobjFile._NewFileName;
 						}
 						else if ( tintOpType == COPY )
@@ -1006,7 +1007,7 @@ namespace ALVAZA
 			{
 				if ( tintOpType == CREATE )
 				{
-					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name );
+					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name ).Close();
 					return tstrName;
 				}
 				else if ( tintOpType == COPY )
@@ -1092,9 +1093,9 @@ namespace ALVAZA
 		public void tcInformMarkupSave( bool tbolStatus )
 		{			
 			lbolMarkupSaved = tbolStatus;
-			// The same flag is copied to the annotater's _SaveNeeded, and the title is redrawn so
+			// The annotater's _SaveNeeded is the opposite of saved, and the title is redrawn so
 			// the "*" marker matches.
-			TcHandlerAnnotater.Instance()._SaveNeeded = tbolStatus; 			
+			TcHandlerAnnotater.Instance()._SaveNeeded = !tbolStatus; 			
 			tcUpdateApplicationTitle();
 
 		}

@@ -86,23 +86,33 @@ namespace DockingSuite
 		}
 
 		// A size set from outside (the designer code, the splitter) is the host's full size; while
-		// the host is empty or collapsed it is kept for later and the host stays small.
+		// the host is empty or collapsed it is kept for later and the host stays small. Sizes set
+		// while the host is empty (the form's scaling, a window's least size) don't replace it.
 		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
 		{
 			if (Docked && !applying)
 			{
 				if (Sideways)
 				{
-					if ((specified & BoundsSpecified.Width) != 0) extent = width;
+					if ((specified & BoundsSpecified.Width) != 0 && (extent <= 0 || Controls.Count > 0)) extent = width;
 					if (extent >= 0) width = Wanted;
 				}
 				else
 				{
-					if ((specified & BoundsSpecified.Height) != 0) extent = height;
+					if ((specified & BoundsSpecified.Height) != 0 && (extent <= 0 || Controls.Count > 0)) extent = height;
 					if (extent >= 0) height = Wanted;
 				}
 			}
 			base.SetBoundsCore(x, y, width, height, specified);
+		}
+
+		// The form's auto scaling scales the kept full size, not the small size of an empty host.
+		protected override void ScaleCore(float dx, float dy)
+		{
+			int e = extent;
+			base.ScaleCore(dx, dy);
+			if (e >= 0 && Docked) extent = (int)Math.Round(e * (Sideways ? dx : dy));
+			UpdateExtent();
 		}
 
 		protected override void OnControlAdded(ControlEventArgs e)
