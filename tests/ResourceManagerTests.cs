@@ -49,7 +49,9 @@ namespace ALVAZA.Tests
 			TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
 			lobjManager = new TcFileManage(tintMode, lobjMain);
 			lobjManager.Show();
-			Wait(() => List.Items.Count > 0);
+			// The list fills on a thread of its own (two items in every list); it is left to end.
+			Wait(() => List.Items.Count == 2);
+			Thread.Sleep(200);
 			return lobjManager;
 		}
 
@@ -98,14 +100,21 @@ namespace ALVAZA.Tests
 		}
 
 		/// <summary>Each step acts on the dialogs open at the time and returns true when done; the steps run in turn
-		/// while the program waits in its own dialogs.</summary>
-		static void Answer(params Func<bool>[] tarSteps)
+		/// while the program waits in its own dialogs. A step still undone after some seconds closes the dialogs.</summary>
+		void Answer(params Func<bool>[] tarSteps)
 		{
 			Queue<Func<bool>> lobjSteps = new Queue<Func<bool>>(tarSteps);
 			System.Windows.Forms.Timer lobjTimer = new System.Windows.Forms.Timer { Interval = 150 };
+			int lintTicks = 0;
 			lobjTimer.Tick += delegate
 			{
 				if (lobjSteps.Count > 0 && lobjSteps.Peek()()) lobjSteps.Dequeue();
+				else if (++lintTicks > 60)
+				{
+					foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))
+						if (lobjForm != lobjMain && lobjForm != lobjManager) lobjForm.Close();
+					lobjSteps.Clear();
+				}
 				if (lobjSteps.Count == 0) lobjTimer.Dispose();
 			};
 			lobjTimer.Start();
@@ -224,6 +233,100 @@ namespace ALVAZA.Tests
 			lobjServer.Stop();
 			Assert.Contains("To: bob@example.com", lstrMail);
 			Assert.Contains("filename=\"Sheet2.zip\"", lstrMail);
+		}
+
+		[Fact]
+		public void MergeOfTwoNotesMakesANoteThatOpens()
+		{
+			Open(TcFileManage.NOTES);
+			Answer(delegate
+			{
+				foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))
+					if (lobjForm is TcMergeDataDlg)
+					{
+						((ComboBox)Find(lobjForm, "lcmbFirst")).SelectedIndex = 0;
+						((ComboBox)Find(lobjForm, "lcmbSecond")).SelectedIndex = 1;
+						((TcMergeDataDlg)lobjForm).ltxtTitle.Text = "Both";
+						((Button)Find(lobjForm, "lbutMerge")).PerformClick();
+						return true;
+					}
+				return false;
+			});
+			Click("lbutMerge");
+			Assert.Equal(new[] { "Both", "Memo1", "Memo2" }, Names());
+			string lstrBoth = Path.Combine(lstrProfile, "ShortNotes", "Both.rtf");
+			TcManagerOperation.Instance().tcRequestOpenShortNote(lstrBoth, "Both", false);
+			RichTextBox lobjText = null;
+			foreach (Control c in All(lobjMain))
+				if (c is TcShortNotePad) lobjText = ((TcShortNotePad)c).ltxtnotes;
+			Assert.Contains("Memo 1 text", lobjText.Text);
+			Assert.Contains("Memo 2 text", lobjText.Text);
+		}
+
+		[Fact]
+		public void PropertiesShowTheMarkupThroughItsStylesheet()
+		{
+			Open(TcFileManage.MARKUP);
+			Pick("lbutMarkup", "Plan");
+			string lstrShown = null;
+			Answer(delegate
+			{
+				foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))
+					if (lobjForm is TcPreview)
+					{
+						mshtml.IHTMLDocument2 lobjPage = null;
+						foreach (Control c in All(lobjForm))
+							if (c is AxSHDocVw.AxWebBrowser) lobjPage = (mshtml.IHTMLDocument2)((AxSHDocVw.AxWebBrowser)c).Document;
+						if (lobjPage.body == null || !lobjPage.body.innerText.Contains("Highlights")) return false;
+						lstrShown = lobjPage.body.innerText;
+						lobjForm.Close();
+						return true;
+					}
+				return false;
+			});
+			lobjManager.Menu.MenuItems[0].MenuItems[5].PerformClick();
+			Assert.Contains("Markup: Plan(Ann)", lstrShown);
+			Assert.Contains("fox of Plan(Ann)", lstrShown);
+		}
+
+		[Fact]
+		public void ConvertMakesASheetThatOpensInTheDrsPad()
+		{
+			Open(TcFileManage.MARKUP);
+			Pick("lbutMarkup", "Plan");
+			Answer(Press("Adaptive Viewer", "OK"));
+			lobjManager.Menu.MenuItems[1].MenuItems[0].PerformClick();
+			XmlDocument lobjSheet = new XmlDocument();
+			lobjSheet.Load(Path.Combine(lstrProfile, "DRS", "Plan(Ann).xml"));
+			Assert.Equal("fox of Plan(Ann)", lobjSheet.SelectSingleNode("/ReviewSheet/List/Item[@id='0']/Name").InnerText);
+			Assert.NotNull(lobjSheet.SelectSingleNode("/ReviewSheet/Sheet/Item[@id='0']"));
+			Pick("lbutDrs", "Plan(Ann)");
+			Click("lbutOpen");
+			Assert.Equal("Plan(Ann)", TcManagerOperation.Instance()._ActiveDRS);
+		}
+
+		[Fact]
+		public void ImportTakesAZippedSheetIntoTheProfile()
+		{
+			Open(TcFileManage.DRS);
+			string lstrSheet = Path.Combine(lstrProfile, "..", "Review.xml");
+			File.Copy(Path.Combine(lstrProfile, "DRS", "Sheet1.xml"), lstrSheet);
+			string lstrZip = Path.Combine(Path.GetDirectoryName(lstrProfile), "Review.zip");
+			Assert.True(new TcSharpZip().TcZipFile("Review.xml", lstrSheet, lstrZip, 6, 512));
+			Answer(delegate
+			{
+				foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))
+					if (lobjForm.Visible && lobjForm.Text == "Open a New Markup")
+					{
+						foreach (Control c in All(lobjForm))
+							if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = lstrZip;
+						return Press("Open a New Markup", "Open")();
+					}
+				return false;
+			});
+			Click("lbtnImport");
+			Assert.Equal(File.ReadAllText(lstrSheet), File.ReadAllText(Path.Combine(lstrProfile, "DRS", "Review.xml")));
+			Assert.Contains("Review", Names());
 		}
 	}
 
