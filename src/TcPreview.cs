@@ -161,13 +161,6 @@ namespace ALVAZA
 			object lobjEmpty = "";
 			try
 			{
-				// The browser stand-in shows an XML file as its bare text, so the page the markup's
-				// xml-stylesheet line asks for is made here through Config\Markup.xsl.
-				System.Xml.Xsl.XslCompiledTransform lobjXsl = new System.Xml.Xsl.XslCompiledTransform();
-				lobjXsl.Load(".\\Config\\Markup.xsl");
-				System.IO.Directory.CreateDirectory(".\\Temp");
-				lobjXsl.Transform(htmlPath, ".\\Temp\\Preview.htm");
-				htmlPath = ".\\Temp\\Preview.htm";
 				lobjWebBrowserPreview.Navigate(htmlPath,ref lobjFalse,ref lobjFalse,ref lobjEmpty,ref lobjEmpty);
 				return true;
 			}

@@ -74,9 +74,27 @@ namespace mshtml
 				doc.LoadHtml("<html><body><h1>The page cannot be displayed</h1><p>" + WebUtility.HtmlEncode(url) + "</p></body></html>");
 			else if (path.EndsWith(".txt", StringComparison.OrdinalIgnoreCase))
 				doc.LoadHtml("<html><body><pre>" + WebUtility.HtmlEncode(File.ReadAllText(path)) + "</pre></body></html>");
+			else if (path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
+				doc.LoadHtml(Styled(path));
 			else
 				doc.Load(path);
 			return new HtmlPage(doc, path);
+		}
+
+		/// <summary>An XML file is shown as IE shows it: through the XSL stylesheet its
+		/// xml-stylesheet line names (relative to the file), else as its text.</summary>
+		static string Styled(string path)
+		{
+			System.Xml.XPath.XPathDocument xml = new System.Xml.XPath.XPathDocument(path);
+			System.Xml.XPath.XPathNavigator pi = xml.CreateNavigator().SelectSingleNode("/processing-instruction('xml-stylesheet')");
+			System.Text.RegularExpressions.Match href = pi == null ? null : System.Text.RegularExpressions.Regex.Match(pi.Value, "href=[\"']([^\"']+)");
+			if (href == null || !href.Success)
+				return "<html><body><pre>" + WebUtility.HtmlEncode(File.ReadAllText(path)) + "</pre></body></html>";
+			System.Xml.Xsl.XslCompiledTransform xsl = new System.Xml.Xsl.XslCompiledTransform();
+			xsl.Load(Path.Combine(Path.GetDirectoryName(path), href.Groups[1].Value.Replace('\\', '/')));
+			StringWriter html = new StringWriter();
+			xsl.Transform(xml, null, html);
+			return html.ToString();
 		}
 
 		internal static string ToPath(string url)
