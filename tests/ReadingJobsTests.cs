@@ -222,6 +222,12 @@ namespace ALVAZA.Tests
 				ltrvTOC.SelectedNode = ltrvTOC.Nodes[1];
 				Pump(() => Text().Contains("Page 4"));
 				Assert.Equal("4", PageBox());
+				// Its right-click menu: Hide tree view, Shrink all nodes, Expand all nodes.
+				Call("ltrvTOC_MouseDown", ltrvTOC, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+				ltrvTOC.ContextMenu.MenuItems[2].PerformClick();
+				Assert.True(ltrvTOC.Nodes[0].IsExpanded && ltrvTOC.Nodes[1].IsExpanded);
+				ltrvTOC.ContextMenu.MenuItems[1].PerformClick();
+				Assert.False(ltrvTOC.Nodes[0].IsExpanded || ltrvTOC.Nodes[1].IsExpanded);
 				Call("ltrvTOC_DoubleClick", ltrvTOC, EventArgs.Empty);
 				Assert.True(((Panel)F("lpnlTOCAdmin")).Visible);
 				((Button)F("lbtnTOCUp")).PerformClick();
@@ -234,6 +240,8 @@ namespace ALVAZA.Tests
 				Assert.Equal("1", PageBox());
 				Assert.False(((Panel)F("lpnlTOCAdmin")).Visible);
 				Assert.False(((Control)F("lobjManagerProfile", typeof(TcManagerOperation))).Visible);
+				ltrvTOC.ContextMenu.MenuItems[0].PerformClick();
+				Assert.False(((Control)F("ldpLeft")).Visible);
 			}
 			finally { Close(); }
 		}
