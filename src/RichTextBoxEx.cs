@@ -59,8 +59,17 @@ namespace ALVAZA
 		{
 			string lstrRtf = this.Rtf;
 			base.OnHandleCreated(e);
+			if (this.Rtf == lstrRtf)
+				return;
+			int lintLength = this.TextLength;
 			lbolRestoring = true;
 			this.Rtf = lstrRtf;
+			// Mono's reader ends the text with one line break more than its writer wrote.
+			if (this.TextLength > lintLength)
+			{
+				this.Select(lintLength, this.TextLength - lintLength);
+				this.SelectedText = "";
+			}
 			lbolRestoring = false;
 		}
 
