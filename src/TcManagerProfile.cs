@@ -84,12 +84,10 @@ namespace ALVAZA
 			
 			InitializeComponent();
 			llstViewProfile.ListViewItemSorter = this.lobjColumnSorter;
-			// The list is filled on a separate low-priority thread, so tcFillData touches the
-			// ListView and progress bar off the UI thread. The constructor returns before the list
-			// is populated.
-			Thread thrdFillData = new Thread(new ThreadStart(tcFillData));
-			thrdFillData.Priority = ThreadPriority.Lowest;
-			thrdFillData.Start();
+			// The list is filled once the control's window exists, on the UI thread: measuring its
+			// text from another thread while the window lays out crashes Mono's drawing library.
+			// The constructor returns before the list is populated.
+			this.HandleCreated += delegate { BeginInvoke(new MethodInvoker(tcFillData)); };
 
 		}
 
