@@ -20,6 +20,8 @@ namespace ALVAZA.Tests
 			Copy(Path.Combine(lstrBase, "Data", "Demo"), Path.Combine(lstrDir, "Demo"));
 			File.Copy(Path.Combine(lstrBase, "Data", "ProfileList.xml"), Path.Combine(lstrDir, "Config", "ProfileList.xml"), true);
 			Environment.CurrentDirectory = lstrDir;
+			// A window of an earlier test may have left its pads with the operation manager.
+			typeof(TcManagerOperation).GetField("lobjManagerOperation", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			return lstrDir;
 		}
 
