@@ -196,7 +196,12 @@ namespace ALVAZA
 				if ( lintErrorCode != ERROR_NONE )
 					tcGenerateError();
 				else
+				{
 					lbolStatusActive = true;
+					// Options > General "Open default short note": the profile opens with a note.
+					if ( TcHandlerStatus.Instance()._IsLoaded && TcHandlerStatus.Instance()._GeneralStatus._IsShortNote )
+						tcRequestOpenShortNote( "", "Untitled", true );
+				}
 			}
 			else
 			{
@@ -254,7 +259,12 @@ namespace ALVAZA
 				if ( lintErrorCode != ERROR_NONE )
 					tcGenerateError();
 				else
+				{
 					lbolStatusActive = true;
+					// Options > General "Open default short note": the profile opens with a note.
+					if ( TcHandlerStatus.Instance()._IsLoaded && TcHandlerStatus.Instance()._GeneralStatus._IsShortNote )
+						tcRequestOpenShortNote( "", "Untitled", true );
+				}
 			}
 			else
 			{

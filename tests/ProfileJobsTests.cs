@@ -258,6 +258,19 @@ namespace ALVAZA.Tests
 			}
 		}
 
+		[Fact]
+		public void TheDefaultNoteOptionOpensANoteWithTheProfile()
+		{
+			TestFolder.Lay();
+			string lstrIni = Path.Combine("Config", "status.ini");
+			File.WriteAllText(lstrIni, File.ReadAllText(lstrIni).Replace("OpenShortNote = False", "OpenShortNote = True"));
+			using (TcMainWindow lobjMain = Start())
+			{
+				TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
+				Assert.Equal("Untitled", TcManagerOperation.Instance()._ActiveShortNote);
+			}
+		}
+
 		// ---- helpers ----
 
 		/// <summary>Starts the main window as the program does, with the operation manager and the
