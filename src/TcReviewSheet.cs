@@ -620,6 +620,9 @@ namespace ALVAZA
 				pos = myRtf.Find(tstrText, lintStrIndex , RichTextBoxFinds.WholeWord);
 			else 
 				pos = myRtf.Find(tstrText, lintStrIndex , RichTextBoxFinds.None);
+			// Mono's Find returns the place without selecting it, as .NET's does.
+			if (pos >= 0)
+				myRtf.Select(pos, tstrText.Length);
 			
 			return pos;
 		}
