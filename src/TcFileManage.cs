@@ -614,7 +614,7 @@ namespace ALVAZA
             this.lbutMerge,
             this.lbutExit,
             this.lpanTools});
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.ImeMode = System.Windows.Forms.ImeMode.On;
             this.MaximizeBox = false;
             this.Menu = this.lmenMainMenu;
@@ -865,7 +865,7 @@ namespace ALVAZA
 						// A markup occupies its own folder, so the whole folder is removed
 						// together with any resources in it. For example, "C:\M\abc\R(A).xml"
 						// gives "C:\M\abc".
-						string lstrMarkupDir = lstrCompleteFileName.Substring(0, lstrCompleteFileName.LastIndexOf("\\"));
+						string lstrMarkupDir = lstrCompleteFileName.Substring(0, lstrCompleteFileName.LastIndexOf(Path.DirectorySeparatorChar));
 						Directory.Delete(lstrMarkupDir, true);
 					}
 					// The index is taken before removal. The next row then shifts into that index
@@ -1316,12 +1316,13 @@ namespace ALVAZA
 			{
 				int index;
 				RichTextBox content1 = new RichTextBox();
-				content1.LoadFile(file1);
-				string s1 = content1.Rtf;
+				// A note is saved as XML (TcHandlerShortNotes.tcSaveBook); its text is the RTF in TextPage.
+				XmlDocument lobjNote = new XmlDocument();
+				lobjNote.Load(file1);
+				string s1 = lobjNote.GetElementsByTagName("TextPage")[0].InnerText;
 
-				content1.Clear(); 
-				content1.LoadFile(file2);
-				string s2 = content1.Rtf.Clone().ToString();
+				lobjNote.Load(file2);
+				string s2 = lobjNote.GetElementsByTagName("TextPage")[0].InnerText;
 
 				// The second document's RTF text is inserted right after the last "par" in the
 				// first. Assigning Rtf makes the box re-parse the combined text before it is
@@ -1330,7 +1331,13 @@ namespace ALVAZA
 				s1=s1.Insert(index,s2);
 
 				content1.Rtf = s1;
-				content1.SaveFile(des);
+				// Written in the note format so the merged note opens in the note pad.
+				XmlTextWriter lobjWriter = new XmlTextWriter(des, System.Text.Encoding.UTF8);
+				lobjWriter.WriteStartDocument();
+				lobjWriter.WriteStartElement("SerializedData");
+				lobjWriter.WriteElementString("TextPage", content1.Rtf);
+				lobjWriter.WriteEndDocument();
+				lobjWriter.Close();
 				return true;
 			}
 			catch (Exception e)
@@ -1808,22 +1815,22 @@ namespace ALVAZA
 
 		public class OpenFolderDialog : FolderNameEditor
 		{
-			FolderBrowser theFolderBrowser;
+			FolderBrowserDialog theFolderBrowser;
 
 			/// <summary>
-			/// FolderBrowser is a protected nested class of FolderNameEditor, so it can only be
-			/// reached from a derived class.
+			/// The editor's own FolderBrowser is not implemented under Mono, so the folder is
+			/// asked with a FolderBrowserDialog.
 			/// </summary>
 			public OpenFolderDialog(string desc)
 			{
-				theFolderBrowser = new FolderNameEditor.FolderBrowser();
+				theFolderBrowser = new FolderBrowserDialog();
 				theFolderBrowser.Description = desc;
 			}
 			public string GetFolder()
 			{
 				// Returns null when the user cancels. Every caller checks for null before saving.
 				if(theFolderBrowser.ShowDialog() == DialogResult.OK)
-					return theFolderBrowser.DirectoryPath;
+					return theFolderBrowser.SelectedPath;
 				else
 					return null;
 			}
