@@ -13,8 +13,26 @@ namespace ALVAZA.Tests
 	/// as the browser offers them, and the pad's own toolbar, menus and dialogs.
 	/// </summary>
 	[Collection("WorkingFolder")]
-	public class ReviewSheetJobsTests
+	public class ReviewSheetJobsTests : IClassFixture<ReviewSheetJobsTests.Window>
 	{
+		/// <summary>Leaves the operation manager and the profile handler as a fresh start finds them,
+		/// for the window of these tests and, when they are done, for the next tests.</summary>
+		public class Window : IDisposable
+		{
+			public Window() { Reset(); }
+			public void Dispose()
+			{
+				if (sobjMain != null) sobjMain.Dispose();
+				sobjMain = null;
+				Reset();
+			}
+			static void Reset()
+			{
+				typeof(TcManagerOperation).GetField("lobjManagerOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+				TcHandlerProfile.Instance().tcCloseMe();
+			}
+		}
+
 		static TcMainWindow sobjMain;
 		static string sstrDir;
 		TcReviewSheetControl lobjPad;
