@@ -180,6 +180,7 @@ namespace ALVAZA
 							
 				// A refresh rebuilds the table of contents from imsmanifestold.xml. A normal open
 				// uses imsmanifest.xml instead.
+				tcRequestToHideTheProfileManager();
 				string _lstrManifestPath = ".\\"+tstrProfileName+"\\Abxml\\imsmanifestold.xml";
 				TcHandlerManifest objCheckBefore = new TcHandlerManifest();
 				// The table of contents is loaded into ltrvTOC before the profile data. If it
@@ -195,7 +196,12 @@ namespace ALVAZA
 				if ( lintErrorCode != ERROR_NONE )
 					tcGenerateError();
 				else
+				{
 					lbolStatusActive = true;
+					// Options > General "Open default short note": the profile opens with a note.
+					if ( TcHandlerStatus.Instance()._IsLoaded && TcHandlerStatus.Instance()._GeneralStatus._IsShortNote )
+						tcRequestOpenShortNote( "", "Untitled", true );
+				}
 			}
 			else
 			{
@@ -253,7 +259,12 @@ namespace ALVAZA
 				if ( lintErrorCode != ERROR_NONE )
 					tcGenerateError();
 				else
+				{
 					lbolStatusActive = true;
+					// Options > General "Open default short note": the profile opens with a note.
+					if ( TcHandlerStatus.Instance()._IsLoaded && TcHandlerStatus.Instance()._GeneralStatus._IsShortNote )
+						tcRequestOpenShortNote( "", "Untitled", true );
+				}
 			}
 			else
 			{
@@ -804,6 +815,7 @@ namespace ALVAZA
 							   if ( lbolBookMarkAdded )
 							   {
 								   // As we are going to save this shortly after the operation.
+								   lobjMainWindow.lobjHtmlViewer.llblBmYes.Location = lobjMainWindow.lobjHtmlViewer.llblBmNo.Location;
 								   lobjMainWindow.lobjHtmlViewer.llblBmNo.Visible = false;
 								   lobjMainWindow.lobjHtmlViewer.llblBmYes.Visible = true;
 							   }
@@ -879,6 +891,9 @@ namespace ALVAZA
 			//LABELS WHEN VIEWING THE WORKSHEET
 			if ( TcHandlerBookMarks.Instance() [lintCurrentPage]!=null )	
 			{					
+				// The label hidden so far may still sit where it was before the viewer was laid out.
+				if ( lobjMainWindow.lobjHtmlViewer.llblBmNo.Visible )
+					lobjMainWindow.lobjHtmlViewer.llblBmYes.Location = lobjMainWindow.lobjHtmlViewer.llblBmNo.Location;
 				lobjMainWindow.lobjHtmlViewer.llblBmNo.Visible  = false;
 				lobjMainWindow.lobjHtmlViewer.llblBmYes.Visible = true;
 			}
@@ -962,7 +977,7 @@ namespace ALVAZA
 							
 					if ( tintOpType == CREATE )
 					{
-						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name );
+						System.IO.File.Create( tstrDesDirPath+"\\"+TmpInFile.Name ).Close();
 						return tstrName;
 					}
 					else if ( tintOpType == COPY )
@@ -985,7 +1000,7 @@ namespace ALVAZA
 					{
 						if ( tintOpType == CREATE )
 						{
-							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt );
+							System.IO.File.Create( tstrDesDirPath + "\\"+lobjFile._NewFileName+tstrOrgExt ).Close();
 							return lobjFile._NewFileName;
 						}
 						else if ( tintOpType == COPY )
@@ -1002,7 +1017,7 @@ namespace ALVAZA
 			{
 				if ( tintOpType == CREATE )
 				{
-					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name );
+					System.IO.File.Create( tstrDesDirPath + "\\"+TmpInFile.Name ).Close();
 					return tstrName;
 				}
 				else if ( tintOpType == COPY )
