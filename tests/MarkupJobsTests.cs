@@ -22,6 +22,7 @@ namespace ALVAZA.Tests
 		public string Dir;
 		readonly Thread lthrUI;
 		readonly List<Func<Form, bool>> lqueModal = new List<Func<Form, bool>>();
+		readonly HashSet<Form> lsetForeign = new HashSet<Form>(Application.OpenForms.Cast<Form>());
 
 		public MarkupWindow()
 		{
@@ -62,7 +63,7 @@ namespace ALVAZA.Tests
 			if (!lobjDone.AsyncWaitHandle.WaitOne(60000))
 			{
 				// The dialogs left open are closed so that the next test starts clean.
-				W.BeginInvoke((MethodInvoker)(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != W).ToList()) f.Close(); }));
+				W.BeginInvoke((MethodInvoker)(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != W && !lsetForeign.Contains(f)).ToList()) f.Close(); }));
 				lobjDone.AsyncWaitHandle.WaitOne(10000);
 				throw new TimeoutException("a dialog was left open");
 			}
@@ -85,7 +86,8 @@ namespace ALVAZA.Tests
 			lqueModal.RemoveAt(0);
 			foreach (Form f in Application.OpenForms.Cast<Form>().Concat(new[] { Form.ActiveForm }).Reverse().ToList())
 			{
-				if (f == null || f == W || !f.Visible || f.IsDisposed) continue;
+				// Dialogs left open by other tests' windows are not ours to answer.
+				if (f == null || f == W || !f.Visible || f.IsDisposed || lsetForeign.Contains(f)) continue;
 				try { if (lobjAnswer(f)) return; } catch (NullReferenceException) { }
 			}
 			lqueModal.Insert(0, lobjAnswer);
