@@ -30,8 +30,8 @@ namespace ALVAZA
 		/// </summary>
 		private int lintChecker = 0;
 		/// <summary>
-		/// One slot per chapter number, sized TotalChapters + 1 so index 0 is never filled and
-		/// chapter N sits at index N. Each filled slot holds a TcStoreSupliment[]; empty chapters
+		/// One slot per chapter, sized TotalChapters + 1: the profile counts chapters from 0, so
+		/// ChapterNo N sits at index N - 1. Each filled slot holds a TcStoreSupliment[]; empty chapters
 		/// stay null.
 		/// </summary>
 		private object[] laryChapSuplimentArray;
@@ -155,7 +155,7 @@ namespace ALVAZA
 		/// <param name="Root">The Tree View that ther supliments going to be built on</param>
 		private void tcGetChapSuppList(System.Windows.Forms.TreeView Root)
 		{
-			// Index 0 is never filled, so the loop skips it through the null check.
+			// Empty chapters are skipped through the null check; slot i holds ChapterNo i + 1.
 			int lintChapCount = laryChapSuplimentArray.Length;
 			for (int i=0; i<lintChapCount; i++)
 			{
@@ -165,7 +165,7 @@ namespace ALVAZA
 					// The chapter node is labelled with the heading of its first supplement; a
 					// chapter element with no Supliment children is stored as an empty array and
 					// this GetValue(0) throws.
-					System.Windows.Forms.TreeNode myNode = new System.Windows.Forms.TreeNode("Chapter " + i.ToString() + " - " + ((TcStoreSupliment)((TcStoreSupliment[])lobjChapSuppList).GetValue(0))._Heading);
+					System.Windows.Forms.TreeNode myNode = new System.Windows.Forms.TreeNode("Chapter " + (i + 1).ToString() + " - " + ((TcStoreSupliment)((TcStoreSupliment[])lobjChapSuppList).GetValue(0))._Heading);
 					Root.Nodes.Add(myNode);
 					int lintChaoterSup = ((TcStoreSupliment[])lobjChapSuppList).Length;
 					for (int j=0; j<lintChaoterSup; j++)
@@ -331,10 +331,10 @@ namespace ALVAZA
 								alstLocSupStore.Add(sloc);
 								break;
 							case "ChapterSupliment":
-								// Chapter numbers must be 1 to TotalChapters; others, including 0,
-								// are dropped silently.
-								if(lintChapterNo > 0 && lintChapterNo <= laryChapSuplimentArray.Length - 1)
-									laryChapSuplimentArray[lintChapterNo] = (TcStoreSupliment[])(alstLocSupStore.ToArray(typeof(TcStoreSupliment)));
+								// Chapter numbers must be 1 to TotalChapters + 1 (chapter N is the
+								// profile's chapter N - 1); others, including 0, are dropped silently.
+								if(lintChapterNo > 0 && lintChapterNo <= laryChapSuplimentArray.Length)
+									laryChapSuplimentArray[lintChapterNo - 1] = (TcStoreSupliment[])(alstLocSupStore.ToArray(typeof(TcStoreSupliment)));
 								break;
 							case "BookSupliment":
 								// A second BookSupliment replaces the first.

@@ -560,13 +560,13 @@ using System.Security.Cryptography;
 			uint dwflags = 32;
 			TcSharedForm WebForm ;
 			TcStoreSupItem[] SupElement=((TcStoreSupliment)TcHandlerSuplement.Instance().tcGetSupplementItem(TcHandlerProfile.Instance()._CurrentChapterNumber,ltbcmbSupplements.Text))._ItemList;
-			// A quiz item opens the exam pane but does not return. The online check and the
-			// supplement pad below still follow.
+			// A quiz item opens the exam pane alone: no online check and no supplement pad.
 			if(SupElement[0]._Internal && SupElement[0]._ItemPath=="quiz")
 			{
 				TcExamPane WebPane = new TcExamPane(this,"");
 				WebForm = new TcSharedForm(WebPane);
 				WebForm.Show();
+				return;
 
 			}
 			// Web supplements need a connection, so when offline no pad is opened.

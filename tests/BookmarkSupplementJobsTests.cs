@@ -86,14 +86,35 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void EachChapterOffersItsOwnSupplements()
+		{
+			using (TcMainWindow lobjMain = Open(null))
+			{
+				ComboBox lcmbSupplements = ToolbarCombos(lobjMain)[0];
+				Func<string> lfnOffered = () =>
+				{
+					lcmbSupplements.DroppedDown = true;
+					lcmbSupplements.DroppedDown = false;
+					return string.Join(",", lcmbSupplements.Items.Cast<object>());
+				};
+				Assert.Equal("Extra page,Further reading,Quiz", lfnOffered());	// ChapterNo="1" on page 1
+				TcManagerNavigation.Instance().tcGotoPage(4);					// Chapter 2
+				Wait(() => TcHandlerProfile.Instance()._CurrentChapterNumber == 1);
+				Assert.Equal("Further reading,Quiz", lfnOffered());
+			}
+		}
+
+		[Fact]
 		public void ExamPaneScoresTheQuizAndItsHelpShowsThePage()
 		{
 			using (TcMainWindow lobjMain = Open(null))
 			{
-				AnswerMessages();					// every "Are you sure?" is answered Yes
+				List<string> larMessages = AnswerMessages();	// every "Are you sure?" is answered Yes
 				Choose(ToolbarCombos(lobjMain)[0], "Quiz");
 				TcExamPane lobjExam = Pane<TcExamPane>();
 				Assert.NotNull(lobjExam);
+				Assert.Null(Pane<TcSupplementPad>());			// the quiz alone: no pad, no "not Online" box
+				Assert.Empty(larMessages);
 				string[] larLines = File.ReadAllLines("ExamQs.txt");
 
 				TreeView ltrvHelp = (TreeView)lobjExam.Controls.Find("ltrvHelpLink", true)[0];
@@ -131,7 +152,7 @@ namespace ALVAZA.Tests
 			TcMainWindow lobjMain = new TcMainWindow();
 			lobjMain.Show();
 			TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
-			Wait(() => { try { return TcHandlerSuplement.Instance()[0].Length == 2; } catch (NullReferenceException) { return false; } });
+			Wait(() => { try { return TcHandlerSuplement.Instance()[0].Length >= 2; } catch (NullReferenceException) { return false; } });
 			if (tstrBookMarks != null)
 				Wait(() => TcHandlerBookMarks.Instance()[4] != null);
 			lobjMain.Disposed += (s, e) =>
