@@ -632,8 +632,9 @@ namespace ALVAZA
 
 		private void TcFileManager_Load(object sender, EventArgs e)
 		{
-			Thread thrLoadList = new Thread(new ThreadStart(tcLoadList));
-			thrLoadList.Start();
+			// Filled on the UI thread once the window shows: a list filled from another thread while
+			// Mono shows the window breaks the window's control collection.
+			BeginInvoke(new MethodInvoker(tcLoadList));
 		}
 
 		public int _CurrentMode

@@ -49,9 +49,8 @@ namespace ALVAZA.Tests
 			TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
 			lobjManager = new TcFileManage(tintMode, lobjMain);
 			lobjManager.Show();
-			// The list fills on a thread of its own (two items in every list); it is left to end.
+			// The list fills once the window shows (two items in every list).
 			Wait(() => List.Items.Count == 2);
-			Thread.Sleep(200);
 			return lobjManager;
 		}
 
