@@ -165,6 +165,8 @@ namespace ALVAZA
 				// Formatted with the current culture's default date and time pattern.
 				lobjCurrentAnnotItem._DateTime			= DateTime.Now.ToString();
 				lobjCurrentAnnotItem._EditorName		= TcHandlerStatus.Instance()._MailStatus._UserName;				
+				// An edit of an item marks the markup changed, as a new item does.
+				TcManagerOperation.Instance().tcInformMarkupChanged();
 				
 			}	
 

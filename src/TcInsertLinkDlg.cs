@@ -346,6 +346,8 @@ namespace ALVAZA
 						this.lobjCurrentResItem._LinkPath = this.ltxtFileName.Text;
 						this.lobjCurrentResItem._DateTime = System.DateTime.Now.ToString();
                         this.lobjCurrentResItem._EditorName = TcHandlerStatus.Instance()._MailStatus._UserName;
+						// An edit of an item marks the markup changed, as a new item does.
+						TcManagerOperation.Instance().tcInformMarkupChanged();
 
 						// The copy runs on its own thread so Close does not wait for it; it reads
 						// the file name box and lstrFile only when it runs.

@@ -383,7 +383,7 @@ namespace ALVAZA
           if (ldcMarkup!=null) ldcMarkup.Text = (ldcMarkup.Text + ((ldcMarkup.Text.IndexOf('*') == -1)?"*":string.Empty));
 
           
-          this.menuItemSaveMarkup.Enabled = false;
+          this.menuItemSaveMarkup.Enabled = true;
         break;
         
         

@@ -278,6 +278,12 @@ namespace ALVAZA
         //Create a markup with the given name
         private void tcNewMarkup(string markupName)
         {
+            // Save As: the files of the markup saved so far are copied back to the shared
+            // Resources folder, from where the save moves them into the new ID folder; the first
+            // markup keeps its own.
+            if(Directory.Exists(TcHandlerAnnotater.Instance()._DirectoryOfMarkup + "\\Resource"))
+                foreach(FileInfo lobjFile in new DirectoryInfo(TcHandlerAnnotater.Instance()._DirectoryOfMarkup + "\\Resource").GetFiles())
+                    lobjFile.CopyTo(@".\Resources\" + lobjFile.Name, true);
             // The ID folder and its Resource subfolder are made before any state is set, so a
             // failed CreateDirectory leaves the annotater unchanged. CreateDirectory does not fail
             // when the folder already exists.

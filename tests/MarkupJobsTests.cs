@@ -303,6 +303,35 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void J29_SaveAsTakesTheFilesAlongAndLeavesTheFirstMarkupItsOwn()
+		{
+			M.Run(() =>
+			{
+				TcFileIcon lobjFile = AttachFile(300, 350);
+				string lstrName = ((TcStoreResourceItem)lobjFile.sfileList[0])._LinkPath;
+				string lstrFirst = Path.GetDirectoryName(SaveNew("First", "Ann"));
+				// The new ID counts seconds.
+				MarkupWindow.Pump(1100);
+				M.Then(f => { if (!(f is TcNewMarkupDlg)) return false; Type(f, "txtTitle", "Second"); Type(f, "txtAuthor", "Ann"); return Press(f, "btnCreate"); });
+				// An error box, should one come up, is answered so that the folders are checked.
+				M.Then(f => Press(f, "OK"));
+				Menu("menuItemMarkupSaveAs");
+				Assert.True(File.Exists(Path.Combine("Demo", "Markups", TcHandlerAnnotater.Instance()._ID, "Resource", lstrName)));
+				Assert.True(File.Exists(Path.Combine(lstrFirst, "Resource", lstrName)));
+			});
+		}
+
+		[Fact]
+		public void J29_TheMenusSaveMarkupIsEnabledByAChange()
+		{
+			M.Run(() =>
+			{
+				Annotate(400, 300, "Changed");
+				Assert.True(((MenuItem)F(W, "menuItemSaveMarkup")).Enabled);
+			});
+		}
+
+		[Fact]
 		public void J30_CloseClearsTheMarkupAndHidesThePane()
 		{
 			M.Run(() =>
@@ -418,6 +447,29 @@ namespace ALVAZA.Tests
 				Do("OnMouseUp", MouseButtons.Right, 5, 5);
 				Assert.Null(TcHandlerMarkup.larBookAnnotation[0]);
 				Assert.Null(lobjIcon.Parent);
+			});
+		}
+
+		[Fact]
+		public void J36_AnEditOfAnItemMarksTheMarkupChanged()
+		{
+			M.Run(() =>
+			{
+				TcAnnotationIcon lobjIcon = Annotate(100, 100, "Old");
+				TcFileIcon lobjFile = AttachFile(300, 350);
+				SaveNew("Edited", "Ann");
+				MethodInfo lobjEnter = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+				MethodInfo lobjDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+				foreach (Control c in new Control[] { lobjIcon, lobjFile })
+				{
+					lobjEnter.Invoke(c, new object[] { EventArgs.Empty });
+					M.Then(f => { Type(f, "ltxtTitle", "New"); return Press(f, "lbtnSave"); });
+					Control lpnlList = c == lobjIcon ? lobjIcon.sobjAnnotListPanel : lobjFile.sobjFileListPanel;
+					lobjDown.Invoke(lpnlList.Controls[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+					Assert.True(TcHandlerAnnotater.Instance()._SaveNeeded);
+					Assert.EndsWith("*", W.Text);
+					Menu("menuItemSaveMarkup");
+				}
 			});
 		}
 
