@@ -245,7 +245,8 @@ namespace ALVAZA
 			// Child index 0 is docked last with DockStyle.Top, so the new empty item appears at
 			// the bottom of the sheet.
 			this.Controls.SetChildIndex(lpnlItem, 0);
-			this.Height += 20;
+			// The sheet reaches down to the new item: Mono raises no ContentsResized to fit it.
+			this.Height = lpnlItem.Bottom;
 
 			// update locations
 			tcUpdateLocations();

@@ -175,6 +175,18 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void ThirdDropLandsInAVisibleItem()
+		{
+			Start();
+			Drop(1, "quick brown fox");
+			Drop(4, "lazy dog");
+			// The empty item left at the bottom shows whole inside the sheet.
+			Assert.True(lobjSheet.ClientRectangle.Contains(lobjSheet.Controls[0].Bounds));
+			Drop(5, "common");
+			Assert.Equal("common", ItemText(1));
+		}
+
+		[Fact]
 		public void SavedSheetOpensAgainAndASheetOfAnotherProfileIsRefused()
 		{
 			Start();
