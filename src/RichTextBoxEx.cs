@@ -52,17 +52,18 @@ namespace ALVAZA
 
 		/// <summary>
 		/// Mono gives the whole text the box's own font when the window is made if the font changed
-		/// before (as it does when the box is put on its form), which drops the fonts of a note
-		/// opened before the pad is shown. The text is put back as it was, without a TextChanged.
+		/// before (as it does when the box is put on its form), which drops the fonts of a note or
+		/// review sheet opened before it is shown, and on some styled lines throws in
+		/// Line.RecalculateLine. The box is made empty, and its text put back as it was, without a
+		/// TextChanged.
 		/// </summary>
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			string lstrRtf = this.Rtf;
-			base.OnHandleCreated(e);
-			if (this.Rtf == lstrRtf)
-				return;
 			int lintLength = this.TextLength;
 			lbolRestoring = true;
+			this.Text = "";
+			base.OnHandleCreated(e);
 			this.Rtf = lstrRtf;
 			// Mono's reader ends the text with one line break more than its writer wrote.
 			if (this.TextLength > lintLength)

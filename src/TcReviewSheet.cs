@@ -255,7 +255,8 @@ namespace ALVAZA
 		public void tcAddNewItem(string strText, int intHeight, string state, int selStr, int selEnd)
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TcReviewSheet));
-			System.Windows.Forms.RichTextBox lobjNewRTB = new RichTextBox();
+			// RichTextBoxEx keeps the RTF set below when Mono makes the box's window.
+			System.Windows.Forms.RichTextBox lobjNewRTB = new RichTextBoxEx();
 			System.Windows.Forms.Panel		 lpnlItem = new Panel();
 			System.Windows.Forms.PictureBox	 lpicBullet = new PictureBox();
 			System.Windows.Forms.Panel		 lpnlSeperator = new Panel();
@@ -629,22 +630,24 @@ namespace ALVAZA
 		}
 
 		/// <summary>
-		/// Applies the style one character at a time, because assigning SelectionFont over a
-		/// mixed-font range would flatten it to one font. The original selection is restored at the
-		/// end.
+		/// Applies the style one character at a time where the selection mixes fonts, because
+		/// assigning SelectionFont over a mixed-font range would flatten it to one font. A selection
+		/// of one font takes it at once: Mono reads a run of one character back in the font before
+		/// it. The original selection is restored at the end.
 		/// </summary>
 		private void AddFontStyle(FontStyle style)
 		{
 			// Store the initial selection position for later restoration
 			int initialStart = ((RichTextBox)this.ActiveControl).SelectionStart;
 			int initialLength = ((RichTextBox)this.ActiveControl).SelectionLength;
+			int lintStep = ((RichTextBox)this.ActiveControl).SelectionFont != null ? initialLength : 1;
 
 			// Assign our new font to the selection
 			// The OR operation adds the new style to the selection
 			// This differs from a straight assignment which removes any existing style
-			for (int i = 0; i < initialLength; ++i)
+			for (int i = 0; i < initialLength; i += lintStep)
 			{
-				((RichTextBox)this.ActiveControl).Select(initialStart + i, 1);
+				((RichTextBox)this.ActiveControl).Select(initialStart + i, lintStep);
 
 				Font font = ((RichTextBox)this.ActiveControl).SelectionFont;
 				FontStyle newStyle = font.Style;
@@ -659,20 +662,21 @@ namespace ALVAZA
 		}
 
 		/// <summary>
-		/// Same per-character walk as AddFontStyle, but it clears the style bit instead.
+		/// Same walk as AddFontStyle, but it clears the style bit instead.
 		/// </summary>
 		private void RemoveFontStyle(FontStyle style)
 		{
 			// Store the initial selection position for later restoration
 			int initialStart = ((RichTextBox)this.ActiveControl).SelectionStart;
 			int initialLength = ((RichTextBox)this.ActiveControl).SelectionLength;
+			int lintStep = ((RichTextBox)this.ActiveControl).SelectionFont != null ? initialLength : 1;
 
 			// Assign our new font to the selection
 			// The AND NOT operation removes the given style from the font
 			// This differs from a straight assignment which removes any existing style
-			for (int i = 0; i < initialLength; ++i)
+			for (int i = 0; i < initialLength; i += lintStep)
 			{
-				((RichTextBox)this.ActiveControl).Select(initialStart + i, 1);
+				((RichTextBox)this.ActiveControl).Select(initialStart + i, lintStep);
 
 				Font font = ((RichTextBox)this.ActiveControl).SelectionFont;
 				FontStyle newStyle = font.Style;

@@ -187,6 +187,37 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void ReopenedItemKeepsItsRuns()
+		{
+			Start();
+			Drop(1, "quick brown fox");
+			RichTextBox lrtb = (RichTextBox)lobjSheet.Controls[1].Controls[0];
+			lobjSheet.ActiveControl = lrtb;
+			lrtb.Select(6, 5);
+			Toolbar("ltbbtnBold");
+			lrtb.Select(8, 3);
+			Toolbar("ltbbtnBold");
+			// A bigger run that starts with a space made Mono's font reset throw when the item reopened.
+			lrtb.Select(11, 4);
+			lobjSheet.ActiveControl = null;
+			((DotNetWidgets.DotNetToolbarComboBoxItem)F(lobjPad, "ltbcmbFontsize")).Text = "16";
+			Call(lobjPad, "ltbcmbFontsize_SelectedIndexChange", null, EventArgs.Empty);
+			using (Answer("Ok", "Runs"))
+				Toolbar("ltbbtnSaveDRS");
+			lobjSheet.lbolChanged = false;
+			Toolbar("ltbbtnNewDRS");
+			TcManagerOperation.Instance().tcRequestOpenDRS(TcHandlerProfile.Instance()._DirPathDRS + "Runs.xml", "Runs", false);
+			Pump();
+			lrtb = (RichTextBox)lobjSheet.Controls[1].Controls[0];
+			lrtb.Select(6, 2);
+			Assert.True(lrtb.SelectionFont.Bold);
+			lrtb.Select(8, 3);
+			Assert.False(lrtb.SelectionFont.Bold);
+			lrtb.Select(12, 3);
+			Assert.Equal(16f, lrtb.SelectionFont.Size);
+		}
+
+		[Fact]
 		public void SavedSheetOpensAgainAndASheetOfAnotherProfileIsRefused()
 		{
 			Start();
