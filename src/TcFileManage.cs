@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.Ink;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms.Design;
-using System.Threading;
 
 namespace ALVAZA
 {
