@@ -835,24 +835,27 @@ namespace ALVAZA
 		#endregion
 		#region Font Style and Selection
 		/// <summary>
-		/// Applies the style one character at a time so each keeps its own family and size; setting
-		/// SelectionFont on the whole range would give every character the first one's font.
+		/// Applies the style one character at a time where the selection mixes fonts, so each keeps its
+		/// own family and size; setting SelectionFont on such a range would give every character the first
+		/// one's font. A selection of one font takes it at once: Mono reads a run of one character back in
+		/// the font before it.
 		/// </summary>
 		private void AddFontStyle(FontStyle style)
 		{
 			int iStart, iLength;
 			iStart = ltxtnotes.SelectionStart;
 			iLength = ltxtnotes.SelectionLength;
+			int iStep = ltxtnotes.SelectionFont != null ? iLength : 1;
 			// An empty selection makes the loop run zero times and changes nothing.
-			for(int i = 0; i < iLength; i++)
+			for(int i = 0; i < iLength; i += iStep)
 			{
-				ltxtnotes.Select(iStart + i, 1);
+				ltxtnotes.Select(iStart + i, iStep);
 				Font currentFont = ltxtnotes.SelectionFont;
 				FontStyle newFontStyle = currentFont.Style;
 				newFontStyle |= style;
 				ltxtnotes.SelectionFont = new Font(currentFont.FontFamily,currentFont.Size,newFontStyle);
 			}
-			// Restores the user's selection after the per-character loop.
+			// Restores the user's selection after the loop.
 			ltxtnotes.Select(iStart, iLength);
 		}
 
@@ -861,11 +864,12 @@ namespace ALVAZA
 			int iStart, iLength;
 			iStart = ltxtnotes.SelectionStart;
 			iLength = ltxtnotes.SelectionLength;
-			for(int i = 0; i < iLength; i++)
+			int iStep = ltxtnotes.SelectionFont != null ? iLength : 1;
+			for(int i = 0; i < iLength; i += iStep)
 			{
-				ltxtnotes.Select(iStart + i, 1);
-				// SelectionFont can be null over mixed text, but single-character selections
-				// always have one font.
+				ltxtnotes.Select(iStart + i, iStep);
+				// SelectionFont is null over mixed text, so such a selection is walked a character
+				// at a time, and a single character always has one font.
 				Font currentFont = ltxtnotes.SelectionFont;
 				FontStyle newFontStyle = currentFont.Style;
 				newFontStyle &= ~style;
@@ -1235,9 +1239,9 @@ namespace ALVAZA
 								ltbbtnBold.Pushed = true;
 							else
 								ltbbtnBold.Pushed = false;
-							// With a selection the style is flipped per character based on the
-							// style at the selection start; with no selection only the typing font
-							// at the caret changes.
+							// With a selection the style is added to or taken from all of it, based
+							// on the style at the selection start; with no selection only the typing
+							// font at the caret changes.
 							if(ltxtnotes.SelectedText!="")
 								if(ltxtnotes.SelectionFont.Bold)
 									RemoveFontStyle(FontStyle.Bold);

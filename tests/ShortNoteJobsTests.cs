@@ -170,6 +170,26 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void BoldAndItalicWordsKeepTheirWholeStyleWhenTheNoteOpensAgain()
+		{
+			TcShortNotePad p = Pad();
+			p.ltxtnotes.Text = "Rhine and Danube\nNile delta";
+			p.ltxtnotes.Select(10, 6);
+			NoteButton(p, "ltbbtnBold");
+			p.ltxtnotes.Select(22, 5);
+			NoteButton(p, "ltbbtnItalic");
+			Answer(("TcNewShortNote", f => { Type(f, "ltxtName", "rivers"); Press(f, "OK"); }));
+			NoteButton(p, "ltbbtnSaveNote");
+			TcManagerOperation.Instance().tcRequestOpenShortNote(@".\Demo\ShortNotes\rivers.rtf", "rivers", false);
+
+			Assert.Equal("Rhine and Danube\nNile delta", p.ltxtnotes.Text.TrimEnd());
+			p.ltxtnotes.Select(10, 6);
+			Assert.True(p.ltxtnotes.SelectionFont.Bold);
+			p.ltxtnotes.Select(22, 5);
+			Assert.True(p.ltxtnotes.SelectionFont.Italic);
+		}
+
+		[Fact]
 		public void EditToolsFormatTheSelectionAndTheSymbolBoardInserts()
 		{
 			TcShortNotePad p = Pad();
