@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static ALVAZA.Tests.Forms;
 
 namespace ALVAZA.Tests
 {
@@ -226,22 +226,6 @@ namespace ALVAZA.Tests
 			return Application.OpenForms.OfType<TcSharedForm>().SelectMany(f => f.Controls.OfType<T>()).FirstOrDefault();
 		}
 
-		static MenuItem Item(Menu tobjMenu, string tstrText)
-		{
-			foreach (MenuItem lobjItem in tobjMenu.MenuItems)
-			{
-				MenuItem lobjFound = lobjItem.Text == tstrText ? lobjItem : Item(lobjItem, tstrText);
-				if (lobjFound != null) return lobjFound;
-			}
-			return null;
-		}
-
-		static void Click(Control tobjIn, string tstrButton)
-		{
-			((Button)tobjIn.Controls.Find(tstrButton, true)[0]).PerformClick();
-			Application.DoEvents();
-		}
-
 		static IEnumerable<Control> All(Control tobjRoot)
 		{
 			return tobjRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -252,17 +236,6 @@ namespace ALVAZA.Tests
 			// Shared for writing, so that the program's saving thread is never refused the file.
 			try { using (StreamReader r = new StreamReader(new FileStream(tstrPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }
 			catch (IOException) { return ""; }
-		}
-
-		static void Wait(Func<bool> tfnDone)
-		{
-			for (int i = 0; i < 300 && !tfnDone(); i++)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Application.DoEvents();
-			Assert.True(tfnDone());
 		}
 	}
 }

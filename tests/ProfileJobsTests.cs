@@ -5,9 +5,9 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static ALVAZA.Tests.Forms;
 
 namespace ALVAZA.Tests
 {
@@ -398,32 +398,6 @@ namespace ALVAZA.Tests
 			File.WriteAllText(Path.Combine("Config", "ProfileList.xml"), "<?xml version=\"1.0\"?><ProfilesList>" + string.Concat(tarNames.Select(n => n.Split('@')).Select(n =>
 				"<Profile id=\"ID-" + n[0] + "\" masterid=\"M\" version=\"1\"><Name>" + n[0] + "</Name><FirstPage>1</FirstPage><Author>Tester</Author>" +
 				"<LastAccessDate>" + (n.Length > 1 ? n[1] : "12/13/2026") + "</LastAccessDate><Summary>-</Summary><Online>False</Online></Profile>")) + "</ProfilesList>");
-		}
-
-		static MenuItem Item(Menu tobjMenu, string tstrText)
-		{
-			foreach (MenuItem lobjItem in tobjMenu.MenuItems)
-			{
-				MenuItem lobjFound = lobjItem.Text == tstrText ? lobjItem : Item(lobjItem, tstrText);
-				if (lobjFound != null) return lobjFound;
-			}
-			return null;
-		}
-
-		static void Click(Control tobjIn, string tstrButton)
-		{
-			((Button)tobjIn.Controls.Find(tstrButton, true)[0]).PerformClick();
-			Application.DoEvents();
-		}
-
-		static void Wait(Func<bool> tfnDone)
-		{
-			for (int i = 0; i < 300 && !tfnDone(); i++)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(tfnDone());
 		}
 	}
 }

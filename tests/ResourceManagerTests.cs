@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static ALVAZA.Tests.Forms;
 
 namespace ALVAZA.Tests
 {
@@ -86,16 +87,6 @@ namespace ALVAZA.Tests
 			foreach (ListViewItem litvItem in List.Items) l.Add(litvItem.Text);
 			l.Sort();
 			return l;
-		}
-
-		static void Wait(Func<bool> tobjDone)
-		{
-			for (int i = 0; i < 200 && !tobjDone(); i++)
-			{
-				Application.DoEvents();
-				Thread.Sleep(25);
-			}
-			Assert.True(tobjDone());
 		}
 
 		/// <summary>Each step acts on the dialogs open at the time and returns true when done; the steps run in turn
