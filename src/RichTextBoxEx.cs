@@ -80,6 +80,22 @@ namespace ALVAZA
 				base.OnTextChanged(e);
 		}
 
+		/// <summary>
+		/// Windows' box raises TextChanged when the selection's font or colour is set, which marks
+		/// a note as changed; Mono's raises none, so the box raises it here.
+		/// </summary>
+		public new Font SelectionFont
+		{
+			get { return base.SelectionFont; }
+			set { base.SelectionFont = value; OnTextChanged(EventArgs.Empty); }
+		}
+
+		public new Color SelectionColor
+		{
+			get { return base.SelectionColor; }
+			set { base.SelectionColor = value; OnTextChanged(EventArgs.Empty); }
+		}
+
 		#region Printing
 
 		/// <summary>

@@ -180,13 +180,26 @@ namespace ALVAZA.Tests
 			NoteButton(p, "ltbbtnItalic");
 			Answer(("TcNewShortNote", f => { Type(f, "ltxtName", "rivers"); Press(f, "OK"); }));
 			NoteButton(p, "ltbbtnSaveNote");
+			Answer(("MessageBoxForm", f => Press(f, "OK")));
+			NoteButton(p, "ltbbtnCloseNote");
 			TcManagerOperation.Instance().tcRequestOpenShortNote(@".\Demo\ShortNotes\rivers.rtf", "rivers", false);
 
+			Assert.False(TcHandlerShortNotes.Instance()._IsSaveNeeded);
 			Assert.Equal("Rhine and Danube\nNile delta", p.ltxtnotes.Text.TrimEnd());
 			p.ltxtnotes.Select(10, 6);
 			Assert.True(p.ltxtnotes.SelectionFont.Bold);
 			p.ltxtnotes.Select(22, 5);
 			Assert.True(p.ltxtnotes.SelectionFont.Italic);
+
+			// A style given alone, to the reopened note, marks it changed and is saved.
+			p.ltxtnotes.Select(0, 5);
+			NoteButton(p, "ltbbtnItalic");
+			NoteButton(p, "ltbbtnSaveNote");
+			TcManagerOperation.Instance().tcRequestOpenShortNote(@".\Demo\ShortNotes\rivers.rtf", "rivers", false);
+			p.ltxtnotes.Select(0, 5);
+			Assert.True(p.ltxtnotes.SelectionFont.Italic);
+			p.ltxtnotes.Select(10, 6);
+			Assert.True(p.ltxtnotes.SelectionFont.Bold);
 		}
 
 		[Fact]
