@@ -82,7 +82,7 @@ namespace ALVAZA
 
 		/// <summary>
 		/// Windows' box raises TextChanged when the selection's font or colour is set, which marks
-		/// a note as changed; Mono's raises none, so the box raises it here.
+		/// a note or review sheet as changed; Mono's raises none, so the box raises it here.
 		/// </summary>
 		public new Font SelectionFont
 		{

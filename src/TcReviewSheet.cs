@@ -83,7 +83,7 @@ namespace ALVAZA
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TcReviewSheet));
-			this.lrtfMid = new System.Windows.Forms.RichTextBox();
+			this.lrtfMid = new ALVAZA.RichTextBoxEx();
 			this.lpnlItem = new System.Windows.Forms.Panel();
 			this.lpicBullet = new System.Windows.Forms.PictureBox();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
@@ -188,7 +188,7 @@ namespace ALVAZA
 		public void tcAddNewItem()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TcReviewSheet));
-			System.Windows.Forms.RichTextBox lobjNewRTB = new RichTextBox();
+			System.Windows.Forms.RichTextBox lobjNewRTB = new RichTextBoxEx();
 			System.Windows.Forms.Panel		 lpnlItem = new Panel();
 			System.Windows.Forms.PictureBox	 lpicBullet = new PictureBox();
 			System.Windows.Forms.Panel		 lpnlSeperator = new Panel();
@@ -530,10 +530,10 @@ namespace ALVAZA
 						this.AddFontStyle(FontStyle.Bold);
 					else 
 						if (((RichTextBox)this.ActiveControl).SelectionFont.Bold)
-						((RichTextBox)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
+						((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
 							(((RichTextBox)this.ActiveControl).SelectionFont.Style & ~FontStyle.Bold));
 					else
-						((RichTextBox)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
+						((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
 							(((RichTextBox)this.ActiveControl).SelectionFont.Style | FontStyle.Bold));
 					this.ActiveControl.Focus();
 				}
@@ -555,10 +555,10 @@ namespace ALVAZA
 						this.AddFontStyle(FontStyle.Italic);
 					else 
 						if (((RichTextBox)this.ActiveControl).SelectionFont.Italic)
-						((RichTextBox)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
+						((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
 							(((RichTextBox)this.ActiveControl).SelectionFont.Style & ~FontStyle.Italic));
 					else
-						((RichTextBox)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
+						((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
 							(((RichTextBox)this.ActiveControl).SelectionFont.Style | FontStyle.Italic));
 					this.ActiveControl.Focus();
 				}
@@ -580,10 +580,10 @@ namespace ALVAZA
 						this.AddFontStyle(FontStyle.Underline);
 					else 
 						if (((RichTextBox)this.ActiveControl).SelectionFont.Underline)
-						((RichTextBox)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
+						((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
 							(((RichTextBox)this.ActiveControl).SelectionFont.Style & ~FontStyle.Underline));
 					else
-						((RichTextBox)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
+						((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(((RichTextBox)this.ActiveControl).SelectionFont, 
 							(((RichTextBox)this.ActiveControl).SelectionFont.Style | FontStyle.Underline));
 					this.ActiveControl.Focus();
 				}
@@ -604,7 +604,7 @@ namespace ALVAZA
 			this.ActiveControl.Focus();
 			string lstrFnt = ((RichTextBox)this.ActiveControl).SelectionFont.FontFamily.Name;
 			Font f1 = new Font(lstrFnt,tintSize);
-			((RichTextBox)this.ActiveControl).SelectionFont = f1;
+			((RichTextBoxEx)this.ActiveControl).SelectionFont = f1;
 		}
 		# endregion
 		/// <summary>
@@ -654,7 +654,7 @@ namespace ALVAZA
 
 				newStyle |= style;
 
-				((RichTextBox)this.ActiveControl).SelectionFont = new Font(font.FontFamily, font.Size, newStyle);
+				((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(font.FontFamily, font.Size, newStyle);
 			}
 
 			// Restore the selection
@@ -683,7 +683,7 @@ namespace ALVAZA
 
 				newStyle &= ~style;
 
-				((RichTextBox)this.ActiveControl).SelectionFont = new Font(font.FontFamily, font.Size, newStyle);
+				((RichTextBoxEx)this.ActiveControl).SelectionFont = new Font(font.FontFamily, font.Size, newStyle);
 			}
 
 			// Restore the selection

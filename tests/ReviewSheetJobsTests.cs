@@ -215,6 +215,15 @@ namespace ALVAZA.Tests
 			Assert.False(lrtb.SelectionFont.Bold);
 			lrtb.Select(12, 3);
 			Assert.Equal(16f, lrtb.SelectionFont.Size);
+
+			// Opened, the sheet is unchanged; a bold word alone changes it, and Close asks to save.
+			Assert.False(lobjSheet.lbolChanged);
+			lobjSheet.ActiveControl = lrtb;
+			lrtb.Select(0, 5);
+			Toolbar("ltbbtnBold");
+			using (Answer("Cancel"))
+				Toolbar("ltbbtnCloseDRS");
+			Assert.Equal(2, lobjSheet.Controls.Count);
 		}
 
 		[Fact]
