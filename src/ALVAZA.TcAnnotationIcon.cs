@@ -170,13 +170,14 @@ namespace ALVAZA
 
 			if (sobjAnnotListPanel==null)
 				sobjAnnotListPanel=new System.Windows.Forms.Panel();
+			sobjAnnotListPanel.Controls.Clear();
 			// Each item label is 15 pixels high. For example, 3 items give a 45-pixel panel. The
 			// height comes from _NumberOfItems, so that count must stay equal to sannotList.Count.
 			int panelHt=_NumberOfItems*15;
 			sobjAnnotListPanel.Visible=	false;	
 			sobjAnnotListPanel.Size=new System.Drawing.Size(120,panelHt);
 			int i=0;
-			// The panel is reused between hovers and its labels are added again each time.
+			// The panel is reused between hovers; its labels are rebuilt each time.
 			foreach(TcStoreAnnotationItem annotItem in sannotList)
 			{
 				llblAnnot=new System.Windows.Forms.Label();
@@ -331,7 +332,7 @@ namespace ALVAZA
 			lpntXY.X+=x1;
 			lpntXY.Y+=y1;
 			TcManagerOperation.Instance().tcInformMarkupChanged();
-			TcHandlerResLinker.Instance()._SaveNeeded=true;
+			TcHandlerAnnotater.Instance()._SaveNeeded=true;
 			// The item list is shown again at the new position. LocationChanged hid it while the
 			// icon was dragged.
 			annotIcon_MouseEnter(this,e);	
