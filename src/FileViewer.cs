@@ -27,6 +27,7 @@ namespace ALVAZA
 					lwbrWebBrowser.Dispose();
 					components.Dispose();
 				}
+			base.Dispose( disposing );
 		}
 		#endregion
 		#region Component Designer Generated Code
