@@ -1002,6 +1002,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 				senumApplicationMode = ApplicationMode.Selection;
 				tcSetMode(senumApplicationMode);
 				tcSetSelection(null);
+				sobjInkCollector.NewPackets -= new InkCollectorNewPacketsEventHandler(this.sobjInkCollector_NewPackets);
 				sobjInkCollector.NewPackets += new InkCollectorNewPacketsEventHandler(this.sobjInkCollector_NewPackets);
 			}
 		}
@@ -1027,6 +1028,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 				tcSetMode(senumApplicationMode);
 				tcSetSelection(null);	
 				Cursor = Cursors.Default;
+				sobjInkCollector.NewPackets -= new InkCollectorNewPacketsEventHandler(this.sobjInkCollector_NewPackets);
 				sobjInkCollector.NewPackets += new InkCollectorNewPacketsEventHandler(this.sobjInkCollector_NewPackets);
 			}
 		}
@@ -1109,7 +1111,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 					//Get Current Page
 					TcInkPage tobjCurrPage = (TcInkPage)sArlistPageDetails[sintCurrPage - 1] ;
 					ArrayList tobjImageArr = tobjCurrPage._ImageData;
-					for(int iterator = 0; iterator < tobjImageArr.Count; iterator++)
+					for(int iterator = tobjImageArr.Count - 1; iterator >= 0; iterator--)
 					{
 						TcInkImage tobjInkImage = (TcInkImage)tobjImageArr[iterator];
 						foreach(Stroke tobjStroke in sstrokesSelectedStrokes)
@@ -1205,11 +1207,11 @@ namespace ALVAZA.Interfaces_CONTROLS
 			{
 				if(e.KeyChar == '\r')
 				{  
-					// Enter jumps to the typed page. Zero or a number above the page count
+					// Enter jumps to the typed page. A number below 1 or above the page count
 					// restores the current number. Text that is not a number throws
 					// FormatException, which the catch below handles.
 					sintThisPage=int.Parse(ltxtPageNumber.Text);				  			
-					if(sintThisPage!=0) 
+					if(sintThisPage>0) 
 					if(sintThisPage<=lintPageCount)
 					{
 						//write current page settings to buffer
@@ -2255,9 +2257,9 @@ namespace ALVAZA.Interfaces_CONTROLS
 		private void tcAddToUndoStack()
 		{
 			// In erase mode the collector still records the eraser's path as a stroke, drawn with
-			// Transparency 255. The snapshot drops the newest stroke, on the rule that it is that
-			// eraser path.
-			if(lmenuItemErase.Checked)
+			// Transparency 255. Except for a page's base snapshot, the snapshot drops the newest
+			// stroke, on the rule that it is that eraser path.
+			if(lmenuItemErase.Checked && sobjUndoStack.Count > 0)
 			{
 				TcInkPadUndoRedoObject tundoObject;
 				tundoObject = new TcInkPadUndoRedoObject();
