@@ -397,6 +397,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 					if(lstrUserId != null)
 					{
 						TcProgressFrm.Instance().tcShow();
+						TcProgressFrm.Instance().tcSetText("Starting to synchronize the profile list");
 						// The server call runs on its own thread so the progress form can show
 						// while it is waiting.
 						Thread lthrMyProfiles = new Thread(new ThreadStart(tcGetMyprofileList));
@@ -419,14 +420,20 @@ namespace ALVAZA.Interfaces_CONTROLS
 			}
 
 		}
+		private delegate void TcProfileListHandler(Profile[] lobjProfiles);
+
 		/// <summary>
-		/// Fills the list with the subscribed profiles of lstrUserId, then closes the progress form
-		/// on both the success and the error path.
+		/// Fetches the subscribed profiles of lstrUserId, then fills the list on the UI thread and
+		/// closes the progress form on both the success and the error path.
 		/// </summary>
 		private void tcGetMyprofileList()
 		{
-			TcProgressFrm.Instance().tcSetText("Starting to synchronize the profile list");
 			Profile[] lobjProfiles = TcManagerSynchronize.GetInstance().tcRequestToGetUserSubscribedProfileList(lstrUserId);
+			this.Invoke(new TcProfileListHandler(tcShowMyprofileList), new object[]{lobjProfiles});
+		}
+
+		private void tcShowMyprofileList(Profile[] lobjProfiles)
+		{
 			TcProgressFrm.Instance().tcSetText("Synchronized the profile list fron the server");
 
 			// Only null counts as a failure. An empty array adds no rows but still enables the
