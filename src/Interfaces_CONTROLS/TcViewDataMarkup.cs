@@ -117,12 +117,16 @@ namespace ALVAZA.Interfaces_CONTROLS
 				{
 					for (int loop = 0;loop <lstrDirList.Length;loop++)
 					{
-						// An empty folder or a name without parentheses throws here. The single
-						// catch then ends the loop, so later folders are not listed.
+						// An empty folder or a name without parentheses is skipped, so later
+						// folders are still listed.
 						string[] lstrMarkupList = Directory.GetFiles(lstrDirList[loop]);
+						if (lstrMarkupList.Length == 0)
+							continue;
 
 						lstrFileName=((FileInfo)new FileInfo(lstrMarkupList[0])).Name;
 						lstrFileName = lstrFileName.Replace(".xml","");
+						if (lstrFileName.IndexOf('(') < 0 || lstrFileName.IndexOf(')') <= lstrFileName.IndexOf('('))
+							continue;
 						// Names follow "Name(Author).xml". For example, "Notes(Editor).xml" gives
 						// Name "Notes" and Author "Editor".
 						lstrList[0]= (string) lstrFileName.Substring(0,lstrFileName.IndexOf('('));
