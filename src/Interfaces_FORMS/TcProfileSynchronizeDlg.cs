@@ -17,6 +17,7 @@ namespace ALVAZA.Interfaces_FORMS
 
 		public TcProfileSynchronizeDlg(string[] tarProfiles)
 		{
+			InitializeComponent();
 			// Keeps the caller's array itself, not a copy, so later changes made by the caller
 			// show up here.
 			larProfiles = tarProfiles;
