@@ -16,12 +16,13 @@ namespace ALVAZA.Interfaces_FORMS
 		private static TcProgressFrm lobjProgressFrm;
 
 		/// <summary>
-		/// Only one progress window exists at a time. After tcClose clears the field, the next call
-		/// builds a new one, because a closed modeless form is disposed and cannot be shown again.
+		/// Only one progress window exists at a time. After tcClose clears the field, or the user
+		/// closes the window, the next call builds a new one, because a closed modeless form is
+		/// disposed and cannot be shown again.
 		/// </summary>
 		public static TcProgressFrm Instance()
 		{
-			if(lobjProgressFrm==null)
+			if(lobjProgressFrm==null || lobjProgressFrm.IsDisposed)
 				lobjProgressFrm=new TcProgressFrm();
 			return lobjProgressFrm;
 		}
