@@ -68,6 +68,8 @@ namespace ALVAZA
 				// A single rejected To address aborts the whole send.
 				foreach (string sender in senders )
 				{
+					if (sender == "")
+						continue;
 					Senddata ( s,  string.Format ("RCPT TO: {0}\r\n", sender) );					
 					if (Check_Response (s, SMTP_Responses.GENERIC_SUCCESS)==false)
 					{
@@ -144,6 +146,10 @@ namespace ALVAZA
 				// its own.
 				if ( !strBody.EndsWith ("\r\n") )
 					strBody += "\r\n";
+				// A line starting with "." gets an extra "." so it cannot end the DATA section.
+				if ( strBody.StartsWith (".") )
+					strBody = "." + strBody;
+				strBody = strBody.Replace ("\r\n.", "\r\n..");
                 
 				// If there are Attachments, then build a MIME message
 				if ( message.Attachments.Count > 0 )
