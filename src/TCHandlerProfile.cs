@@ -986,7 +986,7 @@ namespace ALVAZA
 
 		public string tcGetLastPageFilePath()
 		{
-			if (lArPageInfo != null)
+			if (lArPageInfo != null && _TotalPages > 0)
 			{
 				if (lbolIsWebContent)
 				{
@@ -994,9 +994,9 @@ namespace ALVAZA
 				}
 				else
 				{
-					// Every "." in the content path is replaced, not only the leading one.
+					// Only a leading "." in the content path is replaced.
 					// ".\Contents\" becomes "C:\App\Contents\" plus the last page's file name.
-					return lstrDirPathContent.Replace(".", Environment.CurrentDirectory) + lArPageInfo[_TotalPages - 1]._FileName;
+					return (lstrDirPathContent.StartsWith(".") ? Environment.CurrentDirectory + lstrDirPathContent.Substring(1) : lstrDirPathContent) + lArPageInfo[_TotalPages - 1]._FileName;
 				}
 			}
 			return "";
