@@ -387,7 +387,7 @@ namespace ALVAZA
 				if((lintLength+lintParentLength)<4)		//Max tree length is 4.
 				{
 					//'Clone' creates an exact copy of TreeNode we carried by Drag and Drop operation
-					if(lnodTemp!=lnodChild && lnodTemp!=null)
+					if(lnodTemp!=lnodChild && lnodTemp!=null && !tcIsDescendant(lnodChild, lnodTemp))
 					{
 						// The clone is added to the new place before the original is removed, so
 						// the entry is never missing from the tree. Dropping a node on itself does
@@ -456,6 +456,17 @@ namespace ALVAZA
 			}
 			else
 				return 0;
+		}
+
+		//This method checks whether tobjNode lies below tobjAncestor
+		private bool tcIsDescendant (TreeNode tobjAncestor, TreeNode tobjNode)
+		{
+			for (TreeNode tmp = tobjNode.Parent; tmp != null; tmp = tmp.Parent)
+			{
+				if (tmp == tobjAncestor)
+					return true;
+			}
+			return false;
 		}
 
 
