@@ -381,12 +381,10 @@ namespace ALVAZA
 			if(e.KeyChar=='\r' && ltxtPageNo.Text!="")
 			{
 				ltxtPageNo.Text = ltxtPageNo.Text.Trim();
-				// IsNumeric accepts only digits, so a minus sign or decimal point is refused here.
-				// A digit string too long for an int still reaches ToInt32, which throws
-				// OverflowException.
-				if(IsNumeric(ltxtPageNo.Text))
+				// IsNumeric accepts only digits, so a minus sign or decimal point is refused here;
+				// TryParse then refuses an empty or too long digit string.
+				if(IsNumeric(ltxtPageNo.Text) && int.TryParse(ltxtPageNo.Text, out lintPageNo))
 				{
-					lintPageNo = System.Convert.ToInt32(ltxtPageNo.Text);
 					if(lintPageNo > TcHandlerProfile.Instance()._TotalPages|| lintPageNo < 1)
 					{
 						MessageBox.Show("Invalid Page No. Please Enter Valid Page No","Adaptive Viewer",MessageBoxButtons.OK,MessageBoxIcon.Warning);
