@@ -41,10 +41,9 @@ namespace ALVAZA
 		{
 			InitializeComponent();
 			lobjSupplement = tobjSupplement; 
-			// The display choice runs on a new thread so the constructor returns before any
-			// navigation starts; the browser control itself is still reached from that thread.
-			Thread lthrDisply = new Thread(new ThreadStart(this.tcManageDiplay));
-			lthrDisply.Start();
+			// The display choice runs once the control and its browser have been created, so the
+			// constructor returns before any navigation starts and the browser is reached on the UI thread.
+			this.Load += delegate { this.tcManageDiplay(); };
 		}
 
 
@@ -267,9 +266,9 @@ namespace ALVAZA
 		{
 			if (lobjSupplement._IsDirect)
 			{
-				// In direct mode only the first item is shown; an empty list throws here, and an
-				// item with no path leaves the browser blank.
-				string lstrTemp = this.tcGetLinkPath(lobjSupplement._ItemList[0]);
+				// In direct mode only the first item is shown; an empty list or an item with no
+				// path leaves the browser blank.
+				string lstrTemp = lobjSupplement._ItemList.Length > 0 ? this.tcGetLinkPath(lobjSupplement._ItemList[0]) : null;
 				if (lstrTemp != null)
 				{
 					this.tcNavigate(lstrTemp);
@@ -297,15 +296,29 @@ namespace ALVAZA
 				if (tobjSupItem._IsWebReference)
 					return tobjSupItem._ItemPath;
 				else			
-					return TcHandlerProfile.Instance()._DirPathSupplements.Replace(".", Environment.CurrentDirectory) + tobjSupItem._ItemPath;    
+					return tcGetSupDirPath() + tobjSupItem._ItemPath;    
 			}
 			else
 				return null;
 		}
 
+		// Only a leading "." in the supplement folder stands for the working folder.
+		private string tcGetSupDirPath()
+		{
+			string lstrDir = TcHandlerProfile.Instance()._DirPathSupplements;
+			return lstrDir.StartsWith(".") ? Environment.CurrentDirectory + lstrDir.Substring(1) : lstrDir;
+		}
+
 		private string tcGetDefaultPath()
 		{
-			return TcHandlerProfile.Instance()._DirPathSupplements.Replace(".", Environment.CurrentDirectory) + "Default.htm";    
+			return tcGetSupDirPath() + "Default.htm";    
+		}
+
+		private bool tcIsDefaultPage()
+		{
+			Uri lobjUri;
+			return Uri.TryCreate(lbrowserSup.LocationURL, UriKind.Absolute, out lobjUri) && lobjUri.IsFile
+				&& string.Compare(lobjUri.LocalPath, System.IO.Path.GetFullPath(tcGetDefaultPath()), true) == 0;
 		}
 
 		private string tcGetLinksHtml(TcStoreSupItem[] lobjSupItems)
@@ -316,7 +329,7 @@ namespace ALVAZA
 				if (lobjSupItems[i]._IsWebReference)
 					lStrItems = lStrItems + "<ul><li><a href=\"" + WebUtility.HtmlEncode(lobjSupItems[i]._ItemPath) + "\">" + WebUtility.HtmlEncode(lobjSupItems[i]._ItemName)  +   "</a></li></ul>";
 				else
-					lStrItems =  lStrItems + "<ul><li><a href=\"" + WebUtility.HtmlEncode(TcHandlerProfile.Instance()._DirPathSupplements.Replace(".", Environment.CurrentDirectory)  + lobjSupItems[i]._ItemPath) + "\">" + WebUtility.HtmlEncode(lobjSupItems[i]._ItemName)  +   "</a></li></ul>";
+					lStrItems =  lStrItems + "<ul><li><a href=\"" + WebUtility.HtmlEncode(tcGetSupDirPath()  + lobjSupItems[i]._ItemPath) + "\">" + WebUtility.HtmlEncode(lobjSupItems[i]._ItemName)  +   "</a></li></ul>";
 			return lStrItems;
 		}
 
@@ -349,11 +362,12 @@ namespace ALVAZA
 		{
 			lpicAnim.Visible=false;
 			// DownloadComplete fires after each download, including back, forward and refresh, so
-			// the list page is rebuilt whenever the current document is reached again.
-			if (!lobjSupplement._IsDirect)
+			// the list page is rebuilt whenever it is reached again; other pages are left alone.
+			if (!lobjSupplement._IsDirect && tcIsDefaultPage())
 			{
-				SupDocument = (IHTMLDocument2)lbrowserSup.Document;
-				tcCreateLinksHtml(SupDocument);
+				SupDocument = lbrowserSup.Document as IHTMLDocument2;
+				if (SupDocument != null && SupDocument.body != null)
+					tcCreateLinksHtml(SupDocument);
 			}
 		}
 

@@ -86,6 +86,9 @@ namespace AxSHDocVw
 		/// <summary>The page's document: IHTMLDocument2, HTMLDocument and DispHTMLDocument at once.</summary>
 		public object Document { get { return view.Page; } }
 
+		/// <summary>The address of the page shown: its full path for a local page, about:blank for none.</summary>
+		public string LocationURL { get { return view.Page.Url ?? "about:blank"; } }
+
 		public event EventHandler DownloadBegin;
 		public event EventHandler DownloadComplete;
 		public event DWebBrowserEvents2_NavigateComplete2EventHandler NavigateComplete2;
