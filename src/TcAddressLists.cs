@@ -292,6 +292,8 @@ namespace ALVAZA
 			}
 			else
 			{
+				// The placeholder line of a group whose members were not found is no address.
+				llistSelectedEmail.Items.Remove("Error Obtaining Record Details");
 				if(llistSelectedEmail.Items.Count>0)
 				{
 					TcStoreAddressItem[] larrayAddress  = new TcStoreAddressItem[llistSelectedEmail.Items.Count];			
