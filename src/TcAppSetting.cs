@@ -1067,9 +1067,9 @@ namespace ALVAZA
 		}
 		private void lbutOk_Click(object sender, System.EventArgs e)
 		{
-			// Once Apply has validated, later edits re-enable Apply but do not clear this flag, so
-			// Ok saves without checking the fields again.
-			if( lbolIsValidated==true)
+			// Once Apply has validated, Ok saves without checking again only while Apply is still
+			// disabled, that is, while no field has been edited since.
+			if( lbolIsValidated==true && llbutApply.Enabled == false)
 			{
 				tcUpdateStatus() ;
 				TcHandlerStatus.Instance().tcSave() ;
@@ -1086,8 +1086,7 @@ namespace ALVAZA
 		{
 			//	mail section
 			TcHandlerStatus.Instance()._MailStatus._IpAddress = ltxtSmtpIp.Text ;
-			// The port number is never checked by tcValidate, so an empty or non-numeric port
-			// makes int.Parse throw here even after validation passed.
+			// The port number is checked as an integer by tcValidate before this runs.
 			TcHandlerStatus.Instance()._MailStatus._PortNo = int.Parse(ltxtSmtpPortNo.Text) ;
 			TcHandlerStatus.Instance()._MailStatus._AccountName = ltxtSmtpAccountName.Text ;
 			TcHandlerStatus.Instance()._MailStatus._PassWord = ltxtSmtpPassWord.Text ;
@@ -1118,8 +1117,7 @@ namespace ALVAZA
 			TcHandlerStatus.Instance()._GeneralStatus._IsShortNote = lchbShortNote.Checked ;
 			TcHandlerStatus.Instance()._GeneralStatus._NoHomePage = lchbNoHomePage.Checked ;
 			// int.Parse throws on empty or non-numeric text; tcValidate checks this field first,
-			// but Ok skips tcValidate once Apply has passed, so a page length edited after Apply
-			// reaches this line unchecked.
+			// and Ok skips tcValidate only when nothing was edited after a successful Apply.
 			TcHandlerStatus.Instance()._GeneralStatus._MaxPageLength = int.Parse(ltxtPageLength.Text.Trim()) ;
 			// With no profile selected the name, opening mode and the active-document flags are
 			// all left as stored.
@@ -1195,6 +1193,18 @@ namespace ALVAZA
 			catch(Exception eError)
 			{
 				MessageBox.Show(	"Invalid Page Length \n\nError Identification : \n" + eError.Message , "Adaptive Viewer",
+					MessageBoxButtons.OK, MessageBoxIcon.Information) ;
+				return lbolIsOk ;
+			}
+
+			//	validate the SMTP port number
+			try
+			{
+				int.Parse(ltxtSmtpPortNo.Text) ;
+			}
+			catch(Exception eError)
+			{
+				MessageBox.Show(	"Invalid Port Number \n\nError Identification : \n" + eError.Message , "Adaptive Viewer",
 					MessageBoxButtons.OK, MessageBoxIcon.Information) ;
 				return lbolIsOk ;
 			}
