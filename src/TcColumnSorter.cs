@@ -56,10 +56,17 @@ namespace ALVAZA
 					}
 					break;
                 case DATE://2
-					// Convert.ToDateTime throws on text it cannot read, and nothing here catches
-					// it, so a bad date cell stops the sort.
-					lintCompareResult = DateTime.Compare(Convert.ToDateTime(lstrFirst),
-					    Convert.ToDateTime(lstrSecond));
+					// Convert.ToDateTime throws on text it cannot read; such cells fall back to a
+					// plain text comparison.
+					try
+					{
+						lintCompareResult = DateTime.Compare(Convert.ToDateTime(lstrFirst),
+						    Convert.ToDateTime(lstrSecond));
+					}
+					catch//if a value can not be parsed as a date, fall back to string comparison.
+					{
+						lintCompareResult = String.Compare(lstrFirst,lstrSecond);
+					}
 					break;
 				case NAME://3
 					lintCompareResult = String.Compare(lstrFirst,lstrSecond);
