@@ -404,7 +404,6 @@ namespace ALVAZA
 						lrtfDescription.Text=((TcStoreListItem)value[0])._Description;
 					}
 					llblItemDetail.Text="Of "+value.Count;
-					lsubitemCollections.Clear();
 					// The control keeps the caller's list itself as its collection. Any later
 					// change to that list shows up here.
 					lsubitemCollections=value;
@@ -769,6 +768,7 @@ namespace ALVAZA
 		private void lpicBullet_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			tcMoveItem(lintMove_Index);
+			this.lbolMove_Down=false;
 		}
 		private void lpicBullet_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
