@@ -61,6 +61,12 @@ namespace ALVAZA
             }
             set
             {
+                foreach (TcDRSSheetItem old in this.litemCollections)
+                {
+                    this.Controls.Remove(old);
+                    if (System.Array.IndexOf(value, old) < 0)
+                        old.Dispose();
+                }
                 this.litemCollections.Clear();
                 for (int i = 0; i < value.Length; i++)
                 {
