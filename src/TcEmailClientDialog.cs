@@ -544,8 +544,8 @@ namespace ALVAZA
 
 					this.Cursor = Cursors.AppStarting ;
 					// The message is kept in a field because ThreadStart takes no arguments, so
-					// tcSendMail reads it from there. Attaching, sending and closing all run on
-					// this worker thread.
+					// tcSendMail reads it from there. Attaching, sending and closing are passed
+					// from this worker thread back to the UI thread.
 					Thread loThd = new Thread(new ThreadStart(tcSendMail));
 
 					loThd.Start();
@@ -594,6 +594,11 @@ namespace ALVAZA
 		
 		void tcSendMail ()
 		{
+			if ( this.InvokeRequired )
+			{
+				this.Invoke ( new MethodInvoker ( tcSendMail ) ) ;
+				return ;
+			}
 			
 			tcAddAttachment ( lobjMailMessage);
 			
@@ -696,7 +701,6 @@ namespace ALVAZA
 
 		private void TcEmailClientDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			lbtnCancel_Click( null, null ) ;
 		}
 
 		/// <summary>
