@@ -516,6 +516,10 @@ namespace ALVAZA
 				this.radioButton2.Enabled = false;
 				this.radioButton3.Enabled = false;
 				this.radioButton4.Enabled = false;
+				this.radioButton1.Checked = false;
+				this.radioButton2.Checked = false;
+				this.radioButton3.Checked = false;
+				this.radioButton4.Checked = false;
 			}
 
 		}
