@@ -386,8 +386,8 @@ namespace ALVAZA
 		/// </summary>
 		private bool tcUpdateData()
 		{
-			// After a successful save this stays true until a delete resets it, so later calls
-			// store the list without reading the text boxes.
+			// After a successful save this stays true until a delete or an edit resets it, so
+			// later calls store the list without reading the text boxes.
 			if(!lbolSaveStatus)
 			{
 				if (llstExternalTool.SelectedItem != null)
@@ -494,6 +494,7 @@ namespace ALVAZA
 			{
 				this.lbtnApply.Enabled	 = true;
 				this.lbolOkStatus = false;
+				this.lbolSaveStatus = false;
 			}
 		}		
 		#endregion 
