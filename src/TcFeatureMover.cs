@@ -268,10 +268,10 @@ namespace ALVAZA
 				lobjTip._Message = llstViewFeatures.SelectedItems[0].SubItems[1].Text;
 				// The tip goes to the right of the list, level with the selected row. The point is
 				// the row's X plus the list width, and the row's Y, then converted to screen
-				// coordinates through Parent. For example, a row at (0, 40) in a 176-wide list
-				// gives (176, 40), which Parent maps to the screen. Parent must be set, so the
-				// control must already sit inside a container when this runs.
-				lobjTip.Location = Parent.PointToScreen(new Point(llstViewFeatures.SelectedItems[0].Bounds.Location.X+llstViewFeatures.Width,llstViewFeatures.SelectedItems[0].Bounds.Location.Y));
+				// coordinates through the list. For example, a row at (0, 40) in a 176-wide list
+				// gives (176, 40), which the list maps to the screen. The row bounds are in the
+				// list's own coordinates, so the list itself does the mapping.
+				lobjTip.Location = llstViewFeatures.PointToScreen(new Point(llstViewFeatures.SelectedItems[0].Bounds.Location.X+llstViewFeatures.Width,llstViewFeatures.SelectedItems[0].Bounds.Location.Y));
 				// TopMost keeps the tip, a separate top-level form, in front of the reader window
 				// while the pointer moves over the list.
 				lobjTip.TopMost=true;
@@ -292,7 +292,7 @@ namespace ALVAZA
 					lobjTip = new Interfaces_FORMS.TcHelpTip();
 				lobjTip._Heading = llstViewFeatures.SelectedItems[0].Text;
 				lobjTip._Message = llstViewFeatures.SelectedItems[0].SubItems[1].Text;
-				lobjTip.Location = Parent.PointToScreen(new Point(llstViewFeatures.SelectedItems[0].Bounds.Location.X+llstViewFeatures.Width,llstViewFeatures.SelectedItems[0].Bounds.Location.Y));
+				lobjTip.Location = llstViewFeatures.PointToScreen(new Point(llstViewFeatures.SelectedItems[0].Bounds.Location.X+llstViewFeatures.Width,llstViewFeatures.SelectedItems[0].Bounds.Location.Y));
 				lobjTip.TopMost=true;
 				lobjTip.Show();
 			}
