@@ -26,6 +26,7 @@ namespace ALVAZA
 		private System.Windows.Forms.Button lbutHelp;
 		private System.Windows.Forms.ComboBox lcmbLookIn;
 		private System.Threading.Thread lobjThread;
+		private string lstrFindText;
 		private System.Windows.Forms.ColumnHeader lclmTypeImage;
 		private System.Windows.Forms.ColumnHeader lclmPage;
 		private System.Windows.Forms.ColumnHeader lclmType;
@@ -78,6 +79,19 @@ namespace ALVAZA
 				}
 			}
 			base.Dispose( disposing );
+		}
+
+		/// <summary>
+		/// A search still running is stopped when the dialog closes, before its window goes.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			if(lobjThread != null && lobjThread.IsAlive)
+			{
+				lobjThread.Abort();
+				lobjThread.Join();
+			}
+			base.OnClosed(e);
 		}
 		#endregion
       
@@ -326,7 +340,18 @@ namespace ALVAZA
 		private void lbutFind_Click(object sender, System.EventArgs e)
 		{
 			// The search runs on its own thread, and Stop is enabled only after that thread
-			// starts.
+			// starts. A search still running is stopped before the new one begins.
+			if(lobjThread != null && lobjThread.IsAlive)
+			{
+				lobjThread.Abort();
+				lobjThread.Join();
+			}
+
+			// Rows from the previous run are removed, so the list and the "no result" check cover
+			// only this search.
+			llstResult.Items.Clear();
+			lstrFindText = lcmbFindWhat.Text;
+
 			ThreadStart loThreadStart = new ThreadStart(this.tcRequestToStartFind);
 
 			lobjThread = new Thread(loThreadStart);
@@ -378,20 +403,25 @@ namespace ALVAZA
 		#region Method for Searching markups
 		/// <summary>
 		/// Tc Request To Start Find
-		/// Desc: Call "tcFind" method to start find. It will renew result list view on each find and at last if no result found it will prompt message box
+		/// Desc: Calls "tcFind" on the search thread, then hands the end of the search to tcFindFinished on the UI thread.
 		/// </summary>
 		private void tcRequestToStartFind()
 		{
-			// Rows from the previous run are removed, so the list and the "no result" check cover
-			// only this search.
-			llstResult.Items.Clear();
-
 			//	if match whole world is checked, calls tcFind method will blank space at front-end and at back end of find string
 			if(lchbMatchWholeWorld.Checked)
-				this.tcFind(" " + lcmbFindWhat.Text.Trim() + " ");
+				this.tcFind(" " + lstrFindText.Trim() + " ");
 			else 
-				this.tcFind(lcmbFindWhat.Text.Trim());
+				this.tcFind(lstrFindText.Trim());
 
+			this.Invoke(new MethodInvoker(this.tcFindFinished));
+		}
+
+		/// <summary>
+		/// Tc Find Finished
+		/// Desc: Runs on the UI thread when a search ends.
+		/// </summary>
+		private void tcFindFinished()
+		{
 			// Stop is turned off when the search runs to its end, matching its state before Find.
 			lbutStop.Enabled = false;
 
@@ -603,7 +633,7 @@ namespace ALVAZA
             // both resource kinds.
             lobjItem = new ListViewItem(lstrItems, 2);
 
-            llstResult.Items.Add(lobjItem);
+            this.tcAddToList(lobjItem);
         }
 
         /// <summary>
@@ -620,7 +650,7 @@ namespace ALVAZA
 
             lobjItem = new ListViewItem(lstrItems, 0);
 
-            llstResult.Items.Add(lobjItem);
+            this.tcAddToList(lobjItem);
         }
 
         /// <summary>
@@ -637,7 +667,7 @@ namespace ALVAZA
 
             lobjItem = new ListViewItem(lstrItems, 3);
 
-            llstResult.Items.Add(lobjItem);
+            this.tcAddToList(lobjItem);
         }
 
         /// <summary>
@@ -654,7 +684,21 @@ namespace ALVAZA
 
             lobjItem = new ListViewItem(lstrItems, 3);
 
-            llstResult.Items.Add(lobjItem);
+            this.tcAddToList(lobjItem);
+        }
+
+        private delegate void TcAddItemHandler(ListViewItem tobjItem);
+
+        /// <summary>
+        /// Tc Add To List
+        /// Desc: Adds an item to result list view on the UI thread
+        /// </summary>
+        private void tcAddToList(ListViewItem tobjItem)
+        {
+            if (llstResult.InvokeRequired)
+                llstResult.Invoke(new TcAddItemHandler(this.tcAddToList), new object[] { tobjItem });
+            else
+                llstResult.Items.Add(tobjItem);
         }
 		#endregion
     }
