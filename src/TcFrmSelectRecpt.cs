@@ -361,6 +361,7 @@ namespace ALVAZA
 				if(!llngRet)
 				{
 					llistEmail.Items.Clear();
+					llistEmail.Items.AddRange(llistItemList);
 					llistEmail.Items.AddRange(lobjArrItemDeleted);
 				}
 			}
@@ -705,13 +706,16 @@ namespace ALVAZA
 			if(lobjAddressItem._IsGoupItem)
 			{
 				// There is one slot per group address. It is filled with single contacts whose
-				// first address is in the group. Slots without a match stay null.
+				// first address is in the group, one contact for each listed address. Slots
+				// without a match stay null.
 				TcStoreAddressItem[] lobjStoreAddressItem = new TcStoreAddressItem[lobjAddressItem._EmailList.Length];
 				int llngIndex = 0;
+				System.Collections.ArrayList larrLeft = new System.Collections.ArrayList(lobjAddressItem._EmailList);
 				foreach(TcStoreAddressItem lobjItem in llistEmail.Items)
 					if(!lobjItem._IsGoupItem)
-						if(tcIsContatin(lobjItem))
+						if(larrLeft.Contains(lobjItem._EmailList[0]))
 						{
+							larrLeft.Remove(lobjItem._EmailList[0]);
 							lobjStoreAddressItem[llngIndex] = lobjItem;
 							llngIndex++;
 						}
@@ -723,18 +727,6 @@ namespace ALVAZA
 				TcAddAddress lobjAddressEmail = new TcAddAddress(TcAddAddress.EDIT_MODE,this,lobjAddressItem._Name,lobjAddressItem._EmailList[0]);
 				lobjAddressEmail.ShowDialog();
 			}
-		}
-
-		/// <summary>
-		/// Tests against the currently selected item's addresses, so it depends on the selection in
-		/// llistEmail.
-		/// </summary>
-		private bool tcIsContatin(TcStoreAddressItem tobjAddressItem)
-		{
-			foreach(string lstrName in ((TcStoreAddressItem)llistEmail.SelectedItem)._EmailList)
-				if(lstrName == tobjAddressItem._EmailList[0])
-					return true;
-			return false;
 		}
 
 		private void llistToEmail_DoubleClick(object sender, System.EventArgs e)
