@@ -136,6 +136,18 @@ namespace ALVAZA
 					// This function is being called inside the thread.. need to handle prpoerly
 					lintErrorCode = ERROR_READ;
 				}
+				catch( FormatException )
+				{
+					lintErrorCode = ERROR_READ;
+				}
+				catch( OverflowException )
+				{
+					lintErrorCode = ERROR_READ;
+				}
+				catch( IndexOutOfRangeException )
+				{
+					lintErrorCode = ERROR_READ;
+				}
 				finally
 				{	
 					lobjXmlTRBMK.Close();
@@ -214,8 +226,8 @@ namespace ALVAZA
 					// save
 					try
 					{
-						// Only XmlException is caught here. IO errors such as a locked file escape
-						// this thread unhandled.
+						// XmlException and IO errors such as a locked file are caught here and
+						// reported through tcGetError.
 						XmlTextWriter lobjBMKMarkWriter = new XmlTextWriter(TcHandlerProfile.Instance()._DirPathBookMarks+"BookMarks.xml",null);
 						lobjBMKMarkWriter.Formatting = Formatting.Indented;
                       
@@ -254,6 +266,14 @@ namespace ALVAZA
 						lobjBMKMarkWriter.Close();
 					}
 					catch(XmlException )
+					{
+						lintErrorCode = ERROR_WRITE_BOOKMARK;
+					}
+					catch(IOException )
+					{
+						lintErrorCode = ERROR_WRITE_BOOKMARK;
+					}
+					catch(UnauthorizedAccessException )
 					{
 						lintErrorCode = ERROR_WRITE_BOOKMARK;
 					}
