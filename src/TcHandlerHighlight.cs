@@ -421,7 +421,7 @@ namespace ALVAZA
 			IHTMLSelectionObject ltempSelection=ldocHtmlDocument.selection;
 			ltxtRange =(IHTMLTxtRange)ltempSelection.createRange();
 
-			ltxtRange.execCommand("BackColor",false,System.Drawing.Color.White);
+			ltxtRange.execCommand("BackColor",false,"White");
 			ldocHtmlDocument.selection.empty();	
 		
 		}
@@ -570,20 +570,14 @@ namespace ALVAZA
 		}
 
 		/// <summary>
-		/// Sorts the list in place by start offset, largest first, by swapping field values, not
-		/// references. Chapter, position and editor stay with their list slot and are not moved
-		/// along with them.
+		/// Sorts the list in place by start offset, largest first, by swapping the items in their
+		/// list slots, so chapter, position and editor move along with them.
 		/// </summary>
 		public ArrayList tcSortArrayList(ArrayList tarPageHighlight)
 		{
 			int lintCount = tarPageHighlight.Count;
 			TcStoreHighLightItem ltempitem1;
 			TcStoreHighLightItem ltempitem2;
-			int ltempLengthToStart;
-			int ltempLengthToEnd;
-			int ltempLength;
-			string ltempHighlight;
-			string ltempText;
 
 			
 			for(int i=0;i<lintCount;i++)
@@ -595,23 +589,9 @@ namespace ALVAZA
 					ltempitem2 = (TcStoreHighLightItem)tarPageHighlight[j];
 					if(ltempitem1._LengthToStart<ltempitem2._LengthToStart)
 					{
-						ltempLengthToStart		= ltempitem1._LengthToStart;
-						ltempLengthToEnd			= ltempitem1._LengthToEnd;
-						ltempLength				= ltempitem1._Length;
-						ltempHighlight			= ltempitem1._HighlightColor;
-						ltempText					= ltempitem1._Text;
-
-						ltempitem1._LengthToStart = ltempitem2._LengthToStart;
-						ltempitem1._LengthToEnd	= ltempitem2._LengthToEnd;
-						ltempitem1._Length		= ltempitem2._Length;
-						ltempitem1._HighlightColor = ltempitem2._HighlightColor;
-						ltempitem1._Text			= ltempitem2._Text;
-
-						ltempitem2._LengthToStart = ltempLengthToStart;
-						ltempitem2._LengthToEnd	= ltempLengthToEnd;
-						ltempitem2._Length		= ltempLength;
-						ltempitem2._HighlightColor = ltempHighlight;
-						ltempitem2._Text			= ltempText;
+						tarPageHighlight[i] = ltempitem2;
+						tarPageHighlight[j] = ltempitem1;
+						ltempitem1 = ltempitem2;
 					}
 				}
 			}
