@@ -22,6 +22,7 @@ namespace ALVAZA
 		private bool lbolStatus;
 		private ArrayList lArProfileList;
 		private static TcHandlerProfileList lobjHandlerProfileList;
+		private readonly object lobjListLock = new object();
 		
 		/// <summary>
 		/// Relative path, so it resolves against the process working directory, not the
@@ -151,23 +152,25 @@ namespace ALVAZA
 			if(!lbolStatus)
 				tcRetrieveProfileList();
 
-			if(lArProfileList != null)
+			lock(lobjListLock)
 			{
-				// Duplicates are judged by profile name only; a second profile with the same name
-				// is rejected and nothing is saved.
-				if(!tcIsProfileContains(lArProfileList,((TcStoreProfileItem)tobjProfileItem)._ProfileName))
+				if(lArProfileList != null)
+				{
+					// Duplicates are judged by profile name only; a second profile with the same name
+					// is rejected and nothing is saved.
+					if(!tcIsProfileContains(lArProfileList,((TcStoreProfileItem)tobjProfileItem)._ProfileName))
+						lArProfileList.Add(tobjProfileItem);
+					else 
+						return false;
+				}
+				else
+				{
+					lArProfileList = new ArrayList();
 					lArProfileList.Add(tobjProfileItem);
-				else 
-					return false;
-			}
-			else
-			{
-				lArProfileList = new ArrayList();
-				lArProfileList.Add(tobjProfileItem);
+				}
 			}
 
-			// Saving runs on a new thread while the caller can keep changing the same ArrayList,
-			// which is not synchronised.
+			// Saving runs on a new thread; changes to the list and saves are serialised by a lock.
 			System.Threading.Thread writeProfileListThread = new System.Threading.Thread( new System.Threading.ThreadStart(tcSaveProfileList));
 			writeProfileListThread.Start();
 			return true;
@@ -193,8 +196,11 @@ namespace ALVAZA
 
 		public void tcRemoveProfileData(object tobjProfileItem)
 		{
-			if(lArProfileList!=null && lArProfileList.Contains(tobjProfileItem))
-				lArProfileList.Remove(tobjProfileItem);
+			lock(lobjListLock)
+			{
+				if(lArProfileList!=null && lArProfileList.Contains(tobjProfileItem))
+					lArProfileList.Remove(tobjProfileItem);
+			}
 		}
 
 		public void tcSaveProfileList()
@@ -208,6 +214,8 @@ namespace ALVAZA
 		/// </summary>
 		public void tcSaveProfileList(string tstrFilePath)
 		{
+			lock(lobjListLock)
+			{
 			if(lArProfileList!=null)
 			{
 				int count = lArProfileList.Count;
@@ -253,6 +261,7 @@ namespace ALVAZA
 			}
 			else
 				lintErrorCode=ERROR_EMPTY_LIST;
+			}
 		}
 
 		/// <summary>
@@ -294,7 +303,10 @@ namespace ALVAZA
 			set
 			{
 				// The index is ignored; assigning appends the value at the end.
-				lArProfileList.Add(value);
+				lock(lobjListLock)
+				{
+					lArProfileList.Add(value);
+				}
 			}
 		}
 
