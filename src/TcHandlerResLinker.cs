@@ -346,6 +346,18 @@ namespace ALVAZA
 						lobjHtmlViewer.browserComp.Controls.Add(temp);
 					}
 				}
+				ArrayList lResLink = (ArrayList)TcHandlerMarkup.larBookResLink[tintPage-1];
+				if(lResLink != null)
+				{
+					IHTMLElement2 objElt = TcHandlerMarkup.lobjHtmlViewer.HTMLDocument.body as IHTMLElement2;
+					if(objElt.scrollTop != 0)
+						objElt.scrollTop = 0;
+					foreach(TcURLIcon temp in lResLink)
+					{
+						temp.Location = TcHandlerMarkup.tcGetNewPoint(temp._Location, temp._PageWidth, temp._PageHeight);
+						lobjHtmlViewer.browserComp.Controls.Add(temp);
+					}
+				}
 			}
 		}
 
