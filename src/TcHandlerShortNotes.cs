@@ -215,7 +215,10 @@ namespace ALVAZA
 		public void	tcSaveCurrentNote(RichTextBoxEx trtfShortNotes)
 		{
 			
-			trtfShortNotes.SaveFile(_CurrentFilePath);
+			if(_CurrentFilePath.ToLower().EndsWith(".xml"))
+				tcSaveBook(_CurrentFilePath);
+			else
+				trtfShortNotes.SaveFile(_CurrentFilePath);
 		}
 
 		public void tcCloseCurrentNote(RichTextBoxEx trtfShortNotes)
@@ -228,6 +231,10 @@ namespace ALVAZA
 				if(objResult==DialogResult.Yes)
 				{
 					tcSaveCurrentNote(trtfShortNotes);
+				}
+				else if(objResult==DialogResult.Cancel)
+				{
+					return;
 				}
 				else
 				{
