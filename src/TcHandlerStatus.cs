@@ -341,7 +341,8 @@ namespace ALVAZA
 			bool tbolIsTocOpen
 			)
 		{
-			tcRetrieveStatus();
+			if(tcRetrieveStatus()==false || _GeneralStatus==null)
+				return	false;
 			_GeneralStatus._LastVisitedProfileName	= tstrLastProfileName;
 			_GeneralStatus._LastVisitedPageNo		= tintLastPageNo;
 
