@@ -160,11 +160,11 @@ namespace ALVAZA
 			for (int i=0; i<lintChapCount; i++)
 			{
 				object lobjChapSuppList = laryChapSuplimentArray.GetValue(i);
-				if(lobjChapSuppList != null)
+				if(lobjChapSuppList != null && ((TcStoreSupliment[])lobjChapSuppList).Length > 0)
 				{
 					// The chapter node is labelled with the heading of its first supplement; a
 					// chapter element with no Supliment children is stored as an empty array and
-					// this GetValue(0) throws.
+					// gets no node.
 					System.Windows.Forms.TreeNode myNode = new System.Windows.Forms.TreeNode("Chapter " + (i + 1).ToString() + " - " + ((TcStoreSupliment)((TcStoreSupliment[])lobjChapSuppList).GetValue(0))._Heading);
 					Root.Nodes.Add(myNode);
 					int lintChaoterSup = ((TcStoreSupliment[])lobjChapSuppList).Length;
@@ -184,8 +184,9 @@ namespace ALVAZA
 		/// <param name="Root">The Tree View that ther supliments going to be built on</param>
 		private void tcGetBookSuppList(System.Windows.Forms.TreeView Root)
 		{
-			// Assumes a book supplement was loaded; a null array or an empty one throws here or at
-			// GetValue(0).
+			// Adds no node when no book supplement was loaded or it holds no items.
+			if(laryBookSuplimentArray == null || laryBookSuplimentArray.Length == 0)
+				return;
 			int lintBook = laryBookSuplimentArray.Length;
 			System.Windows.Forms.TreeNode myNode = new System.Windows.Forms.TreeNode("Book Supplement - " + ((TcStoreSupliment)laryBookSuplimentArray.GetValue(0))._Heading);
 			Root.Nodes.Add(myNode);
@@ -240,7 +241,18 @@ namespace ALVAZA
 				laryChapSuplimentArray = new object[lintTotalChapters + 1];
 				if(System.IO.File.Exists(lstrFilePathSupplementXml))
 				{
-					if(tcLoadSupData())
+					bool lbolLoaded;
+					try
+					{
+						lbolLoaded = tcLoadSupData();
+					}
+					catch(XmlException)
+					{
+						lbolSupExist = false;
+						lintErrorCode = (int)ErrorTypes.ERROR_INVALID_XML;
+						return;
+					}
+					if(lbolLoaded)
 					{	
 						lbolSupExist = true;
 						lintErrorCode = (int)ErrorTypes.ERROR_NONE;
@@ -317,6 +329,9 @@ namespace ALVAZA
 								// tcGetSupliment reads up to and through Items, so the Supliment
 								// end tag that follows adds this item.
 								sloc = tcGetSupliment(reader, lstrLocHeading, lintChapterNo);
+								// Without Items the reader already stands on the Supliment end tag.
+								if(reader.NodeType == XmlNodeType.EndElement && reader.Name == "Supliment")
+									alstLocSupStore.Add(sloc);
 								break;
 						}
 						break;
@@ -369,6 +384,8 @@ namespace ALVAZA
 				slocSup._IsDirect = false;
 			}
 			slocSup._ChapterNo = tintChapterNo;
+			// A Supliment without Items holds an empty list.
+			slocSup._ItemList = new TcStoreSupItem[0];
 			while(txmlReader.Read())
 			{
 				switch (txmlReader.NodeType)
@@ -385,6 +402,10 @@ namespace ALVAZA
 								// to see; a Title after Items is not read.
 								return slocSup; 
 						}
+						break;
+					case XmlNodeType.EndElement:
+						if(txmlReader.Name == "Supliment")
+							return slocSup;
 						break;
 				}
 			}
@@ -456,7 +477,7 @@ namespace ALVAZA
 		public string tcGetSuplimentHeading(int tintChapterNo)
 		{
 			if( laryChapSuplimentArray != null)
-				return laryChapSuplimentArray[tintChapterNo] != null ? ((TcStoreSupliment[])laryChapSuplimentArray[tintChapterNo])[0]._Heading + " :" : "Supplements :";
+				return laryChapSuplimentArray[tintChapterNo] != null && ((TcStoreSupliment[])laryChapSuplimentArray[tintChapterNo]).Length > 0 ? ((TcStoreSupliment[])laryChapSuplimentArray[tintChapterNo])[0]._Heading + " :" : "Supplements :";
 			else
 				return "Supplements :";
 		}
