@@ -188,7 +188,7 @@ namespace ALVAZA
 
 		private void llstIndex_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if(llstIndex.Items.Count>0)
+			if(llstIndex.Items.Count>0 && llstIndex.SelectedItem != null)
 				lcmbIndex.Text = ((TcStoreListBoxItem)llstIndex.SelectedItem).strFullText;
 		}		
 
