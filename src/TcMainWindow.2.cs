@@ -231,7 +231,7 @@ namespace ALVAZA
 				// refused.
 				if(childLength + parentLength < 4)
 				{
-					if ((nodeMoving != destinationNode) && (destinationNode != null))
+					if ((nodeMoving != destinationNode) && (destinationNode != null) && !tcIsDescendant(destinationNode, nodeMoving))
 					{
 						// A clone is added under the target first, and the original is removed
 						// after that. Expand makes the moved node visible.
@@ -267,6 +267,11 @@ namespace ALVAZA
 		private void ltrvTOC_DragEnter(object sender, DragEventArgs e)
 		{
 			TreeNode tmpTreeNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
+			if (tmpTreeNode == null)
+			{
+				e.Effect = DragDropEffects.None;
+				return;
+			}
 			SizeF lsizeNodeName = CreateGraphics().MeasureString(tmpTreeNode.Text.Trim(), this.Font);
 			Bitmap lobjBmp = new Bitmap(Convert.ToInt32(lsizeNodeName.Width) +1, this.Font.Height + 2);
 			Graphics lobjGraphics = Graphics.FromImage(lobjBmp);
@@ -511,6 +516,23 @@ namespace ALVAZA
 			}
 		}
 		
+		/// <summary>
+		/// Returns true when tobjAncestor lies on the parent chain above tobjNode.
+		/// </summary>
+		private bool tcIsDescendant(TreeNode tobjNode, TreeNode tobjAncestor)
+		{
+			TreeNode tmpTN = tobjNode.Parent;
+			while(tmpTN != null)
+			{
+				if(tmpTN == tobjAncestor)
+				{
+					return true;
+				}
+				tmpTN = tmpTN.Parent;
+			}
+			return false;
+		}
+		
 		private void hideTreeView(object sender, System.EventArgs e)
 		{
 			ldcContent.Parent.Hide();
@@ -615,6 +637,7 @@ namespace ALVAZA
                 // txt is used as a regular expression, so characters such as '.' or '(' in the
                 // query act as pattern syntax.
                 lRegex = new Regex(txt, RegexOptions.IgnoreCase);
+                if(lobjSearchFileReader != null) lobjSearchFileReader.Close();
                 lobjSearchFileReader = new StreamReader(tstrFile);
                 lobjFileName = tstrFile;
                 bool bookmark = false; 
@@ -644,7 +667,7 @@ namespace ALVAZA
                                     // short at that point.
                                     str = pageNo + " : " + count + " : " + strT.TrimStart(' ') +"...";
                                     if(str!= "")
-                                        llstSearchResult.Items.Add(str);
+                                        this.Invoke((MethodInvoker)delegate { llstSearchResult.Items.Add(str); });
                                 }
                             }
                         }
@@ -705,22 +728,28 @@ namespace ALVAZA
 
         private void tcExitSearch()
         {
-            lbtnSearch.Text="Search";       
-            lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+            this.Invoke((MethodInvoker)delegate
+            {
+                lbtnSearch.Text="Search";       
+                lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+            });
         }
 
         private void tcBookSearch()
         {
-            lstrTextToSearch = lcmbSearch.Text.Trim();
+            this.Invoke((MethodInvoker)delegate { lstrTextToSearch = lcmbSearch.Text.Trim(); });
             int pageEnd = TcHandlerProfile.Instance()._TotalPages;
             try
             {
-                lprgbarSearch.Step = 1;
-                // A negative increment as large as the page count brings the bar back to its start
-                // before a new run.
-                lprgbarSearch.Increment(-pageEnd);
-                llstSearchResult.Items.Clear();
-                lblMesgInSearchpnl.Text = "";
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lprgbarSearch.Step = 1;
+                    // A negative increment as large as the page count brings the bar back to its start
+                    // before a new run.
+                    lprgbarSearch.Increment(-pageEnd);
+                    llstSearchResult.Items.Clear();
+                    lblMesgInSearchpnl.Text = "";
+                });
                 for(int i=1; i<= pageEnd;i++)
                 {
                     if(lbolStopSearch)
@@ -729,7 +758,7 @@ namespace ALVAZA
                         return;
                     }
                     tcSearchInFile(TcHandlerProfile.Instance().tcGetFilePath(i), lstrTextToSearch, i);
-                    lprgbarSearch.PerformStep();
+                    this.Invoke((MethodInvoker)delegate { lprgbarSearch.PerformStep(); });
                 }
             }
             catch(Exception ex)
@@ -739,7 +768,7 @@ namespace ALVAZA
             }
             finally
             {
-                // Only the reader from the last file searched is closed here.
+                // The reader from the last file searched is closed here.
                 if(lobjSearchFileReader != null) lobjSearchFileReader.Close();
             }
             tcExitSearch();
@@ -748,17 +777,20 @@ namespace ALVAZA
 
         private void tcBookSearch(int start, int end)
         {
-            lstrTextToSearch = lcmbSearch.Text;
+            this.Invoke((MethodInvoker)delegate { lstrTextToSearch = lcmbSearch.Text; });
             try
             {
                 // The progress bar step is spread over end-start steps, but the loop runs
                 // end-start+1 pages. For example, with Maximum 100 and pages 10 to 14, the step is
                 // 25 and there are 5 steps. The caller in tcSearch only reaches this method with
                 // end greater than start, which keeps the divisor above zero.
-                lprgbarSearch.Step = lprgbarSearch.Maximum/(end-start);
-                lprgbarSearch.Increment(-lprgbarSearch.Maximum);
-                llstSearchResult.Items.Clear();
-                lblMesgInSearchpnl.Text = "";
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lprgbarSearch.Step = lprgbarSearch.Maximum/(end-start);
+                    lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+                    llstSearchResult.Items.Clear();
+                    lblMesgInSearchpnl.Text = "";
+                });
                 for(int i=start; i<= end;i++)
                 {
                     if(lbolStopSearch)
@@ -767,7 +799,7 @@ namespace ALVAZA
                         return;
                     }
                     tcSearchInFile(TcHandlerProfile.Instance().tcGetFilePath(i),  lstrTextToSearch, i);
-                    lprgbarSearch.PerformStep();
+                    this.Invoke((MethodInvoker)delegate { lprgbarSearch.PerformStep(); });
                 }
             }
             catch(Exception ex)
@@ -784,13 +816,16 @@ namespace ALVAZA
 
         private void tcPageSearch()
         {
-            lstrTextToSearch = lcmbSearch.Text;
+            this.Invoke((MethodInvoker)delegate { lstrTextToSearch = lcmbSearch.Text; });
             try
             {
-                lprgbarSearch.Step = 1;
-                lprgbarSearch.Increment(-lprgbarSearch.Maximum);
-                llstSearchResult.Items.Clear();
-                lblMesgInSearchpnl.Text = "";
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lprgbarSearch.Step = 1;
+                    lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+                    llstSearchResult.Items.Clear();
+                    lblMesgInSearchpnl.Text = "";
+                });
                 if(lbolStopSearch)
                 {
                     tcExitSearch();
@@ -798,7 +833,7 @@ namespace ALVAZA
                 }
                 int lintPageNo = TcHandlerProfile.Instance()._CurrentPage;
                 tcSearchInFile(TcHandlerProfile.Instance().tcGetFilePath(lintPageNo), lstrTextToSearch, lintPageNo);
-                lprgbarSearch.Increment(lprgbarSearch.Maximum);
+                this.Invoke((MethodInvoker)delegate { lprgbarSearch.Increment(lprgbarSearch.Maximum); });
             }
             catch(Exception ex)
             {			
@@ -814,7 +849,9 @@ namespace ALVAZA
 
         private void tcSearch()
         {
-			switch(lcmbSearchOption.SelectedItem.ToString())
+			string lstrOption = "";
+			this.Invoke((MethodInvoker)delegate { lstrOption = lcmbSearchOption.SelectedItem.ToString(); });
+			switch(lstrOption)
 			{
 				case "Whole Book":
 					tcBookSearch();
@@ -847,7 +884,7 @@ namespace ALVAZA
 
 					break;
 			}
-            MessageBox.Show("Search is complete. There are " + llstSearchResult.Items.Count + " items found", "Adaptive Viewer", MessageBoxButtons.OK);
+            this.Invoke((MethodInvoker)delegate { MessageBox.Show("Search is complete. There are " + llstSearchResult.Items.Count + " items found", "Adaptive Viewer", MessageBoxButtons.OK); });
         }
 
 		private void lbtnSearch_Click(object sender, System.EventArgs e)
