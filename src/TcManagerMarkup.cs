@@ -295,6 +295,8 @@ namespace ALVAZA
 							// exported or emailed.
 							if (TcHandlerAnnotater.Instance()._Editable)
 							{
+								lstkPrvMarkUp.Clear();
+								lstkNxtMarkUp.Clear();
 								TcHandlerAnnotater.Instance()._MarkupMode = "New";
 								lobjMainWindow.tcSetInterface(MODE.EDIT);
 								// Allow for full fetures of this application
