@@ -324,7 +324,7 @@ namespace ALVAZA
 
 			try
 			{
-				lobjMain.lobjHtmlViewer.browserComp.Navigate(":blank", ref lobjEmpty,ref lobjEmpty,ref strLang, ref strLang);
+				lobjMain.lobjHtmlViewer.browserComp.Navigate("about:blank", ref lobjEmpty,ref lobjEmpty,ref strLang, ref strLang);
 			}
 			catch{}
 
