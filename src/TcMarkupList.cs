@@ -671,8 +671,9 @@ namespace ALVAZA
 
 		private void llstMarkups_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{
-			// Re-sorting moves expanded child rows away from their parent, so they no longer sit
-			// where tcShrink expects them.
+			// Re-sorting would move expanded child rows away from their parent, so the list is
+			// rebuilt with every group collapsed before sorting.
+			tcFillList();
 			lobjItemSorter._ColumnNo = e.Column;
 			lobjItemSorter._SortBy   = e.Column;
 			llstMarkups.Sort();
