@@ -153,11 +153,11 @@ namespace ALVAZA {
 									this.lobjDRSSheetTemplate._BackColor = TcHandlerHighlight.tcHexToColor ( lobjXmlReader.GetAttribute ( "Color" ) );
 									lclrBackColor = new Color ();
 
-									lblnFlag = false;
+									lblnFlag = lobjXmlReader.IsEmptyElement;
 									// Moves forward until the child element named "Text" is
 									// reached; its content becomes the highlight's description.
 									while ( !lblnFlag ) {
-										lobjXmlReader.Read ();
+										if ( !lobjXmlReader.Read () || ( lobjXmlReader.NodeType == System.Xml.XmlNodeType.EndElement && "Highlight" == lobjXmlReader.Name ) ) break;
 										if ( "Text" == lobjXmlReader.Name ) {
 											( (TcStoreListItem) this.lobjDRSSheetTemplate._SubItems [ 0 ] )._Description = lobjXmlReader.ReadString ();
 
@@ -187,7 +187,7 @@ namespace ALVAZA {
 									for ( int lintIndex1 = 0; lintIndex1 < intIndex; lintIndex1++ ) {
 										lblnFlag = false;
 										while ( !lblnFlag ) {
-											lobjXmlReader.Read ();
+											if ( !lobjXmlReader.Read () ) { lintIndex1 = intIndex; break; }
 
 											switch ( lobjXmlReader.Name ) {
 												// Each Title adds a new sub item. The matching
@@ -218,7 +218,7 @@ namespace ALVAZA {
 									for ( int lintIndex2 = 0; lintIndex2 < intIndex; lintIndex2++ ) {
 										lblnFlag = false;
 										while ( !lblnFlag ) {
-											lobjXmlReader.Read ();
+											if ( !lobjXmlReader.Read () ) { lintIndex2 = intIndex; break; }
 
 											switch ( lobjXmlReader.Name ) {
 												case "Title": {
@@ -261,7 +261,7 @@ namespace ALVAZA {
 									for ( int lintIndex3 = 0; lintIndex3 < intIndex; lintIndex3++ ) {
 										lblnFlag = false;
 										while ( !lblnFlag ) {
-											lobjXmlReader.Read ();
+											if ( !lobjXmlReader.Read () ) { lintIndex3 = intIndex; break; }
 
 											switch ( lobjXmlReader.Name ) {
 												case "Title": { 
