@@ -16,6 +16,7 @@ namespace ALVAZA
 		private System.Windows.Forms.Button lbtnClose;
 		private AxSHDocVw.AxWebBrowser lobjWebBrowserPreview;
 		private System.ComponentModel.Container components = null;
+		private string lstrURL;
 
 		public TcPreview()
 		{
@@ -24,13 +25,20 @@ namespace ALVAZA
 		}
 
 		/// <summary>
-		/// Loads tstrURL as soon as the controls exist.
+		/// Loads tstrURL when the form loads, once the browser control exists; a failure is reported.
 		/// </summary>
 		public TcPreview(string tstrURL)
 		{
 			InitializeComponent();
 
-            tcNavigate(tstrURL);
+            lstrURL = tstrURL;
+            this.Load += new System.EventHandler(this.TcPreview_Load);
+		}
+
+		private void TcPreview_Load(object sender, System.EventArgs e)
+		{
+			if (!tcNavigate(lstrURL))
+				MessageBox.Show(this, "Unable to load the preview.", this.Text);
 		}
 
 		protected override void Dispose( bool disposing )
