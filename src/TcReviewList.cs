@@ -408,7 +408,7 @@ namespace ALVAZA
 					{
 						// The page number is stored as the bullet panel's Name, so sorting depends
 						// on every bullet Name parsing as an integer; one bad name throws, shows
-						// the message box and the loop retries the same pass.
+						// the message box and ends the sort.
 						array[0,0] = Convert.ToInt32(((System.Windows.Forms.Panel)Controls[0].Controls[1]).Name.Trim());
 						array[0,1] = 0;
 		
@@ -428,9 +428,8 @@ namespace ALVAZA
 						// up ascending from the top down.
 						tcMoveItem(Controls[array[0,1]],count-1);
 			
-						// The decrement sits inside the try, so an item whose page fails to parse
-						// stops count from shrinking and the while loop repeats the same failing
-						// pass.
+						// The decrement sits inside the try; a pass that fails is not repeated,
+						// because the catch ends the sort.
 						count--;
 					}
 					catch(Exception ex)
@@ -439,6 +438,7 @@ namespace ALVAZA
 							"Adaptive Viewer",
 							MessageBoxButtons.OK,
 							MessageBoxIcon.Error); 
+						break;
 					}
 				}
 			}
