@@ -173,6 +173,8 @@ namespace ALVAZA
 			}
 			else if(tcCreate())
 			{
+				this.DialogResult=DialogResult.OK;
+				this.Close();
 			}
 		}
 		
