@@ -324,7 +324,7 @@ namespace ALVAZA
 
 		/// <summary>
 		/// Writes one Item element per child, in Controls order. The id is the child index. The
-		/// state, height and source range are attributes, and the RTF is the inner XML. Every child
+		/// state, height and source range are attributes, and the RTF is the inner text. Every child
 		/// must be a panel whose first control is a RichTextBox with a Point Tag.
 		/// </summary>
 		public void tcSave(XmlNode tobjXmlNode)
@@ -340,9 +340,8 @@ namespace ALVAZA
 				Point posit =(Point)this.Controls[i].Controls[0].Tag;
 				newElement.SetAttribute("selStr", posit.X.ToString());
 				newElement.SetAttribute("selEnd", posit.Y.ToString());
-				// RTF is set as InnerXml, so it must parse as XML content, or an exception is
-				// thrown.
-				newElement.InnerXml  =  (string)((RichTextBox)this.Controls[i].Controls[0]).Rtf.Clone();
+				// RTF is set as InnerText, so XML special characters in it are escaped.
+				newElement.InnerText  =  (string)((RichTextBox)this.Controls[i].Controls[0]).Rtf.Clone();
 				tobjXmlNode.AppendChild(newElement);
 			}
 		}
@@ -363,7 +362,7 @@ namespace ALVAZA
 			this.Height = 5;
 
 			foreach (XmlNode lobjItem in tobjXmlNode.ChildNodes)
-				tcAddNewItem(lobjItem.InnerXml, 
+				tcAddNewItem(lobjItem.InnerText, 
 					Convert.ToInt32(lobjItem.Attributes["height"].Value), 
 					lobjItem.Attributes["state"].Value, 
 					Convert.ToInt32(lobjItem.Attributes["selStr"].Value), 
@@ -405,6 +404,12 @@ namespace ALVAZA
 			int lintHeight = this.Controls[itemID].Height;
 			this.Controls.RemoveAt(itemID);
 			Height -=  lintHeight;
+			if (itemOld == itemID)
+				itemOld = -1;
+			else if (itemOld > itemID)
+				itemOld--;
+			if (this.Controls.Count > 0)
+				tcUpdateLocations();
 		}
 
 		public void tcMoveItem(int oldIndex, int newIndex)
@@ -800,9 +805,7 @@ namespace ALVAZA
 					lobjReviewList.tcDeleteItem(currentIndex);
 
 					// Remove Item - Review Item Collections
-					int intItemHeight = this.Controls[currentIndex].Height;
-					this.Controls.RemoveAt(currentIndex);
-					Height -= intItemHeight;
+					tcDeleteItem(currentIndex);
 					// Invalidate - ActiveControl
 					this.ActiveControl = null;
 				}
@@ -1146,10 +1149,9 @@ namespace ALVAZA
 		public void tcExportToPrint(string tstrName)
 		{
 			tcMergeRtf(tstrName);
-			// The preview runs on its own thread. The dialog is created, shown and disposed there,
-			// then set to null so the next export builds a new one.
-			System.Threading.Thread lobjth = new System.Threading.Thread(new System.Threading.ThreadStart(this.tcShowPreview));
-			lobjth.Start();
+			// The preview runs modally on this thread. The dialog is created, shown and disposed
+			// there, then set to null so the next export builds a new one.
+			this.tcShowPreview();
 		}
 
 		private void tcClearDir(string tstrDesName)
@@ -1237,6 +1239,7 @@ namespace ALVAZA
 			{
 				this.lbolDrag = true;
 				this.lintOldIndex = this.Controls.GetChildIndex(((PictureBox) sender).Parent);
+				this.lintNewIndex = this.lintOldIndex;
 			}
 		}
 

@@ -57,7 +57,7 @@
 	</xsl:template>
 
 	<!-- Writes text into RTF: a backslash or brace gets a backslash before it, and &, < and >
-	     become hex escapes, as the program reads the item back with InnerXml. -->
+	     become hex escapes. -->
 	<xsl:template name="rtf">
 		<xsl:param name="text"/>
 		<xsl:variable name="a">
