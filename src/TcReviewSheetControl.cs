@@ -703,11 +703,11 @@ namespace ALVAZA
 				else
 				{
 					TcManagerOperation.Instance().tcInformDRSOpen(true);
-				}
-				if(this.lbolIsDrsClose)
-				{
-					this.lbolIsDrsClose = false;
-					this.tcSetGui();
+					if(this.lbolIsDrsClose)
+					{
+						this.lbolIsDrsClose = false;
+						this.tcSetGui();
+					}
 				}
 			}
 		}
@@ -843,11 +843,15 @@ namespace ALVAZA
 					DialogResult tdlgResult = new DialogResult();
 					tdlgResult = MessageBox.Show("Do you want to save the changes to the Review Sheet (DRS) before close?","Adaptive Viewer",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Warning);
 					
-					// Yes returns true once tcSave returns. For an untitled sheet that only means
-					// the name dialog was shown. No discards the changes, and Cancel is the only
-					// answer that stops the caller.
+					// Yes returns true only when the save cleared the changed flag; a failed save
+					// or a cancelled name dialog stops the caller. No discards the changes, and
+					// Cancel also stops the caller.
 					if(tdlgResult == DialogResult.Yes)
+					{
 						this.tcSave();
+						if(this.lobjReviewSheet.lbolChanged)
+							return false;
+					}
 					else
 					{
 						if(tdlgResult == DialogResult.Cancel)
@@ -943,12 +947,22 @@ namespace ALVAZA
 		#region EMAIL
 		private void tcCreateZip()
 		{
+			if(this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(tcCreateZip));
+				return;
+			}
                 this.lobjReviewSheet.tcSaveToZip(lstrCurrentReviewSheet,
                     TcHandlerProfile.Instance()._DirPathDRS + "Temp\\");
 		}
 
 		private void tcShowMailClient()
 		{
+			if(this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(tcShowMailClient));
+				return;
+			}
 			// This path must match the folder and name passed to tcSaveToZip in tcCreateZip, with
 			// ".zip" added.
 			string tstrZipPath = TcHandlerProfile.Instance()._DirPathDRS + "Temp\\" + this.lstrCurrentReviewSheet + ".zip";
@@ -962,7 +976,7 @@ namespace ALVAZA
             email1.Start();
 
             // thread2
-            Thread email2 = new Thread(new ThreadStart(tcShowMailClient));
+            Thread email2 = new Thread(new ThreadStart(() => { email1.Join(); tcShowMailClient(); }));
             email2.Start();
 
         }
