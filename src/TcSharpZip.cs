@@ -259,7 +259,8 @@ namespace ALVAZA
 					DirectoryInfo lobjDirinfo = new DirectoryInfo(file);
 					ZipEntry lobjEntry;
 					// Setup the entry data as required.			
-					lobjEntry = new ZipEntry(lobjDirinfo.FullName.Replace(System.Environment.CurrentDirectory,"") );
+					// Entry names start at the profile folder's own name, wherever that folder lies.
+					lobjEntry = new ZipEntry(lobjDirinfo.FullName.Replace(new DirectoryInfo(lstrCompressWhatDir).Parent.FullName,"") );
 			
 					lobjEntry.DateTime = DateTime.Now;			
 					lobjEntry.Size = fs.Length;
@@ -386,6 +387,8 @@ namespace ALVAZA
  				
 					Directory.CreateDirectory( directoryName );
 					
+						if (theEntry.IsDirectory)
+							continue;
 						// open output stream for writing
 						FileStream streamWriter = File.Create(@".\Temp\" + theEntry.Name );
  
@@ -446,6 +449,8 @@ namespace ALVAZA
  				
 					Directory.CreateDirectory( directoryName );
 					
+					if (theEntry.IsDirectory)
+						continue;
 					// open output stream for writing
 					FileStream streamWriter = File.Create(@".\Temp\" + theEntry.Name );
  
