@@ -576,10 +576,11 @@ namespace ALVAZA
 
 		private void rtf_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			// Only HTML drags are accepted, so the file branch in DragDrop runs only when the data
-			// also carries HTML.
+			// HTML drags are moved in; file drags are copied in and go to the image branch in DragDrop.
 			if (e.Data.GetDataPresent(DataFormats.Html))
 				e.Effect = DragDropEffects.Move;					// Allow Drop operation
+			else if (e.Data.GetDataPresent(DataFormats.FileDrop))
+				e.Effect = DragDropEffects.Copy;					// A file is copied in, never moved
 			else
 				e.Effect = DragDropEffects.None;					// Do not allow Drop
 		}
