@@ -134,9 +134,9 @@ namespace ALVAZA
 					}
 				}
 		
-				// When the first empty slot is 3, the shift below runs instead; the fourth name
-				// overwrites slot 3 after dropping slot 0.
-				if(lintCount < 3)
+				// Any empty slot, slot 3 included, is filled; the shift below runs only when all
+				// four slots are full.
+				if(lintCount < 4)
 					larstrRecentProfiles[lintCount] = value;
 				
 				else
@@ -175,7 +175,9 @@ namespace ALVAZA
 			set
 			{	
 				// At most four parts are kept; any further commas stay inside the fourth name.
-				larstrRecentProfiles = value.Split(new char[] {','}, 4);
+				string [] larstrParts = value.Split(new char[] {','}, 4);
+				larstrRecentProfiles = new string [4];
+				Array.Copy(larstrParts, larstrRecentProfiles, larstrParts.Length);
 			}
 		}
 
