@@ -53,6 +53,8 @@ namespace ALVAZA
 		{
 			// Cet appel est requis par le Concepteur Windows Form.
 			InitializeComponent();
+			LineHeight = 13;
+			CharWidth = 6;
 			this.SetWrapLength ( length );
 			lstrTipText = WrapIt ( tip );
 			this.SetBkColor ( color );
@@ -328,17 +330,29 @@ namespace ALVAZA
 		private void Tip_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Point [] ppoints = this.GetPolyData();
-			e.Graphics.FillPolygon ( new System.Drawing.SolidBrush ( Color.FromArgb ( 255, GetBkColor () )), ppoints );
-			e.Graphics.DrawPolygon (  new Pen (Color.FromArgb (255, GetLineColor () )), ppoints );
-			System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
-			path.AddPolygon ( ppoints );
-			// Clipping the panel's Region to the same polygon leaves only the balloon shape
-			// visible.
-			this.Region = new Region ( path );
+			using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush ( Color.FromArgb ( 255, GetBkColor () )))
+				e.Graphics.FillPolygon ( brush, ppoints );
+			using (Pen pen = new Pen (Color.FromArgb (255, GetLineColor () )))
+				e.Graphics.DrawPolygon ( pen, ppoints );
+			using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
+			{
+				path.AddPolygon ( ppoints );
+				// Clipping the panel's Region to the same polygon leaves only the balloon shape
+				// visible.
+				System.Drawing.Region newRegion = new System.Drawing.Region ( path );
+				if (this.Region != null && this.Region.Equals ( newRegion, e.Graphics ))
+					newRegion.Dispose ();
+				else
+				{
+					System.Drawing.Region oldRegion = this.Region;
+					this.Region = newRegion;
+					if (oldRegion != null) oldRegion.Dispose ();
+				}
+			}
 		}
 		private void LocateLabel ( int x, int y ) { TextLabel.Location = new Point ( x, y);}
 		private void ResizeLabel ( int w, int h ) { TextLabel.Size = new Size ( w, h );}
 		private void TipTimer_Tick (object sender, System.EventArgs e) { this.Close ( lconTipSender ); }
-		private void SetTipTimerInterval (int charlength) {TipTimer.Interval = charlength*100; }
+		private void SetTipTimerInterval (int charlength) {TipTimer.Interval = Math.Max ( 1, charlength*100 ); }
 	}
 }
