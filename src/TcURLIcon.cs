@@ -98,6 +98,7 @@ namespace ALVAZA
 			if(sobjURLListPanel == null)
 				sobjURLListPanel = new System.Windows.Forms.Panel();
 			sobjURLListPanel.Visible = false;
+			sobjURLListPanel.Controls.Clear();
 				
 			// Each link row is 15 px high, so three links give a 120x45 panel.
 			int n = this._NumberOfItems * 15;
@@ -345,12 +346,6 @@ namespace ALVAZA
 			// was placed relative to the old spot.
 			if(sobjURLListPanel != null)
 				sobjURLListPanel.Visible = false;
-
-			this.lobjHtmlViewer.myMainWindow.tcSetInterface(MODE.SAVENEED);
-		 
-
-
-			TcHandlerResLinker.Instance()._SaveNeeded = true;
 		}
 
 		private void TcURLIcon_DoubleClick(object sender, System.EventArgs e)
