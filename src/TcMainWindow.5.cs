@@ -561,7 +561,7 @@ using System.Security.Cryptography;
 			TcSharedForm WebForm ;
 			TcStoreSupItem[] SupElement=((TcStoreSupliment)TcHandlerSuplement.Instance().tcGetSupplementItem(TcHandlerProfile.Instance()._CurrentChapterNumber,ltbcmbSupplements.Text))._ItemList;
 			// A quiz item opens the exam pane alone: no online check and no supplement pad.
-			if(SupElement[0]._Internal && SupElement[0]._ItemPath=="quiz")
+			if(SupElement.Length > 0 && SupElement[0]._Internal && SupElement[0]._ItemPath=="quiz")
 			{
 				TcExamPane WebPane = new TcExamPane(this,"");
 				WebForm = new TcSharedForm(WebPane);
