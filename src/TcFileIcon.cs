@@ -114,6 +114,7 @@ namespace ALVAZA
 						sobjFileListPanel = new Panel();
 			
 			sobjFileListPanel.Visible = false;
+			sobjFileListPanel.Controls.Clear();
 			// Each item row is 15 pixels high. Example: 4 items give a 120x60 panel.
 			int panelHeight = _NumberOfItems * 15;
 			sobjFileListPanel.Size = new Size(120, panelHeight);
