@@ -53,6 +53,16 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void ABookMarkPastTheLastPageEndsTheLoadWithAnErrorAndKeepsTheOthers()
+		{
+			using (TcMainWindow lobjMain = Open("<BookMark PageId=\"4\">Four</BookMark><BookMark PageId=\"99999\">Far</BookMark>"))
+			{
+				Wait(() => TcHandlerBookMarks.Instance().tcGetError() == "Error occured, while trying to read Book Mark informations");
+				Assert.Equal("Four", TcHandlerBookMarks.Instance()[4]._Title);
+			}
+		}
+
+		[Fact]
 		public void SupplementPadFillsDefaultPageAndMovesThroughItsHistory()
 		{
 			using (TcMainWindow lobjMain = Open(null))
@@ -125,6 +135,9 @@ namespace ALVAZA.Tests
 				ltrvHelp.SelectedNode = lobjPage;
 				Wait(() => lobjPage.Text == "Page " + TcHandlerProfile.Instance()._CurrentPage);
 
+				RadioButton[] larFirst = Enumerable.Range(1, 4).Select(n => (RadioButton)lobjExam.Controls.Find("radioButton" + n, true)[0]).ToArray();
+				int lintFirst = Enumerable.Range(0, larLines.Length / 7).First(q => larFirst.Select(r => r.Text).SequenceEqual(larLines.Skip(q * 7 + 1).Take(4)));
+				larFirst[int.Parse(larLines[lintFirst * 7 + 5]) - 1].Checked = true;	// the right answer is picked, then skipped
 				Click(lobjExam, "lbtnSkip");		// the first question is skipped
 				Click(lobjExam, "lbtnNext");
 				for (int i = 2; i <= 20; i++)
@@ -189,19 +202,6 @@ namespace ALVAZA.Tests
 			};
 			lobjTimer.Start();
 			return larSeen;
-		}
-
-		static void WhenShown(Func<Form, bool> tfnWhich, Action<Form> tfnAct)
-		{
-			System.Windows.Forms.Timer lobjTimer = new System.Windows.Forms.Timer { Interval = 50 };
-			lobjTimer.Tick += (s, e) =>
-			{
-				Form lobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(tfnWhich);
-				if (lobjForm == null) return;
-				lobjTimer.Dispose();
-				tfnAct(lobjForm);
-			};
-			lobjTimer.Start();
 		}
 
 		/// <summary>Opens the toolbar list (which fills it) and picks an entry.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -25,6 +26,20 @@ namespace ALVAZA.Tests
 		{
 			((Button)tobjIn.Controls.Find(tstrButton, true)[0]).PerformClick();
 			Application.DoEvents();
+		}
+
+		/// <summary>Acts on the first open form that matches, once the message loop shows it.</summary>
+		public static void WhenShown(Func<Form, bool> tfnWhich, Action<Form> tfnAct)
+		{
+			System.Windows.Forms.Timer lobjTimer = new System.Windows.Forms.Timer { Interval = 50 };
+			lobjTimer.Tick += (s, e) =>
+			{
+				Form lobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(tfnWhich);
+				if (lobjForm == null) return;
+				lobjTimer.Dispose();
+				tfnAct(lobjForm);
+			};
+			lobjTimer.Start();
 		}
 
 		public static void Wait(Func<bool> tfnDone)

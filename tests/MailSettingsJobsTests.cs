@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -74,6 +75,35 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void AGroupOpensWithAllItsMembersWhenTwoContactsShareAnAddress()
+		{
+			TestFolder.Lay();
+			TcHandlerStatus.Instance().tcRetrieveStatus();
+			TcFrmSelectRecpt lobjBook = new TcFrmSelectRecpt(new TcEmailClientDialog("note.rtf"), "TO");
+			lobjBook.Show();
+			AddAddress(lobjBook, "Ann", "ann@example.org");
+			AddAddress(lobjBook, "Annie", "ann@example.org");
+			AddAddress(lobjBook, "Bob", "bob@example.net");
+			TcAddressLists lobjGroup = new TcAddressLists(TcAddressLists.ADD_NEW_MODE, lobjBook);
+			lobjGroup.Show();
+			((TextBox)Field(lobjGroup, "ltxtGroup")).Text = "Team";
+			ListBox lobjAll = (ListBox)Field(lobjGroup, "llistEmail");
+			foreach (string lstrName in new[] { "Ann", "Bob" })
+			{
+				lobjAll.ClearSelected();
+				lobjAll.SelectedIndex = lobjAll.FindStringExact(lstrName);
+				Call(lobjGroup, "lbtnMoveRight_Click");
+			}
+			Call(lobjGroup, "lbtnOK_Click");
+			lobjBook.llistEmail.ClearSelected();
+			lobjBook.llistEmail.SelectedIndex = lobjBook.llistEmail.FindStringExact("Team[Group]");
+			string lstrShown = null;
+			Forms.WhenShown(f => f is TcAddressLists && f.Visible, f => { lstrShown = string.Join(",", ((ListBox)Field(f, "llistSelectedEmail")).Items.Cast<object>()); f.Close(); });
+			Call(lobjBook, "llistEmail_DoubleClick");
+			Assert.Contains("Bob", lstrShown);
+		}
+
+		[Fact]
 		public void OptionsRefuseAMailServerThatIsNoIpAddressAndOkWritesStatusIniForTheNextStart()
 		{
 			string lstrDir = TestFolder.Lay();
@@ -127,6 +157,7 @@ namespace ALVAZA.Tests
 			Call(lobjDlg, "lbtnApply_Click");
 			Call(lobjDlg, "lbtnAddTool_Click");
 			Call(lobjDlg, "lbtnDeleteTool_Click");
+			((TextBox)Field(lobjDlg, "ltxtArgum")).Text = "one two three";	// edited after the delete, Ok without Apply
 			Call(lobjDlg, "lbtnOk_Click");
 			TcStoreExternalToolItem lobjItem = (TcStoreExternalToolItem)Assert.Single(TcHandlerStatus.Instance()._ExternalToolStatus);
 			Assert.Equal("Marker", lobjItem._ToolTitle);
@@ -145,7 +176,7 @@ namespace ALVAZA.Tests
 				for (int i = 0; i < 100 && !File.Exists(lstrRan); i++)
 					Thread.Sleep(100);
 				Thread.Sleep(200);
-				Assert.Equal("one two", File.ReadAllText(lstrRan).Trim());
+				Assert.Equal("one two three", File.ReadAllText(lstrRan).Trim());
 			}
 			finally
 			{
