@@ -303,6 +303,13 @@ namespace ALVAZA.Tests
 			File.Copy(Path.Combine(lstrProfile, "DRS", "Sheet1.xml"), lstrSheet);
 			string lstrZip = Path.Combine(Path.GetDirectoryName(lstrProfile), "Review.zip");
 			Assert.True(new TcSharpZip().TcZipFile("Review.xml", lstrSheet, lstrZip, 6, 512));
+			// Archiving tools also write folder entries.
+			using (ICSharpCode.SharpZipLib.Zip.ZipFile lobjZip = new ICSharpCode.SharpZipLib.Zip.ZipFile(lstrZip))
+			{
+				lobjZip.BeginUpdate();
+				lobjZip.AddDirectory("Extras");
+				lobjZip.CommitUpdate();
+			}
 			Answer(delegate
 			{
 				foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))

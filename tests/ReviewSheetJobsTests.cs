@@ -231,6 +231,8 @@ namespace ALVAZA.Tests
 		{
 			Start();
 			Drop(1, "lazy dog");
+			((RichTextBox)lobjSheet.Controls[1].Controls[0]).AppendText(" & <co>");
+			using (Answer("OK"))
 			using (Answer("Ok", "Mine"))
 				Toolbar("ltbbtnSaveDRS");
 			string lstrFile = TcHandlerProfile.Instance()._DirPathDRS + "Mine.xml";
@@ -242,7 +244,7 @@ namespace ALVAZA.Tests
 			Assert.Single(lobjSheet.Controls);
 			TcManagerOperation.Instance().tcRequestOpenDRS(lstrFile, "Mine", false);
 			Assert.Equal(2, lobjSheet.Controls.Count);
-			Assert.Equal("lazy dog", ItemText(1).Trim());
+			Assert.Equal("lazy dog & <co>", ItemText(1).Trim());
 			Assert.Equal("lazy dog", ((Label)lobjList.Controls[1].Controls[0]).Tag);
 
 			File.WriteAllText(TcHandlerProfile.Instance()._DirPathDRS + "Other.xml", File.ReadAllText(lstrFile).Replace("Profile=\"Demo\"", "Profile=\"Other\""));
@@ -292,10 +294,13 @@ namespace ALVAZA.Tests
 			Call(lobjPad, "ltbcmbFontsize_SelectedIndexChange", null, EventArgs.Empty);
 			Assert.Equal(16f, lrtb.SelectionFont.Size);
 
+			Call(lobjList, "lblListItem_DoubleClick", lobjList.Controls[1].Controls[0], EventArgs.Empty);
 			lobjSheet.ActiveControl = lrtb;
 			Call(lobjSheet, "Delete_Click", null, EventArgs.Empty);
 			Assert.Single(lobjSheet.Controls);
 			Assert.Single(lobjList.Controls);
+			// A click in the empty item after the highlighted item went.
+			Call(lobjSheet, "lrtfMid_MouseDown", lobjSheet.Controls[0].Controls[0], new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 		}
 
 		[Fact]
@@ -303,6 +308,12 @@ namespace ALVAZA.Tests
 		{
 			Start();
 			Drop(1, "quick brown fox");
+			// Yes, then Cancel in the name dialog, keeps the untitled sheet open and unsaved.
+			Forms.WhenShown(f => f is TcReviewNameDlg, f => Forms.Click(f, "lbtnCancel"));
+			using (Answer("Yes"))
+				Toolbar("ltbbtnCloseDRS");
+			Assert.Equal(2, lobjSheet.Controls.Count);
+			Assert.True(lobjSheet.lbolChanged);
 			using (Answer("No"))
 				Toolbar("ltbbtnCloseDRS");
 			Assert.Empty(((Control)F(sobjMain, "ldhBottom")).Controls);
