@@ -261,6 +261,8 @@ namespace ALVAZA.Tests
 				string lstrPath = SaveNew("Open", "Ann"), lstrId = TcHandlerAnnotater.Instance()._ID;
 				string lstrOther = Path.Combine(Path.GetDirectoryName(lstrPath), "Other(Bob).xml");
 				File.WriteAllText(lstrOther, File.ReadAllText(lstrPath).Replace("DEMO-0001", "OTHER-1"));
+				File.WriteAllText(lstrPath, File.ReadAllText(lstrPath).Replace("<ResLinks />", "<ResLinks><ResLink Chapter=\"0\" SubChapter=\"\" Page=\"4\" Location=\"{X=300,Y=200}\" PageSize=\"(800,600)\" NumberOfItems=\"1\" IconId=\"1\" ImageId=\"\">" +
+					"<ResLinkItem Link=\"True\" ItemNumber=\"1\"><Title>Site</Title><LinkPath>http://www.example.com</LinkPath><Editor>Ann</Editor><DateTime>1/1/2026</DateTime></ResLinkItem></ResLink></ResLinks>"));
 				M.Then(f => Press(f, "OK"));
 				Menu("menuItemCloseMarkup");
 				Assert.Equal("", Painted("#43FE6F"));
@@ -273,6 +275,11 @@ namespace ALVAZA.Tests
 				TcAnnotationIcon lobjIcon = (TcAnnotationIcon)Slot(TcHandlerMarkup.larBookAnnotation, 1)[0];
 				Assert.Same(V.browserComp, lobjIcon.Parent);
 				Assert.Equal(new System.Drawing.Point(300, 200), lobjIcon.Location);
+				// The link of page 4 is shown there, and showing it changes nothing.
+				TcManagerNavigation.Instance().tcGotoPage(4); MarkupWindow.Pump(500);
+				Assert.Same(V.browserComp, ((Control)Slot(TcHandlerMarkup.larBookResLink, 4)[0]).Parent);
+				Assert.False(TcHandlerAnnotater.Instance()._SaveNeeded);
+				Assert.DoesNotContain("*", W.Text);
 
 				M.Then(f => Press(f, "OK"));
 				M.Then(f => Press(f, "OK"));
@@ -389,6 +396,10 @@ namespace ALVAZA.Tests
 				Assert.True(lobjItem._Text.Length > 5);
 				Assert.Equal(lobjItem._Text, Painted("#43FE6F"));
 				Assert.Equal("#43FE6F", lobjItem._HighlightColor);
+				// An earlier passage added later sorts first; each item keeps its own start point.
+				SelectOnPage(30, 110, 81);
+				ArrayList larItems = Slot(TcHandlerMarkup.larBookHighlight, 1);
+				Assert.Equal(new[] { 30, 125 }, larItems.Cast<TcStoreHighLightItem>().Select(i => i._DownX));
 			});
 		}
 
@@ -442,6 +453,8 @@ namespace ALVAZA.Tests
 				Assert.Equal(2, lobjIcon._NumberOfItems);
 				Do("OnMouseDown", MouseButtons.Left, 12, 12); Do("OnMouseMove", MouseButtons.Left, 42, 32); Do("OnMouseUp", MouseButtons.Left, 42, 32);
 				Assert.Equal(new System.Drawing.Point(130, 120), lobjIcon._Location);
+				// The drop lists the items again, once each.
+				Assert.Equal(2, lobjIcon.sobjAnnotListPanel.Controls.Count);
 				// Delete from the icon's menu; under Mono the mouse-up comes after it.
 				lobjIcon.GetType().GetMethod("deleteAnnot", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lobjIcon, new object[] { null, EventArgs.Empty });
 				Do("OnMouseUp", MouseButtons.Right, 5, 5);
@@ -463,8 +476,10 @@ namespace ALVAZA.Tests
 				foreach (Control c in new Control[] { lobjIcon, lobjFile })
 				{
 					lobjEnter.Invoke(c, new object[] { EventArgs.Empty });
+					lobjEnter.Invoke(c, new object[] { EventArgs.Empty });
 					M.Then(f => { Type(f, "ltxtTitle", "New"); return Press(f, "lbtnSave"); });
 					Control lpnlList = c == lobjIcon ? lobjIcon.sobjAnnotListPanel : lobjFile.sobjFileListPanel;
+					Assert.Single(lpnlList.Controls.Cast<Control>());
 					lobjDown.Invoke(lpnlList.Controls[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 					Assert.True(TcHandlerAnnotater.Instance()._SaveNeeded);
 					Assert.EndsWith("*", W.Text);
@@ -652,6 +667,11 @@ namespace ALVAZA.Tests
 					TcManagerMarkup.Instance().tcRequestToImportMarkup();
 					Assert.Equal(lstrEditable == "True" ? "New" : "View", TcHandlerAnnotater.Instance()._MarkupMode);
 					Assert.Equal("Shared", ((TcStoreAnnotationItem)((TcAnnotationIcon)Slot(TcHandlerMarkup.larBookAnnotation, 1)[0]).sannotList[0])._Title);
+					if (lstrEditable == "False") continue;
+					// The imported markup's history holds only its own change.
+					Annotate(200, 400, "Added");
+					Menu("menuItemUndo");
+					Assert.False(((MenuItem)F(W, "menuItemUndo")).Enabled);
 				}
 			});
 		}
