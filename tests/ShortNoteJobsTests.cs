@@ -250,6 +250,44 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void InkPadUndoAfterAPageChangeInEraseModeKeepsThePageStrokes()
+		{
+			TcInkPad i = Pad().tcInkPad;
+			Pen(i, 100, 100, 200, 100);
+			Pen(i, 100, 300, 200, 300);
+			InkMenu(i, "New Page");
+			InkMenu(i, "Erase");
+			Call(i, "lbtnGotoPrevPage_Click", null, EventArgs.Empty);
+			Pen(i, 150, 80, 150, 100, 150, 120);
+			Assert.Equal(1, Ink(i).Count);
+			InkMenu(i, "Undo");
+			Assert.Equal(2, Ink(i).Count);
+		}
+
+		[Fact]
+		public void InkPadPageBoxRefusesANegativeNumber()
+		{
+			TcInkPad i = Pad().tcInkPad;
+			TextBox lobjPageNo = (TextBox)Get(i, "ltxtPageNumber");
+			lobjPageNo.Text = "-1";
+			Answer(("MessageBoxForm", f => { if (f.Text == "Adaptive Book") Press(f, "OK"); }));
+			typeof(Control).GetMethod("OnKeyPress", ANY).Invoke(lobjPageNo, new object[] { new KeyPressEventArgs('\r') });
+			Assert.Equal("1", lobjPageNo.Text);
+		}
+
+		[Fact]
+		public void AnImageFileDraggedOverTheNoteIsTakenAsACopy()
+		{
+			TcShortNotePad p = Pad();
+			string lstrImage = Path.Combine(sstrDir, "dragged.png");
+			using (Bitmap b = new Bitmap(8, 8))
+				b.Save(lstrImage);
+			DragEventArgs lobjDrag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { lstrImage }), 0, 10, 10, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			typeof(Control).GetMethod("OnDragEnter", ANY).Invoke(p.ltxtnotes, new object[] { lobjDrag });
+			Assert.Equal(DragDropEffects.Copy, lobjDrag.Effect);
+		}
+
+		[Fact]
 		public void ExportCopiesTheNoteAndAsksBeforeOverwriting()
 		{
 			Pad(false);
