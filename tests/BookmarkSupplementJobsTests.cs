@@ -115,6 +115,23 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void ASupplementWithoutItemsKeepsTheNextOnesAndAnEmptyChapterGetsNoNode()
+		{
+			using (TcMainWindow lobjMain = Open(null, x => x
+				.Replace("<Heading>Chapter Extras</Heading>", "<Heading>Chapter Extras</Heading>\n    <Supliment Author=\"Tester\" IsDirect=\"true\">\n      <Title>Notes</Title>\n    </Supliment>")
+				.Replace("<BookSupliment>", "<ChapterSupliment ChapterNo=\"2\">\n  </ChapterSupliment>\n  <BookSupliment>")))
+			{
+				ComboBox lcmbSupplements = ToolbarCombos(lobjMain)[0];
+				lcmbSupplements.DroppedDown = true;
+				lcmbSupplements.DroppedDown = false;
+				Assert.Equal("Notes,Extra page,Further reading,Quiz", string.Join(",", lcmbSupplements.Items.Cast<object>()));
+				TreeView ltrvTree = new TreeView();
+				TcHandlerSuplement.Instance().tcFillSuppList(ltrvTree);
+				Assert.Equal(new[] { "Chapter 1 - Chapter Extras", "Book Supplement - Book Extras" }, ltrvTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			}
+		}
+
+		[Fact]
 		public void ExamPaneScoresTheQuizAndItsHelpShowsThePage()
 		{
 			using (TcMainWindow lobjMain = Open(null))
@@ -154,10 +171,13 @@ namespace ALVAZA.Tests
 		}
 
 		/// <summary>Lays the working folder (with the given bookmarks), opens Demo in a new main window and
-		/// waits for the bookmark and supplement loaders.</summary>
-		static TcMainWindow Open(string tstrBookMarks)
+		/// waits for the bookmark and supplement loaders; tfnSupplements edits the Supplements.xml first.</summary>
+		static TcMainWindow Open(string tstrBookMarks, Func<string, string> tfnSupplements = null)
 		{
 			TestFolder.Lay();
+			string lstrSupplements = Path.Combine("Demo", "Supplements", "Supplements.xml");
+			if (tfnSupplements != null)
+				File.WriteAllText(lstrSupplements, tfnSupplements(File.ReadAllText(lstrSupplements)));
 			if (tstrBookMarks != null)
 				File.WriteAllText(Path.Combine("Demo", "BookMarks", "BookMarks.xml"),
 					"<ExtraMarkups CompatibleProfileName=\"Demo\"><BookMarks Count=\"6\">" + tstrBookMarks + "</BookMarks></ExtraMarkups>");

@@ -61,6 +61,7 @@ namespace ALVAZA.Tests
 			Assert.Equal("Team[Group]", larItems[2]._Name);
 			Assert.True(larItems[2]._IsGoupItem);
 
+			((TextBox)Field(lobjMail, "ltxtBody")).Text = "The note is attached.\r\n.\r\nTess";		// a line of just "."
 			lobjSeen = Answer("Markup Sent", "OK");
 			Call(lobjMail, "lbtnSend_Click");
 			Assert.True(lobjServer.Join(30000));
@@ -72,6 +73,7 @@ namespace ALVAZA.Tests
 			Assert.Contains("RCPT TO: bob@example.net", lstrReceived);
 			Assert.Contains("Content-Disposition: attachment; filename=\"note.rtf\"", lstrReceived);
 			Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(lstrNote)), lstrReceived);
+			Assert.Contains("The note is attached." + Environment.NewLine + ".." + Environment.NewLine + "Tess", lstrReceived);
 		}
 
 		[Fact]
@@ -104,6 +106,22 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void AGroupWhoseMembersWereNotFoundIsNotSavedWithItsPlaceholderLine()
+		{
+			TestFolder.Lay();
+			TcHandlerStatus.Instance().tcRetrieveStatus();
+			TcFrmSelectRecpt lobjBook = new TcFrmSelectRecpt(new TcEmailClientDialog("note.rtf"), "TO");
+			lobjBook.Show();
+			TcAddressLists lobjGroup = new TcAddressLists(TcAddressLists.EDIT_MODE, "Team[Group]", new TcStoreAddressItem[] { null }, lobjBook);
+			lobjGroup.Show();
+			List<string> lobjSeen = Answer("Adaptive Viewer", "OK");
+			Call(lobjGroup, "lbtnOK_Click");		// "Empty list cant save as a group"
+			Assert.Single(lobjSeen);
+			Assert.False(lobjGroup.IsDisposed);
+			lobjGroup.Close();
+		}
+
+		[Fact]
 		public void OptionsRefuseAMailServerThatIsNoIpAddressAndOkWritesStatusIniForTheNextStart()
 		{
 			string lstrDir = TestFolder.Lay();
@@ -124,6 +142,13 @@ namespace ALVAZA.Tests
 			((TextBox)Field(lobjSetting, "ltxtSmtpPortNo")).Text = "2525";
 			((TextBox)Field(lobjSetting, "ltxtSmtpEmail")).Text = "tess@example.org";
 			((TextBox)Field(lobjSetting, "ltxtSmtpReplyAddress")).Text = "reply@example.org";
+			Call(lobjSetting, "llbutApply_Click");
+			((TextBox)Field(lobjSetting, "ltxtSmtpPortNo")).Text = "";		// edited after Apply: Ok checks again
+			lobjSeen = Answer("Adaptive Viewer", "OK");
+			Call(lobjSetting, "lbutOk_Click");
+			Assert.Single(lobjSeen);
+			Assert.False(lobjForm.IsDisposed);
+			((TextBox)Field(lobjSetting, "ltxtSmtpPortNo")).Text = "2525";
 			Call(lobjSetting, "lbutOk_Click");
 			Assert.True(lobjForm.IsDisposed);
 			Assert.Contains("Port = 2525", File.ReadAllText(Path.Combine(lstrDir, "Config", "status.ini")));

@@ -131,6 +131,10 @@ namespace ALVAZA.Tests
 				Call("ltxtPageNo_KeyPress", F("ltxtPageNo"), new KeyPressEventArgs('\r'));
 				Pump(() => Text().Contains("Page 4"));
 				Assert.Equal("Chapter 2 : ", ((StatusBarPanel)F("statusBarPanelDescription")).Text);
+				((TextBox)F("ltxtPageNo")).Text = "99999999999";		// too long for a page number
+				Call("ltxtPageNo_KeyPress", F("ltxtPageNo"), new KeyPressEventArgs('\r'));
+				Assert.Contains("Invalid Entry", larDialogs);
+				Assert.Equal("4", PageBox());
 				TreeView ltrvTOC = (TreeView)F("ltrvTOC");
 				Assert.Equal(System.Drawing.Color.LightGray, ltrvTOC.Nodes[1].BackColor);
 				// A page out of range goes nowhere.
