@@ -232,10 +232,8 @@ namespace ALVAZA.Tests
 			return Path.Combine("Demo", "Markups", TcHandlerAnnotater.Instance()._ID, tstrTitle + "(" + tstrAuthor + ").xml");
 		}
 
-		// --- J27 .. J45 ---------------------------------------------------------------------------
-
 		[Fact]
-		public void J27_NewMarkupShowsTheManagerPaneAndEnablesTheTools()
+		public void NewMarkupShowsTheManagerPaneAndEnablesTheTools()
 		{
 			M.Run(() =>
 			{
@@ -249,7 +247,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J28_OpenForEditDrawsTheMarkupAndRefusesOneOfAnotherProfile()
+		public void OpenForEditDrawsTheMarkupAndRefusesOneOfAnotherProfile()
 		{
 			M.Run(() =>
 			{
@@ -289,7 +287,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J29_SaveAsksTitleWritesEveryItemAndMovesTheFiles()
+		public void SaveAsksTitleWritesEveryItemAndMovesTheFiles()
 		{
 			M.Run(() =>
 			{
@@ -310,7 +308,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J29_SaveAsTakesTheFilesAlongAndLeavesTheFirstMarkupItsOwn()
+		public void SaveAsTakesTheFilesAlongAndLeavesTheFirstMarkupItsOwn()
 		{
 			M.Run(() =>
 			{
@@ -329,7 +327,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J29_TheMenusSaveMarkupIsEnabledByAChange()
+		public void TheMenusSaveMarkupIsEnabledByAChange()
 		{
 			M.Run(() =>
 			{
@@ -339,7 +337,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J30_CloseClearsTheMarkupAndHidesThePane()
+		public void CloseClearsTheMarkupAndHidesThePane()
 		{
 			M.Run(() =>
 			{
@@ -354,7 +352,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J31_ToolsSetTheModeAndTheCursor()
+		public void ToolsSetTheModeAndTheCursor()
 		{
 			M.Run(() =>
 			{
@@ -372,7 +370,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J32_ClickInAnnotationModePlacesAnIconWhereClicked()
+		public void ClickInAnnotationModePlacesAnIconWhereClicked()
 		{
 			M.Run(() =>
 			{
@@ -385,7 +383,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J33_SelectionInHighlightModeIsPaintedAndStored()
+		public void SelectionInHighlightModeIsPaintedAndStored()
 		{
 			M.Run(() =>
 			{
@@ -404,7 +402,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J34_ClickInResourceModeCopiesTheFileAndPlacesAnIcon()
+		public void ClickInResourceModeCopiesTheFileAndPlacesAnIcon()
 		{
 			M.Run(() =>
 			{
@@ -417,7 +415,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J35_ClickOnAHighlightInEraseModeRemovesIt()
+		public void ClickOnAHighlightInEraseModeRemovesIt()
 		{
 			M.Run(() =>
 			{
@@ -432,7 +430,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J36_IconsListOpenAddDragAndDeleteItems()
+		public void IconsListOpenAddDragAndDeleteItems()
 		{
 			M.Run(() =>
 			{
@@ -464,7 +462,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J36_AnEditOfAnItemMarksTheMarkupChanged()
+		public void AnEditOfAnItemMarksTheMarkupChanged()
 		{
 			M.Run(() =>
 			{
@@ -489,7 +487,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J37_ShowAndHideAnnotations()
+		public void ShowAndHideAnnotations()
 		{
 			M.Run(() =>
 			{
@@ -502,7 +500,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J38_UndoAndRedoAMarkupChange()
+		public void UndoAndRedoAMarkupChange()
 		{
 			M.Run(() =>
 			{
@@ -515,7 +513,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J39_NextAndPreviousMarkupGoToTheMarkedPages()
+		public void NextAndPreviousMarkupGoToTheMarkedPages()
 		{
 			M.Run(() =>
 			{
@@ -531,7 +529,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J40_TheManagerPaneListsItemsAndShowsTheChosenOnesPage()
+		public void TheManagerPaneListsItemsAndShowsTheChosenOnesPage()
 		{
 			M.Run(() =>
 			{
@@ -548,7 +546,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J41_PrintPreviewLaysOutTheWholeMarkup()
+		public void PrintPreviewLaysOutTheWholeMarkup()
 		{
 			M.Run(() =>
 			{
@@ -564,7 +562,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J42_FindInMarkupsFindsTitlesAndShowsTheHitsPage()
+		public void FindInMarkupsFindsTitlesAndShowsTheHitsPage()
 		{
 			M.Run(() =>
 			{
@@ -590,7 +588,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J43_EmailSendsTheZippedMarkupAndRefusesAnUnsavedOne()
+		public void EmailSendsTheZippedMarkupAndRefusesAnUnsavedOne()
 		{
 			System.Net.Sockets.TcpListener lobjServer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
 			lobjServer.Start();
@@ -633,7 +631,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J44_ExportZipsTheMarkupAsItsIdTml()
+		public void ExportZipsTheMarkupAsItsIdTml()
 		{
 			M.Run(() =>
 			{
@@ -651,7 +649,7 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
-		public void J45_ImportOpensAnEditableMarkupAsNewAndAReadOnlyOneForView()
+		public void ImportOpensAnEditableMarkupAsNewAndAReadOnlyOneForView()
 		{
 			M.Run(() =>
 			{

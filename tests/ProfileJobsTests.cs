@@ -11,7 +11,7 @@ using static ALVAZA.Tests.Forms;
 
 namespace ALVAZA.Tests
 {
-	/// <summary>Profile jobs (issue 12) driven in the main window on the sample profile Demo.</summary>
+	/// <summary>Profile jobs driven in the main window on the sample profile Demo.</summary>
 	[Collection("WorkingFolder")]
 	public class ProfileJobsTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 namespace ALVAZA.Tests
 {
 	/// <summary>
-	/// Reading a profile (issue 13): the main window is built in a laid-out working folder, the
+	/// Reading a profile: the main window is built in a laid-out working folder, the
 	/// sample profile Demo (5 pages, 2 chapters) is opened as the manager's Open does, and the jobs
 	/// are driven through the window's own menu items, buttons and handlers.
 	/// </summary>

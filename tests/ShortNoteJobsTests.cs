@@ -19,7 +19,7 @@ using Xunit;
 namespace ALVAZA.Tests
 {
 	/// <summary>
-	/// Short notes and the ink pad (jobs J64-J72), driven through the main window with the sample
+	/// Short notes and the ink pad, driven through the main window with the sample
 	/// profile open, as one run of the program: toolbar handlers are called, dialogs and message
 	/// boxes are answered from a timer, pen strokes are mouse messages sent to the drawing panel.
 	/// </summary>
