@@ -70,7 +70,7 @@ namespace ALVAZA
 		private void tcSetReferences()
 		{
 			
-			lobjHtmlViewer.myMainViewer = this; //AB10
+			lobjHtmlViewer.myMainViewer = this;
 
 			//It's better you keep these declarations in other places likewise in MenuHandler.
 			TcHandlerMarkup.lobjHtmlViewer = lobjHtmlViewer;
@@ -594,7 +594,7 @@ namespace ALVAZA
 
 		private void Erase_Click(object sender, System.EventArgs e)
 		{
-			lobjHtmlViewer.tcSetCursor("erase");//AB28
+			lobjHtmlViewer.tcSetCursor("erase");
 			// Erasing paints in the document's background colour, so an erased highlight matches
 			// the page.
 			lobjHtmlViewer.lHlColor = lobjHtmlViewer.HTMLDocument.bgColor.ToString();
@@ -605,7 +605,7 @@ namespace ALVAZA
 
 		private void SpringGreen_Click(object sender, System.EventArgs e)
 		{
-			lobjHtmlViewer.tcSetCursor("highlight");//AB28
+			lobjHtmlViewer.tcSetCursor("highlight");
 			lobjHtmlViewer.lHlColor = "#00FF7F";
 			colorPallet.Visible = false;
 			lobjHtmlViewer.addHighlight = true;
@@ -614,7 +614,7 @@ namespace ALVAZA
 
 		private void Aqua_Click(object sender, System.EventArgs e)
 		{
-			lobjHtmlViewer.tcSetCursor("highlight");//AB28
+			lobjHtmlViewer.tcSetCursor("highlight");
 			lobjHtmlViewer.lHlColor = "#00FFFF";
 			colorPallet.Visible = false;
 			lobjHtmlViewer.addHighlight = true;
@@ -623,7 +623,7 @@ namespace ALVAZA
 
 		private void Magenta_Click(object sender, System.EventArgs e)
 		{
-			lobjHtmlViewer.tcSetCursor("highlight");//AB28
+			lobjHtmlViewer.tcSetCursor("highlight");
 			lobjHtmlViewer.lHlColor = "#FF00FF";
 			colorPallet.Visible = false;
 			lobjHtmlViewer.addHighlight = true;
@@ -632,7 +632,7 @@ namespace ALVAZA
 
 		private void Pink_Click(object sender, System.EventArgs e)
 		{
-			lobjHtmlViewer.tcSetCursor("highlight");//AB28
+			lobjHtmlViewer.tcSetCursor("highlight");
 			lobjHtmlViewer.lHlColor = "#FFC0CB";
 			colorPallet.Visible = false;
 			lobjHtmlViewer.addHighlight = true;
@@ -696,12 +696,12 @@ namespace ALVAZA
 		}
 
 
-		public void save(Object sender, EventArgs e) //AB22
+		public void save(Object sender, EventArgs e)
 		{
 			tcMarkupSave(TcHandlerAnnotater.Instance()._MarkupMode);
 		}
 
-		public void saveAs(Object sender, EventArgs e) //AB22
+		public void saveAs(Object sender, EventArgs e)
 		{
 			// saveAs sets the mode to "New" before saving, so the save is written as a new markup.
 			// If the save fails, tcMarkupSave puts the previous mode back.
@@ -710,7 +710,7 @@ namespace ALVAZA
 			tcMarkupSave(lstrTemp);
 		}
 
-		public void tcDoSaveAnimate() //AB22
+		public void tcDoSaveAnimate()
 		{					
 			this.progressBar1.Visible = true; 
 			progressBar1.BringToFront();
@@ -731,7 +731,6 @@ namespace ALVAZA
 		{
 			try
 			{
-				//AB09
 				if(TcHandlerAnnotater.Instance().tcSave())
 					tcDoSaveAnimate();				
 				else
