@@ -1359,18 +1359,18 @@ namespace ALVAZA
 		{
 			get
 			{
-				if( lrdbBlankMode.Checked == true )					return 1 ;
-				else if( lrdbDefaultMode.Checked  == true )			return 2 ;
-				else if( lrdbSelectedMode.Checked  == true )			return 3 ;
-				else													return 4 ;
+				if( lrdbBlankMode.Checked == true )					return TcStartupStates.OPENWITHOUT ;
+				else if( lrdbDefaultMode.Checked  == true )			return TcStartupStates.OPENPREDEFINED ;
+				else if( lrdbSelectedMode.Checked  == true )			return TcStartupStates.OPENSELECTED ;
+				else													return TcStartupStates.OPENLASTVISITED ;
 			}
 			// Setting mode 3 or 4 runs its own change handler, which also enables the profile
 			// group or records the last visited state.
 			set
 			{
-				if(value == 1)			lrdbBlankMode.Checked = true ;
-				else if(value == 2)	lrdbDefaultMode.Checked = true ;
-				else if(value == 3)	lrdbSelectedMode.Checked = true ;
+				if(value == TcStartupStates.OPENWITHOUT)			lrdbBlankMode.Checked = true ;
+				else if(value == TcStartupStates.OPENPREDEFINED)	lrdbDefaultMode.Checked = true ;
+				else if(value == TcStartupStates.OPENSELECTED)	lrdbSelectedMode.Checked = true ;
 				else lrdbLastMode.Checked = true ;						
 			}
 		}

@@ -276,7 +276,7 @@ namespace ALVAZA
 						}
 					}
 					// Status is saved on close only when the general status mode is 4.
-					if(TcHandlerStatus.Instance()._GeneralStatus._Mode == 4)
+					if(TcHandlerStatus.Instance()._GeneralStatus._Mode == TcStartupStates.OPENLASTVISITED)
 						TcHandlerStatus.Instance().tcSave();
 				}
 			}

@@ -60,16 +60,16 @@ namespace ALVAZA
 				// Modes 1 to 4 pick how the application opens. Any other mode value opens nothing.
 				switch (TcHandlerStatus.Instance()._GeneralStatus._Mode)
 				{
-					case 1:// NONE 
+					case TcStartupStates.OPENWITHOUT:// NONE 
 						TcManagerOperation.Instance().tcRequestToOpenABwithoutProfile();
 						break;
-					case 2:// DEFAULT PROFILE
+					case TcStartupStates.OPENPREDEFINED:// DEFAULT PROFILE
 						TcManagerOperation.Instance().tcRequestToOpenInternalProfile(TcHandlerStatus.Instance()._GeneralStatus._DefaultProfileName);
 						break;
-					case 3:// LAST SELECTED PROFILE
+					case TcStartupStates.OPENSELECTED:// LAST SELECTED PROFILE
 						TcManagerOperation.Instance().tcRequestToOpenInternalProfile(TcHandlerStatus.Instance()._GeneralStatus._SelectedProfileName);
 						break;
-					case 4://LAST VISTED PROFILE
+					case TcStartupStates.OPENLASTVISITED://LAST VISTED PROFILE
 						TcManagerOperation.Instance().tcRequestToOpenInternalProfile(TcHandlerStatus.Instance()._GeneralStatus._LastVisitedProfileName);
 						break;
 				}

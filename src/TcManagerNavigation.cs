@@ -12,7 +12,7 @@ namespace ALVAZA
 
         private int lintFirstPage = 1;
 		private int lintTotalPage;
-        private int lintMode = 1;
+        private int lintMode = TcGlobalState.const_i_SINGLEPANEVIEW;
         private int lintCurrentPage;
 		private int lintErrorCode;
         private string lstrCurrentURL;

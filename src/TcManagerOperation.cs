@@ -1229,7 +1229,7 @@ namespace ALVAZA
 				// Only in status mode 4, and only when reopening the profile visited last, does
 				// navigation resume at the last page. Otherwise the profile home page is shown.
 				if ( TcHandlerStatus.Instance()._IsLoaded &&
-					 TcHandlerStatus.Instance()._GeneralStatus._Mode == 4 &&
+					 TcHandlerStatus.Instance()._GeneralStatus._Mode == TcStartupStates.OPENLASTVISITED &&
 					 TcHandlerStatus.Instance()._GeneralStatus._LastVisitedProfileName == TcHandlerProfile.Instance()._ProfileName )
 					//Retrieve the last visisted page.
 					TcManagerNavigation.Instance().tcGotoPage( TcHandlerStatus.Instance()._GeneralStatus._LastVisitedPageNo );
@@ -1375,7 +1375,7 @@ namespace ALVAZA
 				// This uses the same mode 4 and last-profile test as tcOpenProfile. Only then are
 				// the tools from the last session reopened.
 				if ( TcHandlerStatus.Instance()._IsLoaded &&
-					 TcHandlerStatus.Instance()._GeneralStatus._Mode == 4 &&
+					 TcHandlerStatus.Instance()._GeneralStatus._Mode == TcStartupStates.OPENLASTVISITED &&
 					 TcHandlerStatus.Instance()._GeneralStatus._LastVisitedProfileName == TcHandlerProfile.Instance()._ProfileName )
 					tcLoadKnownStatus();
 				else

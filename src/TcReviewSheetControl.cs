@@ -1230,7 +1230,7 @@ namespace ALVAZA
 						this.tcCreateNewDRS();						
 						break;
 					case 1: //open drs
-						TcFileManage tobjFileDlg = new TcFileManage(1,this.lobjMain);
+						TcFileManage tobjFileDlg = new TcFileManage(TcFileManage.DRS,this.lobjMain);
 						tobjFileDlg.ShowDialog(this);
 						break;
 					case 2: //Save

@@ -1001,8 +1001,7 @@ namespace ALVAZA
 		}
 		private void tcOpenNewNote()
 		{
-			// The number 3 selects the short-note mode of the file manager.
-			TcFileManage tobjFileManager = new TcFileManage(3/*SHORTNOTE*/,lobjMainWindow);
+			TcFileManage tobjFileManager = new TcFileManage(TcFileManage.NOTES,lobjMainWindow);
 			tobjFileManager.Show();
 		}
 		#endregion
