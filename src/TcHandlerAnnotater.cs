@@ -84,17 +84,17 @@ namespace ALVAZA
 				
 					TcAnnotationIcon lobjAnnotIcon;
 					//create icon
-					lobjAnnotIcon = new TcAnnotationIcon(Convert.ToInt32(((XmlNode)Mydoc.Attributes["NumberOfItems"]).Value));
+					lobjAnnotIcon = new TcAnnotationIcon(Convert.ToInt32(Mydoc.Attributes["NumberOfItems"].Value));
 				
 				
 				//get attribute IconId
-				lobjAnnotIcon._IconId = Convert.ToInt32(((XmlNode)Mydoc.Attributes["IconId"]).Value);
+				lobjAnnotIcon._IconId = Convert.ToInt32(Mydoc.Attributes["IconId"].Value);
 
 				lobjAnnotIcon._HtmlViewer = TcHandlerMarkup.lobjHtmlViewer;
 
 				//get attribute Location
 				//Location = "{X=760,Y=199}"
-				string lstrLoc = ((XmlNode)Mydoc.Attributes["Location"]).Value;
+				string lstrLoc = Mydoc.Attributes["Location"].Value;
 				// Location is read back from Point.ToString, for example "{X=760,Y=199}". With the
 				// prefixes removed, "{760,199}" gives X from index 1 to the comma and Y from the
 				// comma to the brace.
@@ -107,7 +107,7 @@ namespace ALVAZA
 					Convert.ToInt32(lstrLoc.Substring(lintFrom+1,lintTo-lintFrom-1)));
 			
 				//get attribute pagesize
-				string lstrPgSize = ((XmlNode)Mydoc.Attributes["PageSize"]).Value;
+				string lstrPgSize = Mydoc.Attributes["PageSize"].Value;
 				string[] larTemp;
 				// PageSize is written as "(height,width)". Splitting on '(' ',' ')' leaves an
 				// empty first element, so index 1 is the height and index 2 is the width.
@@ -116,18 +116,18 @@ namespace ALVAZA
 				lobjAnnotIcon._PageWidth = Convert.ToInt32(larTemp[2]);
 				
 				//get attribute chapter
-				lobjAnnotIcon._Chapter = Convert.ToInt32(((XmlNode)Mydoc.Attributes["Chapter"]).Value);
+				lobjAnnotIcon._Chapter = Convert.ToInt32(Mydoc.Attributes["Chapter"].Value);
 				// SubChapter is optional. Files without it get "Lesson Unknown".
-				if(((XmlNode)Mydoc.Attributes["SubChapter"])!= null)
-					lobjAnnotIcon._SubChapter = ((XmlNode)Mydoc.Attributes["SubChapter"]).Value;
+				if(Mydoc.Attributes["SubChapter"]!= null)
+					lobjAnnotIcon._SubChapter = Mydoc.Attributes["SubChapter"].Value;
 				else
 					lobjAnnotIcon._SubChapter = "Lesson Unknown";
 
 				//get attribute page
-				lobjAnnotIcon._Page = Convert.ToInt32(((XmlNode)Mydoc.Attributes["Page"]).Value);
+				lobjAnnotIcon._Page = Convert.ToInt32(Mydoc.Attributes["Page"].Value);
 
 				//get attribute imageID
-				lobjAnnotIcon._ImageId = ((XmlNode)Mydoc.Attributes["ImageId"]).Value;
+				lobjAnnotIcon._ImageId = Mydoc.Attributes["ImageId"].Value;
 				
 
 				//process annotation items

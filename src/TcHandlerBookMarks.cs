@@ -84,10 +84,10 @@ namespace ALVAZA
 				for(int i = 0; i < lintCount ; ++i)
 				{
 					if(larBMKItems[i]!= null)
-						lAlItems.Add((object)(larBMKItems[i]._PageName+" : "+larBMKItems[i]._Title));
+						lAlItems.Add(larBMKItems[i]._PageName+" : "+larBMKItems[i]._Title);
 				}
 			}
-			return (object[])(lAlItems.ToArray());
+			return lAlItems.ToArray();
 		}
 
 		//Load BookMark from XML file

@@ -296,8 +296,8 @@ namespace ALVAZA
 
 				// A missing attribute makes the indexer return null, which throws here and is
 				// caught below as a load failure.
-				TcHandlerAnnotater.Instance()._CompatibleProfileName = ((XmlNode)markupNode.Attributes["CompatibleProfileName"]).Value;
-				string lstrProfileID = ((XmlNode)markupNode.Attributes["CompatibleProfileId"]).Value;
+				TcHandlerAnnotater.Instance()._CompatibleProfileName = markupNode.Attributes["CompatibleProfileName"].Value;
+				string lstrProfileID = markupNode.Attributes["CompatibleProfileId"].Value;
 
 				// The markup is loaded only if both profile name and ID match the open profile.
 				// Otherwise it returns false and clears the compatible name.
@@ -305,16 +305,16 @@ namespace ALVAZA
 					TcHandlerProfile.Instance()._ProfileID == lstrProfileID)
 				{
 					//get attribute is editable
-					if(((XmlNode)markupNode.Attributes["Editable"]).Value == "False")
+					if(markupNode.Attributes["Editable"].Value == "False")
 						TcHandlerAnnotater.Instance()._Editable = false;
 					else
 						TcHandlerAnnotater.Instance()._Editable = true;
 				
 					// CurrentMarkupName
-					TcHandlerAnnotater.Instance()._CurrentMarkupName = ((XmlNode)markupNode.Attributes["CurrentMarkupName"]).Value;;
+					TcHandlerAnnotater.Instance()._CurrentMarkupName = markupNode.Attributes["CurrentMarkupName"].Value;;
 
 					//author name
-					TcHandlerAnnotater.Instance()._Author = ((XmlNode)markupNode.Attributes["AuthorName"]).Value;
+					TcHandlerAnnotater.Instance()._Author = markupNode.Attributes["AuthorName"].Value;
 
 					TcHandlerAnnotater.Instance()._SaveNeeded = false;
 

@@ -186,7 +186,7 @@ namespace ALVAZA
 				{
 					if(lObjStore._ProfileName==tstrName)
 					{
-						tcRemoveProfileData((object)lObjStore);
+						tcRemoveProfileData(lObjStore);
 						tcSaveProfileList();
 						return;
 					}

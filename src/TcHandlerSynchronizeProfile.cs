@@ -107,11 +107,9 @@ namespace ALVAZA
 		/// <returns>the file binary of a profile info class</returns>
 		public ALVAZA.ContentAuthorProxy.FileInfomation tcSyncronizeMyProfile(string tstrProfileId, string tstrUserId, string tstrLocation)
 		{
-			ALVAZA.ContentAuthorProxy.FileInfomation lfinUpdateProfile;
 			// Runs synchronously on the calling thread, so a call from the UI thread blocks it
 			// until the service replies.
-			lfinUpdateProfile = lobjContentAut.tcRequestToSynchronizeMyProfileFromManGo(tstrProfileId, tstrUserId,  tstrLocation);
-			return lfinUpdateProfile;
+			return lobjContentAut.tcRequestToSynchronizeMyProfileFromManGo(tstrProfileId, tstrUserId,  tstrLocation);
 		}
 
 		/// <summary>

@@ -804,7 +804,7 @@ namespace ALVAZA
 				
 				// Compatibility is checked against the profile name, not the profile ID stored
 				// beside it. A mismatch leaves the sheet and list untouched and returns false.
-				if(((XmlElement)((XmlElement)m_DOM.GetElementsByTagName("ReviewSheet")[0])).Attributes["Profile"].Value == TcHandlerProfile.Instance()._ProfileName )
+				if(((XmlElement)m_DOM.GetElementsByTagName("ReviewSheet")[0]).Attributes["Profile"].Value == TcHandlerProfile.Instance()._ProfileName )
 				{
 					this.lobjReviewSheet.tcRetrieve(m_DOM.GetElementsByTagName("Sheet")[0]);
 					this.lobjReviewList.tcRetrieve(m_DOM.GetElementsByTagName("List")[0]);

@@ -260,20 +260,20 @@ namespace ALVAZA
 					if ( parent_right_free > Tiplabel_width + Toffset )
 					{
 						SetTipSide ( "TR" );
-						this.Location = new Point ( left + width, (int) Math.Abs ( top - Tiplabel_height - Toffset ) );
+						this.Location = new Point ( left + width, Math.Abs ( top - Tiplabel_height - Toffset ) );
 						return true;
 					} 
 					else if ( parent_width > left + ( width + Tiplabel_width) / 2 && left - ( Tiplabel_width - width ) / 2 > 0)
 					{
 						SetTipSide ( "TM" );
-						this.Location = new Point ( left - ( Tiplabel_width - width ) / 2, (int) ( Math.Abs ( top - Tiplabel_height - Toffset )) - 1 );
+						this.Location = new Point ( left - ( Tiplabel_width - width ) / 2, Math.Abs ( top - Tiplabel_height - Toffset ) - 1 );
 						return true;
 					}
 					else if ( parent_left_free > Tiplabel_width + Toffset )
 					{
 						//left
 						SetTipSide ( "TL" );
-						this.Location = new Point ( (int) Math.Abs ( left - Tiplabel_width ), (int) Math.Abs ( top - Tiplabel_height - Toffset ));
+						this.Location = new Point ( Math.Abs ( left - Tiplabel_width ), Math.Abs ( top - Tiplabel_height - Toffset ));
 						return true;
 					}
 				} 
@@ -315,7 +315,7 @@ namespace ALVAZA
 					{
 						//left
 						SetTipSide ( "ML" );
-						this.Location = new Point ( (int) Math.Abs ( left - Tiplabel_width - Toffset ), top - ( Tiplabel_height + Toffset - height ) / 2 );
+						this.Location = new Point ( Math.Abs ( left - Tiplabel_width - Toffset ), top - ( Tiplabel_height + Toffset - height ) / 2 );
 						return true;
 					}
 				}

@@ -111,11 +111,11 @@ namespace ALVAZA
 				this.llblURL.Dock = System.Windows.Forms.DockStyle.Top;
 				this.llblURL.Size = new System.Drawing.Size(120,15);     
 				this.llblURL.BackColor = System.Drawing.Color.AntiqueWhite;
-				this.llblURL.Text = (string)((TcStoreResourceItem)o)._Title;
+				this.llblURL.Text = ((TcStoreResourceItem)o)._Title;
 				// Tag carries the 1-based item number that later handlers turn back into a list
 				// index.
-				this.llblURL.Tag = (object) ((TcStoreResourceItem) o)._ItemNumber;
-				this.llblURL.Name = (string)((TcStoreResourceItem)o)._ItemNumber.ToString();
+				this.llblURL.Tag = ((TcStoreResourceItem) o)._ItemNumber;
+				this.llblURL.Name = ((TcStoreResourceItem)o)._ItemNumber.ToString();
 				this.llblURL.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 				this.llblURL.MouseEnter += new System.EventHandler(urlLbl_MouseEnter);
 				this.llblURL.MouseLeave += new System.EventHandler(urlLbl_MouseLeave);

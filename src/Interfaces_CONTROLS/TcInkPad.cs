@@ -1233,14 +1233,14 @@ namespace ALVAZA.Interfaces_CONTROLS
 					{
 						MessageBox.Show("Invalid Page No. Please Enter Valid Page No","Adaptive Book",
 							MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-						sintThisPage=(int)sintCurrPage;
+						sintThisPage=sintCurrPage;
 						tcSetPageNumber(sintThisPage);
 					}
 					else
 					{
 						MessageBox.Show("Invalid Page No. Please Enter Valid Page No","Adaptive Book",
 							MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-						sintThisPage=(int)sintCurrPage;
+						sintThisPage=sintCurrPage;
 						tcSetPageNumber(sintThisPage);
 					}
 				}
@@ -1257,7 +1257,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 			{
 				MessageBox.Show("Please Enter a Valid Number","Adaptive Book",
 					MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-				sintThisPage=(int)sintCurrPage;
+				sintThisPage=sintCurrPage;
 				tcSetPageNumber(sintThisPage);
 			}
 			

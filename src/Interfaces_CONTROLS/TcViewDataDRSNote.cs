@@ -123,7 +123,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 				{
 					for(loop = 0;loop < lstrFileName.Length;loop++)
 					{
-						lstrName=((FileInfo)new FileInfo(lstrFileName[loop])).Name;
+						lstrName=new FileInfo(lstrFileName[loop]).Name;
 						// "Plan.xml" is shown as "Plan".
 						lstrName = lstrName.Replace(".xml","");
 						// Rows are appended to whatever the list already holds.
@@ -140,7 +140,7 @@ namespace ALVAZA.Interfaces_CONTROLS
 				{
 					for(loop = 0;loop < lstrFileName.Length;loop++)
 					{
-						lstrName=((FileInfo)new FileInfo(lstrFileName[loop])).Name;
+						lstrName=new FileInfo(lstrFileName[loop]).Name;
 						lstrName = lstrName.Replace(".rtf","");
 						this.llivDRSNote.Items.Add(new ListViewItem (new string[] {lstrName,"Short Note"}));
 					}

@@ -123,13 +123,13 @@ namespace ALVAZA.Interfaces_CONTROLS
 						if (lstrMarkupList.Length == 0)
 							continue;
 
-						lstrFileName=((FileInfo)new FileInfo(lstrMarkupList[0])).Name;
+						lstrFileName=new FileInfo(lstrMarkupList[0]).Name;
 						lstrFileName = lstrFileName.Replace(".xml","");
 						if (lstrFileName.IndexOf('(') < 0 || lstrFileName.IndexOf(')') <= lstrFileName.IndexOf('('))
 							continue;
 						// Names follow "Name(Author).xml". For example, "Notes(Editor).xml" gives
 						// Name "Notes" and Author "Editor".
-						lstrList[0]= (string) lstrFileName.Substring(0,lstrFileName.IndexOf('('));
+						lstrList[0]= lstrFileName.Substring(0,lstrFileName.IndexOf('('));
 						int temploc = lstrFileName.IndexOf('(')+1;
 						int lenght = lstrFileName.IndexOf(')')-temploc;
 						lstrList[1]=lstrFileName.Substring(temploc,lenght);
