@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml;
-using System.Threading;
 using System.Collections.Generic;
 using ICSharpCode.SharpZipLib.Zip;
 using DotNetWidgets;
@@ -947,22 +946,12 @@ namespace ALVAZA
 		#region EMAIL
 		private void tcCreateZip()
 		{
-			if(this.InvokeRequired)
-			{
-				this.Invoke(new MethodInvoker(tcCreateZip));
-				return;
-			}
                 this.lobjReviewSheet.tcSaveToZip(lstrCurrentReviewSheet,
                     TcHandlerProfile.Instance()._DirPathDRS + "Temp\\");
 		}
 
 		private void tcShowMailClient()
 		{
-			if(this.InvokeRequired)
-			{
-				this.Invoke(new MethodInvoker(tcShowMailClient));
-				return;
-			}
 			// This path must match the folder and name passed to tcSaveToZip in tcCreateZip, with
 			// ".zip" added.
 			string tstrZipPath = TcHandlerProfile.Instance()._DirPathDRS + "Temp\\" + this.lstrCurrentReviewSheet + ".zip";
@@ -971,13 +960,9 @@ namespace ALVAZA
 		}
         private void tcEmailIt()
         {
-            // thread1
-            Thread email1 = new Thread(new ThreadStart(tcCreateZip));
-            email1.Start();
-
-            // thread2
-            Thread email2 = new Thread(new ThreadStart(() => { email1.Join(); tcShowMailClient(); }));
-            email2.Start();
+            // The zip is written first, on the UI thread, then the mail dialog shows it.
+            tcCreateZip();
+            tcShowMailClient();
 
         }
 		#endregion

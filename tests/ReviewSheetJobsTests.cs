@@ -371,7 +371,11 @@ namespace ALVAZA.Tests
 		{
 			Start();
 			Drop(1, "quick brown fox");
-			string lstrZip = lobjSheet.tcSaveToZip("Untitled", TcHandlerProfile.Instance()._DirPathDRS + "Temp\\");
+			string lstrAttached = null;
+			Forms.WhenShown(f => f is TcEmailClientDialog && f.Visible, f => { lstrAttached = (string)F(f, "lstrAttachedFile"); f.Close(); });
+			Toolbar("ltbbtnEmail");
+			Assert.EndsWith("Untitled.zip", lstrAttached);
+			string lstrZip = TcHandlerProfile.Instance()._DirPathDRS + "Temp\\Untitled.zip";
 			using (ICSharpCode.SharpZipLib.Zip.ZipFile lzip = new ICSharpCode.SharpZipLib.Zip.ZipFile(lstrZip.Replace('\\', '/')))
 			using (StreamReader lrd = new StreamReader(lzip.GetInputStream(lzip.GetEntry("Untitled.rtf"))))
 				Assert.Contains("quick brown fox", lrd.ReadToEnd());
