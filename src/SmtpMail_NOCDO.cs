@@ -266,8 +266,11 @@ namespace ALVAZA
 			int response;
 			Byte[] Buffer = new byte[1024];
 
-			// Waits for the server to send something, checking every 100 ms.
-			while(s.Available == 0 )
+			// Waits for the server to send something, checking every 100 ms, until the server
+			// closes the connection or 60 seconds have passed. Then nothing is read, and the
+			// empty reply throws below.
+			int lintWaits = 0;
+			while(s.Available == 0 && !s.Poll (0, SelectMode.SelectRead) && lintWaits++ < 600 )
 			{
 				System.Threading.Thread.Sleep (100);
 			}

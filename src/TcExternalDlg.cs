@@ -414,6 +414,9 @@ namespace ALVAZA
 				}
 			}				
             // Cleared before adding so the store matches the list exactly, deletions included.
+            // A status file without an [External Tool] section leaves no store, so one is made.
+            if(TcHandlerStatus.Instance()._ExternalToolStatus == null)
+                TcHandlerStatus.Instance()._ExternalToolStatus = new System.Collections.ArrayList();
             TcHandlerStatus.Instance()._ExternalToolStatus.Clear();
             TcHandlerStatus.Instance()._ExternalToolStatus.AddRange(llstExternalTool.Items);
 			lbolSaveStatus = true;

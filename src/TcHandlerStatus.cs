@@ -468,7 +468,8 @@ namespace ALVAZA
 				tobjStreamWriter.WriteLine("IpAddress = "+this._MailStatus._IpAddress);
 				tobjStreamWriter.WriteLine("Port = "+this._MailStatus._PortNo.ToString());
 				tobjStreamWriter.WriteLine("AccountName = "+this._MailStatus._AccountName);
-				tobjStreamWriter.WriteLine("Password = "+this._MailStatus._PassWord);
+				// The password is kept in the file only when Remember Password is checked.
+				tobjStreamWriter.WriteLine("Password = "+(this._MailStatus._IsRemember ? this._MailStatus._PassWord : ""));
 				tobjStreamWriter.WriteLine("RememberPassword = "+this._MailStatus._IsRemember.ToString());
 				tobjStreamWriter.WriteLine("UserName = "+this._MailStatus._UserName);
 				tobjStreamWriter.WriteLine("OrganizationName = "+this._MailStatus._OranizationName);      
@@ -496,7 +497,7 @@ namespace ALVAZA
 				tobjStreamWriter.WriteLine("RemoteDirectory = "+this._FtpStatus._RemoteDir);
 				tobjStreamWriter.WriteLine("LocalDirectory = "+this._FtpStatus._LocalDir);
 				tobjStreamWriter.WriteLine("AccountName = "+this._FtpStatus._AccountName);
-				tobjStreamWriter.WriteLine("Password = "+this._FtpStatus._PassWord);
+				tobjStreamWriter.WriteLine("Password = "+(this._FtpStatus._IsRemember ? this._FtpStatus._PassWord : ""));
 				tobjStreamWriter.WriteLine("RememberPassword = "+this._FtpStatus._IsRemember.ToString());
 				tobjStreamWriter.WriteLine("LoginType = "+this._FtpStatus._LoginType.ToString());
 				tobjStreamWriter.WriteLine("TransferType = "+this._FtpStatus._TransferType.ToString());

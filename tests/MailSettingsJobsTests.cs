@@ -74,6 +74,19 @@ namespace ALVAZA.Tests
 			Assert.Contains("Content-Disposition: attachment; filename=\"note.rtf\"", lstrReceived);
 			Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(lstrNote)), lstrReceived);
 			Assert.Contains("The note is attached." + Environment.NewLine + ".." + Environment.NewLine + "Tess", lstrReceived);
+
+			// A server that closes the connection without a reply: Send gives up instead of waiting on.
+			lobjPeer = new TcpListener(IPAddress.Loopback, 0);
+			lobjPeer.Start();
+			TcHandlerStatus.Instance()._MailStatus._PortNo = ((IPEndPoint)lobjPeer.LocalEndpoint).Port;
+			lobjServer = new Thread(() => { lobjPeer.AcceptTcpClient().Close(); lobjPeer.Stop(); });
+			lobjServer.Start();
+			bool? lbolSent = null;
+			Thread lobjSend = new Thread(() => lbolSent = SmtpMail_NOCDO.Send(new System.Web.Mail.MailMessage { From = "tess@example.org", To = "bob@example.net", Body = "Hi" }));
+			lobjSend.IsBackground = true;
+			lobjSend.Start();
+			Assert.True(lobjSend.Join(10000));
+			Assert.False(lbolSent);
 		}
 
 		[Fact]
@@ -149,9 +162,15 @@ namespace ALVAZA.Tests
 			Assert.Single(lobjSeen);
 			Assert.False(lobjForm.IsDisposed);
 			((TextBox)Field(lobjSetting, "ltxtSmtpPortNo")).Text = "2525";
+			((TextBox)Field(lobjSetting, "ltxtSmtpPassWord")).Text = "mailsecret";		// not remembered
+			((TextBox)Field(lobjSetting, "ltxtFtpPassWord")).Text = "ftpsecret";
+			((CheckBox)Field(lobjSetting, "lchbFtpPassWord")).Checked = true;
 			Call(lobjSetting, "lbutOk_Click");
 			Assert.True(lobjForm.IsDisposed);
-			Assert.Contains("Port = 2525", File.ReadAllText(Path.Combine(lstrDir, "Config", "status.ini")));
+			string lstrIni = File.ReadAllText(Path.Combine(lstrDir, "Config", "status.ini"));
+			Assert.Contains("Port = 2525", lstrIni);
+			Assert.DoesNotContain("mailsecret", lstrIni);
+			Assert.Contains("Password = ftpsecret", lstrIni);
 
 			TcHandlerStatus.Instance()._MailStatus = null;
 			Assert.True(TcHandlerStatus.Instance().tcRetrieveStatus());
@@ -167,6 +186,7 @@ namespace ALVAZA.Tests
 			File.WriteAllText(lstrTool, "#!/bin/sh\necho \"$@\" > \"" + lstrDir + "/ran.txt\"\n");
 			Process.Start(new ProcessStartInfo("chmod", "+x \"" + lstrTool + "\"") { UseShellExecute = false }).WaitForExit();
 			TcHandlerStatus.Instance().tcRetrieveStatus();
+			TcHandlerStatus.Instance()._ExternalToolStatus = null;		// as read from a status.ini without [External Tool]
 			TcExternalDlg lobjDlg = new TcExternalDlg();
 			lobjDlg.Show();
 			Call(lobjDlg, "lbtnAddTool_Click");
