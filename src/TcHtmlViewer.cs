@@ -401,7 +401,8 @@ namespace ALVAZA
 			IHTMLElement2 element = (IHTMLElement2)myDocument.body;
 			if((myDocument!=null)&&(browserComp.Controls.Count>0))
 			{
-				foreach(Control con in browserComp.Controls)
+				// A copy is walked, because adding an icon again moves it within the collection.
+				foreach(Control con in new ArrayList(browserComp.Controls))
 				{
 					switch(con.GetType().Name)
 					{
@@ -487,13 +488,11 @@ namespace ALVAZA
 				TcDisplayMarkups();		
 				TcHandlerHighlight.Instance().tcPageHighlight(this.lintCurrentPage);		
 			}
-			// The scroll runs on a separate thread at lowest priority and clears lbolScrollToPoint
-			// when it is done.
+			// The scroll is posted to this control's message queue, so it runs on the UI thread
+			// once this load has finished, and clears lbolScrollToPoint when it is done.
 			if(lbolScrollToPoint)
 			{
-				System.Threading.Thread lthrScroll = new System.Threading.Thread(new System.Threading.ThreadStart(tcDoScroll));
-				lthrScroll.Priority = System.Threading.ThreadPriority.Lowest;
-				lthrScroll.Start();
+				this.BeginInvoke(new MethodInvoker(tcDoScroll));
 			}
 			lbolNavigated = true;
 			myMainWindow.tcAnimateForLoading(false);
@@ -514,9 +513,10 @@ namespace ALVAZA
 		{
 			HTMLDocument myDocument = (HTMLDocument)browserComp.Document;
 
-			// Every occurrence of Content in the body markup is wrapped in a white-on-blue FONT
-			// element. The whole body is rebuilt from the new HTML.
-			myDocument.body.innerHTML = myDocument.body.innerHTML.Replace(Content,"<FONT color='white' style='BACKGROUND-COLOR: blue'>" + Content + "</FONT>");
+			// Every occurrence of Content in the text of the body markup is wrapped in a
+			// white-on-blue FONT element; one followed by a '>' before any '<' sits inside a tag
+			// and is left alone. The whole body is rebuilt from the new HTML.
+			myDocument.body.innerHTML = System.Text.RegularExpressions.Regex.Replace(myDocument.body.innerHTML, System.Text.RegularExpressions.Regex.Escape(Content) + "(?![^<]*>)", "<FONT color='white' style='BACKGROUND-COLOR: blue'>$0</FONT>");
 		}
 		#endregion
 		#region Set Cursor Styles
@@ -706,12 +706,17 @@ namespace ALVAZA
 		{
 			
 			// The frame is looked up by the name "one". The context menu of that frame is routed
-			// to this object in the same way as the main document.
+			// to this object in the same way as the main document. The item is the frame's window,
+			// which holds its document; a page without a frame of that name has nothing to route.
 			object x = "one";
 			if(myDocument!=null && myDocument.frames!=null)
 			{
-				HTMLDocument myFrame = (HTMLDocument)((IHTMLFramesCollection2)myDocument.frames).item(ref x);
-				myFrame.oncontextmenu = this;
+				try
+				{
+					HTMLDocument myFrame = (HTMLDocument)((IHTMLWindow2)((IHTMLFramesCollection2)myDocument.frames).item(ref x)).document;
+					myFrame.oncontextmenu = this;
+				}
+				catch(COMException) {}
 			}
 		}
 
@@ -814,7 +819,8 @@ namespace ALVAZA
 			
             if((myDocument!=null)&&(browserComp.Controls.Count>0))
             {
-                foreach(Control con in browserComp.Controls)
+                // A copy is walked, because adding an icon again moves it within the collection.
+                foreach(Control con in new ArrayList(browserComp.Controls))
                 {
                     switch(con.GetType().Name)
                     {

@@ -197,7 +197,8 @@ namespace ALVAZA
 		private void tcFillIndexInfo()
 		{
 			TcHandlerIndex objIndexHandler = new TcHandlerIndex();
-			objIndexHandler.tcRetrieveIndex(llstIndex);
+			// The list box belongs to the UI thread, so it is filled there.
+			this.Invoke((MethodInvoker)delegate { objIndexHandler.tcRetrieveIndex(llstIndex); });
 			objIndexHandler = null;
 		}
 
@@ -624,17 +625,19 @@ namespace ALVAZA
 				object URL = "file:\\" + Environment.CurrentDirectory + "\\Abhtml\\frame2.htm" ;
 				object Empty = 0;
 				object noHeader = "";
-				lobjHtmlViewer.browserComp.Navigate2(ref URL, ref Empty, ref Empty, ref noHeader, ref noHeader);
+				// The browser, the page and the message box belong to the UI thread, so this
+				// thread hands them to it and only waits.
+				this.Invoke((MethodInvoker)delegate { lobjHtmlViewer.browserComp.Navigate2(ref URL, ref Empty, ref Empty, ref noHeader, ref noHeader); });
 				//blocking any other operation on this document while it doesn't complete and give navigated completed signal.
 				while(!lobjHtmlViewer.lbolNavigated)
 					lobjHtmlViewer.lbolNavigated  =  false;
 				Thread.Sleep(500);
 				//reload the current page as frame reloaded will goto page 1 default
-				TcManagerNavigation.Instance().tcGotoPage(TcHandlerProfile.Instance()._CurrentPage);
+				this.Invoke((MethodInvoker)delegate { TcManagerNavigation.Instance().tcGotoPage(TcHandlerProfile.Instance()._CurrentPage); });
 			}
 			catch (Exception nvgtnExcp)
 			{
-				MessageBox.Show("Error : " + nvgtnExcp.Message + "\nID: 029", "Adaptive Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.Invoke((MethodInvoker)delegate { MessageBox.Show("Error : " + nvgtnExcp.Message + "\nID: 029", "Adaptive Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error); });
 				// On failure the layout falls back to the single-frame value, but the buttons
 				// disabled by the click handler are not re-enabled here.
 				lstrFrame = "1";
@@ -651,17 +654,18 @@ namespace ALVAZA
 				object URL = "file:\\" + Environment.CurrentDirectory + "\\Abhtml\\frame3.htm" ;
 				object Empty = 0;
 				object noHeader = "";
-				lobjHtmlViewer.browserComp.Navigate2(ref URL, ref Empty, ref Empty, ref noHeader, ref noHeader);
+				// As in TcLoadFrameTwo, the UI thread navigates, loads the page and shows the message.
+				this.Invoke((MethodInvoker)delegate { lobjHtmlViewer.browserComp.Navigate2(ref URL, ref Empty, ref Empty, ref noHeader, ref noHeader); });
 				//blocking any other operation on this document while it doesn't complete and give navigated completed signal.
 				while(!lobjHtmlViewer.lbolNavigated)
 					lobjHtmlViewer.lbolNavigated  =  false;
 				Thread.Sleep(500);
 				//reload the current page as frame reloaded will goto page 1 default
-				TcManagerNavigation.Instance().tcGotoPage(TcHandlerProfile.Instance()._CurrentPage);
+				this.Invoke((MethodInvoker)delegate { TcManagerNavigation.Instance().tcGotoPage(TcHandlerProfile.Instance()._CurrentPage); });
 			}
 			catch (Exception nvgtnExcp)
 			{
-				MessageBox.Show("Error : " + nvgtnExcp.Message + "\nID: 030", "Adaptive Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.Invoke((MethodInvoker)delegate { MessageBox.Show("Error : " + nvgtnExcp.Message + "\nID: 030", "Adaptive Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error); });
 				lstrFrame = "1";
 			}
 		}
@@ -677,12 +681,13 @@ namespace ALVAZA
         int lineNo = 1;
         int cntr = 0;
 
-        //create the search string for regular expressions
-        lRegex = new Regex(txt, RegexOptions.IgnoreCase);
+        // The query is matched as plain text: characters such as '.' or '(' stand for themselves.
+        lRegex = new Regex(Regex.Escape(txt), RegexOptions.IgnoreCase);
 
-        // The reader is kept in a field so the caller's finally block can close it. Each call
-        // opens a new reader over the previous one, so only the reader from the last page searched
-        // is closed there.
+        // The reader is kept in a field so the caller's finally block can close it. The reader of
+        // the previous page is closed before the next one is opened.
+        if(lobjSearchFileReader != null)
+          lobjSearchFileReader.Close();
         lobjSearchFileReader  =  new StreamReader(tstrFile);
         lobjFileName  =  tstrFile;
         bool bodyFlag  =  false;
@@ -710,7 +715,7 @@ namespace ALVAZA
                   // : matched text...".
                   str = pageNo + " : " + cntr + " : " + line.TrimStart(new char[]{' '}) + "...";
                   if(str != "")
-                    llstSearchResult.Items.Add(str);
+                    this.Invoke((MethodInvoker)delegate { llstSearchResult.Items.Add(str); });
                 }
               }
             }
@@ -773,24 +778,31 @@ namespace ALVAZA
 
 		private void tcExitSearch()
 		{
-      lbtnSearch.Text = "Search";
-      // Subtracting Maximum always brings the bar back to its minimum, whatever the step count.
-      lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+      // The search runs on a worker thread; the controls are changed on the UI thread.
+      this.Invoke((MethodInvoker)delegate
+      {
+        lbtnSearch.Text = "Search";
+        // Subtracting Maximum always brings the bar back to its minimum, whatever the step count.
+        lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+      });
 		}
 
     private void tcBookSearch()
     {
-      lstrTextToSearch = lcmbSearch.Text.Trim();
+      this.Invoke((MethodInvoker)delegate { lstrTextToSearch = lcmbSearch.Text.Trim(); });
       int end = TcHandlerProfile.Instance()._TotalPages;
 
       try
       {
-        lprgbarSearch.Step = 1;
-        // Adding -total resets the bar toward its minimum before counting up one step per page.
-        // This assumes the bar's range was sized to the page count elsewhere.
-        lprgbarSearch.Increment(-end);
-        llstSearchResult.Items.Clear();
-        lblMesgInSearchpnl.Text="";
+        this.Invoke((MethodInvoker)delegate
+        {
+          lprgbarSearch.Step = 1;
+          // Adding -total resets the bar toward its minimum before counting up one step per page.
+          // This assumes the bar's range was sized to the page count elsewhere.
+          lprgbarSearch.Increment(-end);
+          llstSearchResult.Items.Clear();
+          lblMesgInSearchpnl.Text="";
+        });
         for(int j = 1; j <= end; j++)
         {
           // The stop flag is only checked between pages, so a stop request takes effect after the
@@ -801,7 +813,7 @@ namespace ALVAZA
             return;
           }
           tcSearchInFile(TcHandlerProfile.Instance().tcGetFilePath(j), lstrTextToSearch, j);
-          lprgbarSearch.PerformStep();
+          this.Invoke((MethodInvoker)delegate { lprgbarSearch.PerformStep(); });
         }
       }
       catch(Exception ex)
@@ -818,17 +830,20 @@ namespace ALVAZA
 
     private void tcBookSearch(int start, int end)
     {
-      lstrTextToSearch = lcmbSearch.Text;
+      this.Invoke((MethodInvoker)delegate { lstrTextToSearch = lcmbSearch.Text; });
       try
       {
         // Step is worked out so that covering the range fills the bar. With Maximum 100 and pages
         // 5..9, the step is 100/4 = 25. Because the loop is inclusive, it runs five steps, so the
         // bar is clamped at its maximum. Math.Max keeps the divisor at least 1 when start equals
         // end.
-        lprgbarSearch.Step = lprgbarSearch.Maximum / Math.Max(end-start, 1);
-        lprgbarSearch.Increment(-lprgbarSearch.Maximum);
-        llstSearchResult.Items.Clear();
-        lblMesgInSearchpnl.Text="";
+        this.Invoke((MethodInvoker)delegate
+        {
+          lprgbarSearch.Step = lprgbarSearch.Maximum / Math.Max(end-start, 1);
+          lprgbarSearch.Increment(-lprgbarSearch.Maximum);
+          llstSearchResult.Items.Clear();
+          lblMesgInSearchpnl.Text="";
+        });
         for(int j = start; j <= end; j++)
         {
           if(lbolStopSearch)
@@ -837,7 +852,7 @@ namespace ALVAZA
             return;
           }
           tcSearchInFile(TcHandlerProfile.Instance().tcGetFilePath(j), lstrTextToSearch, j);
-          lprgbarSearch.PerformStep();
+          this.Invoke((MethodInvoker)delegate { lprgbarSearch.PerformStep(); });
         }
       }
       catch(Exception ex)

@@ -18,14 +18,18 @@ namespace ALVAZA
 		#region Search Tab
 		private void tcPageSearch() 
 		{
-			lstrTextToSearch = lcmbSearch.Text;
+			// The search runs on a worker thread; the controls are read and changed on the UI thread.
+			this.Invoke((MethodInvoker)delegate { lstrTextToSearch = lcmbSearch.Text; });
 			try
 			{
-				lprgbarSearch.Step=1;
-				// A negative increment resets the bar to its minimum before a new search.
-				lprgbarSearch.Increment(-(lprgbarSearch.Maximum));
-				llstSearchResult.Items.Clear();
-				lblMesgInSearchpnl.Text = "";
+				this.Invoke((MethodInvoker)delegate
+				{
+					lprgbarSearch.Step=1;
+					// A negative increment resets the bar to its minimum before a new search.
+					lprgbarSearch.Increment(-(lprgbarSearch.Maximum));
+					llstSearchResult.Items.Clear();
+					lblMesgInSearchpnl.Text = "";
+				});
 				// A stop requested before the page is read skips the search entirely.
 				if(lbolStopSearch)
 				{
@@ -35,7 +39,7 @@ namespace ALVAZA
 
 				int lintPageNumber = TcHandlerProfile.Instance()._CurrentPage;
 				tcSearchInFile(TcHandlerProfile.Instance().tcGetFilePath(lintPageNumber), lstrTextToSearch, lintPageNumber);
-				lprgbarSearch.Increment(lprgbarSearch.Maximum);
+				this.Invoke((MethodInvoker)delegate { lprgbarSearch.Increment(lprgbarSearch.Maximum); });
 			}
 			catch(Exception exc)
 			{
@@ -53,7 +57,9 @@ namespace ALVAZA
 
 		private void tcSearch() 
 		{
-			switch(lcmbSearchOption.SelectedItem.ToString())
+			string lstrOption = "";
+			this.Invoke((MethodInvoker)delegate { lstrOption = lcmbSearchOption.SelectedItem.ToString(); });
+			switch(lstrOption)
 			{
 				case "Whole Book":
 					tcBookSearch();
@@ -86,7 +92,7 @@ namespace ALVAZA
 			}
 			// This runs after every option, so the count reflects only the result list filled by
 			// the search just finished.
-			MessageBox.Show("Search is complete. There are " + llstSearchResult.Items.Count + " items found", "Adaptive Viewer", MessageBoxButtons.OK);
+			this.Invoke((MethodInvoker)delegate { MessageBox.Show("Search is complete. There are " + llstSearchResult.Items.Count + " items found", "Adaptive Viewer", MessageBoxButtons.OK); });
 		}
 
 		private void lbtnSearch_Click(object sender, System.EventArgs e)

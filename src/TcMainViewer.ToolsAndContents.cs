@@ -197,9 +197,9 @@ namespace ALVAZA
             foreach (TreeNode tvnParent in ltrvTOC.Nodes)
             {
                 tvnParent.BackColor = ltrvTOC.BackColor;
-                // Each top-level node's Tag is parsed as an integer page number; a Tag that is not
-                // an integer string throws here.
-                lintPageNo = Convert.ToInt32(tvnParent.Tag.ToString());
+                // Tags read "href:page:identifier:identifierref", as ltrvTOC_AfterSelect expects;
+                // the page is the second field. A top-level node without a Tag is passed over.
+                lintPageNo = (tvnParent.Tag == null) ? -1 : Convert.ToInt32(tvnParent.Tag.ToString().Split(':')[1]);
                 // Keeps the top-level entry with the highest start page not past the requested
                 // page. Example: parents at pages 1, 5 and 9 with page 7 requested selects the one
                 // at 5.
@@ -223,7 +223,7 @@ namespace ALVAZA
 			{
 				foreach (TreeNode tvnChild in lnodParentTemp.Nodes)
 				{
-					lintPageNo = Convert.ToInt32(tvnChild.Tag.ToString());
+					lintPageNo = Convert.ToInt32(tvnChild.Tag.ToString().Split(':')[1]);
 
 					if (lintPageNo <= tintPageNo && lintPageNo >= lintTOCPageNo)
 					{

@@ -860,8 +860,12 @@ namespace ALVAZA
 		private void tcFillIndexInfo()
 		{
 			TcHandlerIndex lobjHandlerIndex = new TcHandlerIndex();
-			lobjHandlerIndex.tcRetrieveIndex(llstIndex);
-			lArIndexInfo = new System.Collections.ArrayList(llstIndex.Items);
+			// The list box belongs to the UI thread, so it is filled there.
+			this.Invoke((MethodInvoker)delegate
+			{
+				lobjHandlerIndex.tcRetrieveIndex(llstIndex);
+				lArIndexInfo = new System.Collections.ArrayList(llstIndex.Items);
+			});
 			lobjHandlerIndex = null;
 		}
 		private void ldcIndex_BeforeFirstShown(object sender, System.EventArgs e)

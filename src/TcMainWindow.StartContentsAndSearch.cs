@@ -634,9 +634,9 @@ namespace ALVAZA
                 string str="";
                 int lineNO = 1;
                 int count = 0;
-                // txt is used as a regular expression, so characters such as '.' or '(' in the
-                // query act as pattern syntax.
-                lRegex = new Regex(txt, RegexOptions.IgnoreCase);
+                // The query is matched as plain text: characters such as '.' or '(' stand for
+                // themselves.
+                lRegex = new Regex(Regex.Escape(txt), RegexOptions.IgnoreCase);
                 if(lobjSearchFileReader != null) lobjSearchFileReader.Close();
                 lobjSearchFileReader = new StreamReader(tstrFile);
                 lobjFileName = tstrFile;

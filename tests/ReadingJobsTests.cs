@@ -308,6 +308,16 @@ namespace ALVAZA.Tests
 				llstResult.SelectedIndex = 1;
 				Pump(() => Text().Contains("Page 5"));
 				Assert.Matches("(?i)background-color: *lightblue[^>]*>common<", Body().innerHTML);
+
+				// The query is plain text: "." matches only a full stop.
+				TcManagerNavigation.Instance().tcGotoPage(4);
+				Pump(() => Text().Contains("Page 4"));
+				lcmbSearch.Text = "page 4.";
+				((ComboBox)F("lcmbSearchOption")).SelectedItem = "Current Page";
+				lbtnSearch.PerformClick();
+				Pump(() => lbtnSearch.Text == "Search" && larDialogs.Count == 6);
+				Assert.Equal(new object[] { "4 : 2 : Page 4 text about delta. The quick brown fox jumps over the lazy dog on page 4...." },
+					new List<object>(ListOf(llstResult.Items)));
 			}
 			finally { Close(); }
 		}

@@ -45,6 +45,7 @@ namespace mshtml
 		{
 			Doc = doc;
 			Url = url;
+			window.Page = this;
 			BodyNode = doc.DocumentNode.SelectSingleNode("//body");
 			if (BodyNode == null)
 			{
@@ -564,7 +565,9 @@ namespace mshtml
 	internal class HtmlWindow : IHTMLWindow2
 	{
 		internal IHTMLEventObj Current;
+		internal IHTMLDocument2 Page;
 		object scrollHandler;
+		public IHTMLDocument2 document { get { return Page; } }
 		internal object Handler(string type) { return type == "scroll" ? scrollHandler : null; }
 		public IHTMLEventObj @event { get { return Current; } }
 		public object onscroll { get { return scrollHandler; } set { scrollHandler = value; } }

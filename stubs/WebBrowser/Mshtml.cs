@@ -79,6 +79,7 @@ namespace mshtml
 
 	public interface IHTMLWindow2
 	{
+		IHTMLDocument2 document { get; }
 		IHTMLEventObj @event { get; }
 		object onscroll { get; set; }
 	}
