@@ -407,9 +407,10 @@ namespace ALVAZA
 		/// </summary>
 		private void tcRequestToStartFind()
 		{
-			//	if match whole world is checked, calls tcFind method will blank space at front-end and at back end of find string
+			//	if match whole world is checked, calls tcFind method will blank space at front-end and at back end of find string,
+			//	which tcWords also puts around each searched text
 			if(lchbMatchWholeWorld.Checked)
-				this.tcFind(" " + lstrFindText.Trim() + " ");
+				this.tcFind(tcWords(lstrFindText.Trim()));
 			else 
 				this.tcFind(lstrFindText.Trim());
 
@@ -462,7 +463,7 @@ namespace ALVAZA
                         //  If match case is checked then searches highlight with exact match
                         if (lchbMatchCase.Checked)
                         {
-                            lintPosition = lobjHighlightItem._Text.IndexOf(tstrFindWhat);
+                            lintPosition = tcWords(lobjHighlightItem._Text).IndexOf(tstrFindWhat);
 
                             //  if string is found, add highlight item
                             if (lintPosition != -1)
@@ -476,7 +477,7 @@ namespace ALVAZA
                         {
                             // Both sides are lowered, so the padding spaces of a whole-word search
                             // are kept.
-                            lintPosition = lobjHighlightItem._Text.ToLower().IndexOf(tstrFindWhat.ToLower());
+                            lintPosition = tcWords(lobjHighlightItem._Text).ToLower().IndexOf(tstrFindWhat.ToLower());
 
                             //  if string is found, add highlight item
                             if (lintPosition != -1)
@@ -503,7 +504,7 @@ namespace ALVAZA
                             // can therefore give several rows.
                             foreach (TcStoreResourceItem lobjItem in lobjURLIcon.surlList)
                             {
-                                lintPosition = lobjItem._Title.IndexOf(tstrFindWhat);
+                                lintPosition = tcWords(lobjItem._Title).IndexOf(tstrFindWhat);
 
                                 //  if string is found, add url resource item
                                 if (lintPosition != -1)
@@ -518,7 +519,7 @@ namespace ALVAZA
                         {
                             foreach (TcStoreResourceItem lobjItem in lobjURLIcon.surlList)
                             {
-                                lintPosition = lobjItem._Title.ToLower().IndexOf(tstrFindWhat.ToLower());
+                                lintPosition = tcWords(lobjItem._Title).ToLower().IndexOf(tstrFindWhat.ToLower());
 
                                 //  if string is found, add url resource item
                                 if (lintPosition != -1)
@@ -543,7 +544,7 @@ namespace ALVAZA
                         {
                             foreach (TcStoreResourceItem lobjItem in lobjFileIcon.sfileList)
                             {
-                                lintPosition = lobjItem._Title.IndexOf(tstrFindWhat);
+                                lintPosition = tcWords(lobjItem._Title).IndexOf(tstrFindWhat);
 
                                 //  if string is found, add document resource item
                                 if (lintPosition != -1)
@@ -558,7 +559,7 @@ namespace ALVAZA
                         {
                             foreach (TcStoreResourceItem lobjItem in lobjFileIcon.sfileList)
                             {
-                                lintPosition = lobjItem._Title.ToLower().IndexOf(tstrFindWhat.ToLower());
+                                lintPosition = tcWords(lobjItem._Title).ToLower().IndexOf(tstrFindWhat.ToLower());
 
                                 //  if string is found, add document resource item
                                 if (lintPosition != -1)
@@ -585,7 +586,7 @@ namespace ALVAZA
                             {
                                 // Annotations are matched on _Description but listed by _Title, so
                                 // the Description column may not show the matched text.
-                                lintPosition = lobjItem._Description.IndexOf(tstrFindWhat);
+                                lintPosition = tcWords(lobjItem._Description).IndexOf(tstrFindWhat);
 
                                 //  if string is found, add annotation item
                                 if (lintPosition != -1)
@@ -600,7 +601,7 @@ namespace ALVAZA
                         {
                             foreach (TcStoreAnnotationItem lobjItem in lobjAnnotationIcon.sannotList)
                             {
-                                lintPosition = lobjItem._Description.ToLower().IndexOf(tstrFindWhat.ToLower());
+                                lintPosition = tcWords(lobjItem._Description).ToLower().IndexOf(tstrFindWhat.ToLower());
 
                                 //  if string is found, add annotation item
                                 if (lintPosition != -1)
@@ -612,6 +613,19 @@ namespace ALVAZA
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Tc Words
+        /// Desc: With Match Whole Word checked, returns the text with every character that is no letter or digit turned into
+        /// a space and a space at each end, so a word at the start or end of the text or before punctuation matches the
+        /// space-padded find string; otherwise returns the text as it is
+        /// </summary>
+        private string tcWords(string tstrText)
+        {
+            if(lchbMatchWholeWorld.Checked)
+                return " " + System.Text.RegularExpressions.Regex.Replace(tstrText, @"\W", " ") + " ";
+            return tstrText;
         }
 
         /// <summary>

@@ -583,6 +583,16 @@ namespace ALVAZA.Tests
 				M.Then(f => Press(f, "OK"));
 				Press(lfrmFind, "lbutFind"); MarkupWindow.Pump(1000);
 				Assert.Empty(llstResult.Items);
+				// Match whole word finds the word at the end of the description, but not a part of it.
+				((CheckBox)F(lfrmFind, "lchbMatchCase")).Checked = false;
+				((CheckBox)F(lfrmFind, "lchbMatchWholeWorld")).Checked = true;
+				Type(lfrmFind, "lcmbFindWhat", "ray");
+				Press(lfrmFind, "lbutFind"); MarkupWindow.Pump(1000);
+				Assert.Single(llstResult.Items);
+				Type(lfrmFind, "lcmbFindWhat", "ra");
+				M.Then(f => Press(f, "OK"));
+				Press(lfrmFind, "lbutFind"); MarkupWindow.Pump(1000);
+				Assert.Empty(llstResult.Items);
 				lfrmFind.Close();
 			});
 		}
