@@ -1200,7 +1200,9 @@ namespace ALVAZA
 			{
 				// Same concatenation as tcMergeFile: the first file's section content comes first,
 				// then the second's. The result is saved to the target and the sources are left as
-				// they are.
+				// they are. A section missing from a file adds nothing.
+				lstrOffSetValue = "";
+				lstrCurrentValue = "";
 				XmlNodeList lobjnodelist = xmldfirst.GetElementsByTagName(larResStrings[i]);
 				//Check if the offset string is available in DRS1
 				if (lobjnodelist.Count > 0)
@@ -1496,7 +1498,10 @@ namespace ALVAZA
 				for (int i=0; i < larResStrings.Length; i++)
 				{
 					// For each section, the first file's content is followed by the second's, and
-					// the result replaces the section in the first document.
+					// the result replaces the section in the first document. A section missing
+					// from the second file adds nothing.
+					lstrOffSetValue = "";
+					lstrCurrentValue = "";
 					XmlNodeList lobjnodelist = xmldfirst.GetElementsByTagName(larResStrings[i]);
 					//Check if the offset string is available in the first markup
 					if (lobjnodelist.Count > 0)

@@ -123,6 +123,27 @@ namespace ALVAZA.Tests
 			};
 		}
 
+		/// <summary>Merges the first two rows through Merge and its dialog, under the given title (and author, for
+		/// markups).</summary>
+		void Merge(string tstrTitle, string tstrAuthor)
+		{
+			Answer(delegate
+			{
+				foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))
+					if (lobjForm is TcMergeDataDlg)
+					{
+						((ComboBox)Find(lobjForm, "lcmbFirst")).SelectedIndex = 0;
+						((ComboBox)Find(lobjForm, "lcmbSecond")).SelectedIndex = 1;
+						((TcMergeDataDlg)lobjForm).ltxtTitle.Text = tstrTitle;
+						if (tstrAuthor != null) Find(lobjForm, "ltxtAuthor").Text = tstrAuthor;
+						((Button)Find(lobjForm, "lbutMerge")).PerformClick();
+						return true;
+					}
+				return false;
+			});
+			Click("lbutMerge");
+		}
+
 		static IEnumerable<Control> All(Control tobjParent)
 		{
 			foreach (Control c in tobjParent.Controls)
@@ -229,20 +250,7 @@ namespace ALVAZA.Tests
 		public void MergeOfTwoNotesMakesANoteThatOpens()
 		{
 			Open(TcFileManage.NOTES);
-			Answer(delegate
-			{
-				foreach (Form lobjForm in new List<Form>(Application.OpenForms.Cast()))
-					if (lobjForm is TcMergeDataDlg)
-					{
-						((ComboBox)Find(lobjForm, "lcmbFirst")).SelectedIndex = 0;
-						((ComboBox)Find(lobjForm, "lcmbSecond")).SelectedIndex = 1;
-						((TcMergeDataDlg)lobjForm).ltxtTitle.Text = "Both";
-						((Button)Find(lobjForm, "lbutMerge")).PerformClick();
-						return true;
-					}
-				return false;
-			});
-			Click("lbutMerge");
+			Merge("Both", null);
 			Assert.Equal(new[] { "Both", "Memo1", "Memo2" }, Names());
 			string lstrBoth = Path.Combine(lstrProfile, "ShortNotes", "Both.rtf");
 			TcManagerOperation.Instance().tcRequestOpenShortNote(lstrBoth, "Both", false);
@@ -251,6 +259,19 @@ namespace ALVAZA.Tests
 				if (c is TcShortNotePad) lobjText = ((TcShortNotePad)c).ltxtnotes;
 			Assert.Contains("Memo 1 text", lobjText.Text);
 			Assert.Contains("Memo 2 text", lobjText.Text);
+		}
+
+		[Fact]
+		public void MergeOfTwoMarkupsKeepsASectionTheSecondLacksEmpty()
+		{
+			Open(TcFileManage.MARKUP);
+			string lstrTour = Path.Combine(lstrProfile, "Markups", "Tour", "Tour(Bob).xml");
+			File.WriteAllText(lstrTour, File.ReadAllText(lstrTour).Replace("<Annotations />", ""));
+			Merge("Both", "Tess");
+			XmlDocument lobjBoth = new XmlDocument();
+			lobjBoth.Load(Directory.GetFiles(Path.Combine(lstrProfile, "Markups"), "Both(Tess).xml", SearchOption.AllDirectories)[0]);
+			Assert.Equal(2, lobjBoth.SelectNodes("//Highlights/Highlight").Count);
+			Assert.Equal(0, lobjBoth.SelectNodes("//Annotations/*").Count);
 		}
 
 		[Fact]
