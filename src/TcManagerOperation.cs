@@ -295,6 +295,11 @@ namespace ALVAZA
 				// is not imported.
 				if( !TcHandlerProfile.tcExistProfile(_lstrName.Replace( lobjInFile.Extension , "" ))) 
 				{
+					// The open profile is closed before the import sets the profile name and paths;
+					// while its tools keep it open, nothing is imported.
+					if ( _StatusActive && !tcRequestToCloseCurrentProfile( ) )
+						return tobj;
+
 					//Display the dialog to obtain file name and path.
 					string _lstrPath=lobjInFile.FullName;
 
@@ -343,6 +348,11 @@ namespace ALVAZA
 			
 			string _lstrName = myInfo.Name;	//The profile name and path to import it.
 			string _lstrPath = myInfo.FullName;	
+
+			// As on the dialog path, the open profile is closed before the import; while its
+			// tools keep it open, nothing is imported.
+			if ( _StatusActive && !tcRequestToCloseCurrentProfile( ) )
+				return;
 
 			TcStoreProfileItem tobj = null;
 			TcHandlerProfile.Instance()._ProfileName				= _lstrName.Replace( myInfo.Extension , "" );
@@ -481,9 +491,16 @@ namespace ALVAZA
 			// The profile folder is zipped first, so the synchronizer has an archive to upload.
 			zip.tcZipProfile(TcHandlerProfile.Instance()._ProfileName,@".\TempProfile\" + TcHandlerProfile.Instance()._ProfileName );
 
+			// The profile goes back to its own location on the server, as listed among the
+			// user's subscribed profiles.
+			string lstrLocation = "";
+			foreach ( ALVAZA.ContentDeliveryProxy.Profile lobjProfile in TcManagerSynchronize.GetInstance().tcRequestToGetUserSubscribedProfileList(TcHandlerStatus.Instance()._WebStatus._UserName) )
+				if ( lobjProfile.ProfileId == TcHandlerProfile.Instance()._ProfileID )
+					lstrLocation = lobjProfile.ProfileLocation;
+
 			TcManagerSynchronize.GetInstance().tcRequestToSynchronizeUpdatedProfileBack(TcHandlerProfile.Instance()._ProfileID,
 				TcHandlerStatus.Instance()._WebStatus._UserName,
-				@"D:\Inetpub\wwwroot\ManGo Server\Contents\Active\Private\Students\C1\Profiles\73e03ae3-feb3-4d9e-b36f-137007942388",
+				lstrLocation,
 				TcHandlerProfile.Instance()._ProfileName+ ".tpl");
 
 		}

@@ -114,6 +114,26 @@ namespace ALVAZA.Tests
 		}
 
 		[Fact]
+		public void ImportAndOpenWhileANoteKeepsTheProfileOpenImportsNothing()
+		{
+			TestFolder.Lay();
+			string lstrArchive = Archive("Demo2");
+			using (TcMainWindow lobjMain = Start())
+			{
+				List<string> larMessages = Answer();
+				TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
+				Item(lobjMain.Menu, "New Note").PerformClick();
+				PickFile(lstrArchive);
+				Item(lobjMain.Menu, "Import and Open Profile ...").PerformClick();
+				Assert.Contains("You have the Short note Pad Open", larMessages.Last());
+				Assert.Equal("Demo", TcHandlerProfile.Instance()._ProfileName);
+				Assert.Equal(@".\Demo\ShortNotes\", TcHandlerProfile.Instance()._DirPathShortNotes);
+				Assert.False(Directory.Exists("Demo2"));
+				Assert.Equal(new[] { "Demo" }, Rows(lobjMain, 1).Items.Cast<ListViewItem>().Select(i => i.Text));
+			}
+		}
+
+		[Fact]
 		public void ExportWritesTheArchiveToTheDesktopButNotForTheOpenProfile()
 		{
 			TestFolder.Lay();

@@ -15,21 +15,10 @@ namespace ALVAZA.Tests
 		{
 			string lstrDir = Path.Combine(Path.GetTempPath(), "Sync-" + Path.GetRandomFileName());
 			string lstrData = Path.Combine(lstrDir, "data");
-			Directory.CreateDirectory(Path.Combine(lstrData, "store"));
 			Directory.CreateDirectory(Path.Combine(lstrDir, "TempProfile"));
-			File.WriteAllText(Path.Combine(lstrData, "users.txt"), "ann\tpw\tp1\n");
-			File.WriteAllText(Path.Combine(lstrData, "profiles.txt"), "p1\tm1\tAnn\t3\tstore\n");
-			File.WriteAllBytes(Path.Combine(lstrData, "store", "Book.tpl"), new byte[] { 1, 2, 3 });
-			TcpListener lobjFree = new TcpListener(IPAddress.Loopback, 0);
-			lobjFree.Start();
-			int lintPort = ((IPEndPoint)lobjFree.LocalEndpoint).Port;
-			lobjFree.Stop();
-			Process lobjServer = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProfileServer.exe"),
-				lintPort + " \"" + lstrData + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			Process lobjServer = Serve(lstrData, "p1\tm1\tAnn\t3\tstore\n", "Book.tpl");
 			try
 			{
-				lobjServer.StandardOutput.ReadLine();	// the server's "listening" line
-				TcHandlerStatus.Instance()._WebStatus = new TcStoreWebStatus { _BaseUrl = "http://127.0.0.1:" + lintPort + "/" };
 				Environment.CurrentDirectory = lstrDir;
 				TcManagerSynchronize lobjSync = TcManagerSynchronize.GetInstance();
 
@@ -40,7 +29,7 @@ namespace ALVAZA.Tests
 				Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(lstrPath));
 
 				File.WriteAllBytes(Path.Combine(lstrDir, "TempProfile", "Book.tpl"), new byte[] { 4, 5 });
-				lobjSync.tcRequestToSynchronizeUpdatedProfileBack("p1", "ann", @"D:\Profiles", "Book.tpl");
+				lobjSync.tcRequestToSynchronizeUpdatedProfileBack("p1", "ann", lobjProfile.ProfileLocation, "Book.tpl");
 				Assert.Equal(new byte[] { 4, 5 }, File.ReadAllBytes(Path.Combine(lstrData, "store", "Book.tpl")));
 				Assert.False(lobjSync.tcRequestToIsProfileVersionUpToDate(ContentDeliveryProxy.ObjectTypes.PROFILE, "m1", 2));
 			}
@@ -48,6 +37,53 @@ namespace ALVAZA.Tests
 			{
 				lobjServer.Kill();
 			}
+		}
+
+		[Fact]
+		public void SynchronizeBackUploadsTheOpenProfileToItsOwnLocation()
+		{
+			string lstrDir = TestFolder.Lay();
+			string lstrData = Path.Combine(lstrDir, "data");
+			TcMainWindow lobjMain = new TcMainWindow();
+			Process lobjServer = Serve(lstrData, "OTHER\tm0\tBob\t1\tother\nDEMO-0001\tDEMO-MASTER\tTester\t1\tdemo\n", "Demo.tpl");
+			try
+			{
+				TcManagerOperation.Instance().tcRequestToOpenInternalProfile("Demo");
+				TcHandlerStatus.Instance()._WebStatus._UserName = "ann";
+				TcManagerOperation.Instance().tcRequestToSynchronizeUpdatedProfileBack();
+				Assert.Equal(File.ReadAllBytes(Path.Combine(lstrDir, "TempProfile", "Demo.tpl")), File.ReadAllBytes(Path.Combine(lstrData, "demo", "Demo.tpl")));
+			}
+			finally
+			{
+				TcManagerOperation._StatusActive = false;
+				lobjMain.Dispose();
+				lobjServer.Kill();
+			}
+		}
+
+		/// <summary>Starts the profile server on a free port over a data folder where user ann (password pw) subscribes
+		/// every profile listed, each with a three-byte archive of the given name, and points the program at it.</summary>
+		static Process Serve(string tstrData, string tstrProfiles, string tstrArchive)
+		{
+			Directory.CreateDirectory(tstrData);
+			string lstrIds = "";
+			foreach (string lstrLine in tstrProfiles.TrimEnd('\n').Split('\n'))
+			{
+				string[] larFields = lstrLine.Split('\t');
+				lstrIds += larFields[0] + ",";
+				File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(tstrData, larFields[4])).FullName, tstrArchive), new byte[] { 1, 2, 3 });
+			}
+			File.WriteAllText(Path.Combine(tstrData, "users.txt"), "ann\tpw\t" + lstrIds.TrimEnd(',') + "\n");
+			File.WriteAllText(Path.Combine(tstrData, "profiles.txt"), tstrProfiles);
+			TcpListener lobjFree = new TcpListener(IPAddress.Loopback, 0);
+			lobjFree.Start();
+			int lintPort = ((IPEndPoint)lobjFree.LocalEndpoint).Port;
+			lobjFree.Stop();
+			Process lobjServer = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProfileServer.exe"),
+				lintPort + " \"" + tstrData + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			lobjServer.StandardOutput.ReadLine();	// the server's "listening" line
+			TcHandlerStatus.Instance()._WebStatus = new TcStoreWebStatus { _BaseUrl = "http://127.0.0.1:" + lintPort + "/" };
+			return lobjServer;
 		}
 	}
 }

@@ -7,7 +7,8 @@
 //   users.txt     one line per user: name TAB password TAB subscribed profile ids, comma separated
 //   profiles.txt  one line per profile: id TAB master id TAB author TAB version TAB location
 //   <location>/   folder (relative to the data folder) holding the profile's one archive <name>.tpl;
-//                 its file name gives the profile name, its write time the last updated date.
+//                 its file name gives the profile name, its write time the last updated date;
+//                 an upload must name this location.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -144,6 +145,8 @@ static class ProfileServer
 				string[] larUser = tcFindUser(tcArg("userId")) ?? throw new Exception("unknown user " + tcArg("userId"));
 				string[] larProfile = tcSubscribed(larUser).FirstOrDefault(p => p[0] == tcArg("profileId"))
 					?? throw new Exception("profile " + tcArg("profileId") + " is not subscribed by " + tcArg("userId"));
+				if (tcArg("location") != larProfile[4])
+					throw new Exception("profile " + larProfile[0] + " is kept at " + larProfile[4] + ", not at " + tcArg("location"));
 				string lstrName = tcArg("profileName");
 				if (lstrName != Path.GetFileName(lstrName) || !lstrName.EndsWith(".tpl", StringComparison.OrdinalIgnoreCase))
 					throw new Exception("bad archive name " + lstrName);
