@@ -12,6 +12,7 @@ namespace ALVAZA
 		private System.Collections.ArrayList slstQuestions;
 		private int sintCurrentQuestion;
 		private int sintTotCorrect;
+		private int sintTotQuestions;
 
 		private struct Question
 		{
@@ -115,6 +116,7 @@ namespace ALVAZA
 	
 					}
 				this.llblTotQnum.Text = i.ToString();
+				sintTotQuestions = i;
 			}
 			catch(System.Exception x)
 			{
@@ -126,16 +128,16 @@ namespace ALVAZA
 
 			// This appends one extra entry after the questions. With 20 questions it sits at index
 			// 20, and the swap loop below uses that slot as scratch space. It is never shown,
-			// because the quiz ends after question 20.
+			// because the quiz ends after the last question.
 			slstQuestions.Add("temp");
 			
 			int tintRand;
 
 			System.Random tobjRand = new System.Random();
 
-			// Random.Next(0,19) returns 0 to 18, so this swap and the loop below only pick among
-			// the first 19 positions.
-			tintRand = tobjRand.Next(0,19);
+			// Random.Next(0,n) returns 0 to n-1, so this swap and the loop below pick among all
+			// the questions.
+			tintRand = tobjRand.Next(0,sintTotQuestions);
 
 			object temp2 = slstQuestions[tintRand];
 			slstQuestions[tintRand] = slstQuestions[0];
@@ -143,14 +145,14 @@ namespace ALVAZA
 
 			for(i = 0; i<15; i++)
 			{
-				int j = tobjRand.Next(0,19);
-				int k = tobjRand.Next(0,19);
+				int j = tobjRand.Next(0,sintTotQuestions);
+				int k = tobjRand.Next(0,sintTotQuestions);
 
-				// This three-step swap goes through slot 20, not a local variable, so the list
-				// must hold at least 21 entries here.
-				slstQuestions[20] = slstQuestions[j];
+				// This three-step swap goes through the extra slot after the questions, not a
+				// local variable.
+				slstQuestions[sintTotQuestions] = slstQuestions[j];
 				slstQuestions[j] = slstQuestions[k];
-				slstQuestions[k] = slstQuestions[20];
+				slstQuestions[k] = slstQuestions[sintTotQuestions];
 			}
 
 			// Question numbers are 1-based. Index into slstQuestions with sintCurrentQuestion-1.
@@ -586,12 +588,12 @@ namespace ALVAZA
 
 			this.sintCurrentQuestion++;
 			
-			// The total of 20 is fixed here and in DisplayAnswers, whatever count was read from
-			// the file. Reaching 21 means question 20 has just been handled.
-			if(this.sintCurrentQuestion == 20)
+			// The total is the count read from the file, here and in DisplayAnswers. Passing it
+			// means the last question has just been handled.
+			if(this.sintCurrentQuestion == sintTotQuestions)
 				this.lbtnNext.Text = "Finish";
 
-			if(this.sintCurrentQuestion == 21)
+			if(this.sintCurrentQuestion == sintTotQuestions + 1)
 				this.DisplayAnswers();
 			
 			else
@@ -620,7 +622,7 @@ namespace ALVAZA
 			this.lpnlQuestionData.Visible = false;
 			this.lpnlHelpData.Visible = false;
 			this.lpnlAnsSheet.Dock = DockStyle.Fill;
-			AnsItem a = new AnsItem("correct", "Total Number of Questions: 20 \n Correct Answers: "+
+			AnsItem a = new AnsItem("correct", "Total Number of Questions: " + sintTotQuestions + " \n Correct Answers: "+
 				this.sintTotCorrect.ToString(), "", "");
 			this.lpnlAnsSheet.Controls.Add(a);
 			// Each item is brought to the front and then docked to the top, which stacks later
@@ -629,7 +631,7 @@ namespace ALVAZA
 			a.BringToFront();
 			a.llblSelected.Visible = false;
 			a.Dock = DockStyle.Top;
-			for(int i = 1; i<21; i++)
+			for(int i = 1; i<=sintTotQuestions; i++)
 			{
 				
 				Question tstrTemp = (Question)slstQuestions[i-1];

@@ -170,6 +170,27 @@ namespace ALVAZA.Tests
 			}
 		}
 
+		[Fact]
+		public void AShortQuestionFileRunsToItsLastQuestion()
+		{
+			using (TcMainWindow lobjMain = Open(null))
+			{
+				AnswerMessages();
+				File.WriteAllLines("ExamQs.txt", File.ReadAllLines("ExamQs.txt").Take(21));	// three questions
+				Choose(ToolbarCombos(lobjMain)[0], "Quiz");
+				TcExamPane lobjExam = Pane<TcExamPane>();
+				Assert.Equal("3", lobjExam.Controls.Find("llblTotQnum", true)[0].Text);
+				for (int i = 1; i <= 3; i++)
+				{
+					((RadioButton)lobjExam.Controls.Find("radioButton1", true)[0]).Checked = true;
+					Click(lobjExam, "lbtnConfirm");
+				}
+				string[] larItems = All(lobjExam).OfType<AnsItem>().Select(a => a.Controls.Find("llblQuestion", true)[0].Text).ToArray();
+				Assert.Equal(4, larItems.Length);		// the totals line and the three questions
+				Assert.Contains(larItems, t => t.StartsWith("Total Number of Questions: 3 "));
+			}
+		}
+
 		/// <summary>Lays the working folder (with the given bookmarks), opens Demo in a new main window and
 		/// waits for the bookmark and supplement loaders; tfnSupplements edits the Supplements.xml first.</summary>
 		static TcMainWindow Open(string tstrBookMarks, Func<string, string> tfnSupplements = null)
