@@ -129,6 +129,9 @@ namespace ALVAZA.Tests
 				Assert.Equal("Demo", TcHandlerProfile.Instance()._ProfileName);
 				Assert.Equal(@".\Demo\ShortNotes\", TcHandlerProfile.Instance()._DirPathShortNotes);
 				Assert.False(Directory.Exists("Demo2"));
+				TcManagerOperation.Instance().tcRequestToImportAndOpenFromProfile(new FileInfo(lstrArchive));	// as after a server download
+				Assert.Equal("Demo", TcHandlerProfile.Instance()._ProfileName);
+				Assert.False(Directory.Exists("Demo2"));
 				Assert.Equal(new[] { "Demo" }, Rows(lobjMain, 1).Items.Cast<ListViewItem>().Select(i => i.Text));
 			}
 		}
